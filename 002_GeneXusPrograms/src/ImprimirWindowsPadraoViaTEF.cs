@@ -1,8 +1,6 @@
 using System;
-using GeneXus.XML;
 using GeneXus.Data;
 using GeneXus.Data.NTier;
-using GeneXus.Reorg;
 using GeneXus.Procedure;
 namespace GeneXus.Programs {
 	public class imprimirwindowspadraoviatef_wrapper : GeneXus.Windows.GXJWin

@@ -1,24 +1,17 @@
 using GeneXus.Utils;
-using GeneXus.Resources;
 using GeneXus.Application;
-using GeneXus.Cache;
 using GeneXus.Data;
 using GeneXus.Data.NTier;
 using GeneXus.Procedure;
-using GeneXus.XML;
 using GeneXus.Metadata;
 using GeneXus.Windows;
 using System;
 using System.Xml.Serialization;
 using System.Web.Services;
-using GeneXus.WebControls;
-using GeneXus.Db;
-using GeneXus.Http.Client;
 using System.Threading;
 using GeneXus.Programs;
 using System.Drawing.Printing;
 using System.Drawing.Imaging;
-using gxdomains;
 namespace GeneXus.Programs
 {
 	/// <summary>

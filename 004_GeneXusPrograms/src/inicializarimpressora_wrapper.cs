@@ -1,20 +1,13 @@
 using GeneXus.Utils;
-using GeneXus.Resources;
 using GeneXus.Application;
-using GeneXus.Cache;
 using GeneXus.Data;
 using GeneXus.Procedure;
-using GeneXus.XML;
 using GeneXus.Windows;
 using System.Xml.Serialization;
 using System.Web.Services;
-using GeneXus.WebControls;
-using GeneXus.Db;
-using GeneXus.Http.Client;
 using GeneXus.Programs;
 using System.Drawing.Printing;
 using System.Drawing.Imaging;
-using gxdomains;
 namespace GeneXus.Programs
 {
 	/// <summary>

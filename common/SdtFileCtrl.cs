@@ -1,0 +1,23 @@
+using System;
+using GeneXus.Application;
+namespace GeneXus.Programs
+{
+	/// <summary>
+	/// External object over FileCtrl.dll. The paths are Windows paths; FileComp gets the files
+	/// they name on this machine.
+	/// </summary>
+	public class SdtFileCtrl
+	{
+		public SdtFileCtrl( IGxContext context )
+		{
+		}
+
+		public bool filecomp( ref string arquivo1 ,
+		                      ref string arquivo2 )
+		{
+			string file1 = new GxFile(arquivo1).GetAbsoluteName();
+			string file2 = new GxFile(arquivo2).GetAbsoluteName();
+			return new FileCtrl.FileCtrl().FileComp(ref file1, ref file2);
+		}
+	}
+}
