@@ -2,7 +2,6 @@ using System;
 using System.Drawing.Printing;
 using System.Resources;
 using System.Threading;
-using System.Windows.Forms;
 using GeneXus.Application;
 using GeneXus.Data.NTier;
 using GeneXus.Procedure;

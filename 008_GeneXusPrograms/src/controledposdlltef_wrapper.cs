@@ -2,11 +2,8 @@ using System.Drawing.Printing;
 using System.Xml.Serialization;
 using GeneXus.Data;
 using GeneXus.Data.NTier;
-using GeneXus.Data.NTier.ADO;
 using GeneXus.Utils;
 using GeneXus.Procedure;
-using GeneXus.XML ;
-using Model ;
 namespace GeneXus.Programs {
    /// <summary>
    /// Wrapper whose only member forwards the window handle and model context to GXJWin.

@@ -1,13 +1,10 @@
 using System;
-using GeneXus.Mime;
 using GeneXus.Metadata;
 using GeneXus.Procedure;
 using GeneXus.Application;
 using GeneXus.Programs;
-using GeneXus.Data.ADO;
 using GeneXus.Data;
 using GeneXus.Data.NTier;
-using GeneXus.Search;
 using GeneXus.Utils;
 using GeneXus.Windows;
 using com.genexus;

@@ -3,11 +3,8 @@ using System.Drawing.Printing;
 using System.Xml.Serialization;
 using GeneXus.Data;
 using GeneXus.Data.NTier;
-using GeneXus.Data.NTier.ADO;
 using GeneXus.Utils;
 using GeneXus.Procedure;
-using GeneXus.XML ;
-using Model ;
 namespace GeneXus.Programs {
    public class dtef_obtemvalorcampolog_wrapper : GeneXus.Windows.GXJWin
    {

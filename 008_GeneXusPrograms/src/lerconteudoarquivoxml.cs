@@ -1,6 +1,5 @@
 using System;
 using GeneXus.Procedure;
-using GeneXus.XML;
 using GeneXus.Application;
 using GeneXus.Metadata;
 using GeneXus.Utils;

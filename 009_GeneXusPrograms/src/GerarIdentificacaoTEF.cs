@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using GeneXus.Application;
-using GeneXus.Data.NTier.ADO;
 using GeneXus.Data.NTier;
 using GeneXus.Utils;
 using GeneXus.Procedure;

@@ -5,18 +5,12 @@ using System.Security.Permissions;
 using System.Threading;
 using GeneXus.Utils;
 using System.Xml.Serialization;
-using GeneXus.Resources;
 using GeneXus.Metadata;
 using GeneXus.Data;
 using GeneXus.Data.NTier;
-using GeneXus.Encryption;
-using GeneXus.Mime.Atom;
-using GeneXus.WebServiceClient;
-using GeneXus.WebServicePattern;
 using GeneXus.Procedure;
 
 
-	using GeneXus.Reports;
 namespace GeneXus.Programs {
 /// <summary>
 /// Confirms or rejects a finished terminal transaction and sets the seller message. On the normal

@@ -1,9 +1,7 @@
 using GeneXus.Programs;
 using System;
 using GeneXus.Data;
-using GeneXus.Data.GTE;
 using GeneXus.Data.NTier;
-using GeneXus.Data.SDT;
 using GeneXus.Procedure;
 using GeneXus.Application;
 using GeneXus.Metadata;
@@ -15,8 +13,6 @@ namespace GeneXus.Programs
 {
 	using GeneXus.Programs;
 	using System;
-	using GeneXus.Data.GTE;
-	using GeneXus.Data.SDT;
 	using GeneXus.Procedure;
 	using GeneXus.Application;
 	using GeneXus.Utils;

@@ -2,10 +2,7 @@ using System;
 using GeneXus.Application;
 using GeneXus.Data.NTier;
 using GeneXus.Procedure;
-using GeneXus.XML;
 using GeneXus.Utils;
-using GeneXus.Web;
-using GeneXus.Http;
 namespace GeneXus.Programs {
 	public class iniciarsolicitacaoadmtef_wrapper : GeneXus.Windows.GXJWin
 	{
