@@ -1145,9 +1145,7 @@ namespace GeneXus.Programs
 					// formatted the same way on the next line.
 					AV42ValorFormaPagamento = (decimal)(AV42ValorFormaPagamento/ (decimal)(AV46InfoPagamentoItem.gxTpr_Quantidadeparcelas));
 					AV46InfoPagamentoItem.gxTpr_Valorformapagamento = StringUtil.Str( AV42ValorFormaPagamento, 12, 2);
-					AV46InfoPagamentoItem.gxTpr_Nomerede = AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Descricaobandeira;
 					AV46InfoPagamentoItem.gxTpr_Cancelamentotef = ( StringUtil.StrCmp(AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Tiporegistro, "CNC") == 0 );
-					AV46InfoPagamentoItem.gxTpr_Nomeadministradora = AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Descricaooperadora;
 					// CCR maps AV to 10, FL to 11, FA to 12 and anything else to 10. CDB maps AV
 					// to 20, FL to 22 and anything else to 10. CCV is always 60. Every other
 					// record type is 99.
@@ -1219,6 +1217,8 @@ namespace GeneXus.Programs
 				if (returnInSub) return;
 				S291 ();
 				if (returnInSub) return;
+				AV46InfoPagamentoItem.gxTpr_Nomerede = AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Descricaobandeira;
+				AV46InfoPagamentoItem.gxTpr_Nomeadministradora = AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Descricaooperadora;
 				// For method 35, when the NSU-based return file name is blank or the file is
 				// absent, the name switches to ULTIMO.PRN, but only if that file exists in the
 				// response directory.
