@@ -5,11 +5,7 @@ using GeneXus.Application;
 using GeneXus.Forms;
 using GeneXus.Utils;
 using GeneXus.Data;
-using GeneXus.Data.ADO;
 using GeneXus.Procedure;
-using GeneXus.XML;
-using GeneXus.Search;
-using GeneXus.Resources;
 using GeneXus.Configuration;
 
 namespace GeneXus.Programs

@@ -1,15 +1,6 @@
 using System;
 using System.Reflection;
-using java.util;
-using java.io;
-using java.sql;
 using com.genexus;
-using com.genexus.http;
-using com.genexus.xml;
-using com.genexus.webpanels;
-using com.genexus.diagnostics;
-using com.genexus.reports;
-using com.genexus.specific.java;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;

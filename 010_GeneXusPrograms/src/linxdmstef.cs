@@ -9,10 +9,8 @@ using GeneXus.Data ;
 using GeneXus.Data.NTier;
 using GeneXus.Metadata;
 using GeneXus.Windows;
-using com.genexus.util;
 using GeneXus.Procedure;
 using GeneXus.Utils;
-using com.genexus.db.cache;
 namespace GeneXus.Programs {
    public class linxdmstef_wrapper : GXJWin
    {
@@ -136,7 +134,7 @@ namespace GeneXus.Programs {
          // string is replaced only when the array still has exactly one element; otherwise the
          // input value stays.
          args = new Object[] {(Object)AV2ArqXMLChamadaTEF} ;
-         ClassLoader.Execute("ulinxdmstef","GeneXus.Programs.ulinxdmstef",new Object[] {(Object)context,(Object)remoteHandle,(Object)jContext}, "execute", args) ;
+         ClassLoader.Execute("workpanel","GeneXus.Programs.ulinxdmstef",new Object[] {(Object)context,(Object)remoteHandle,(Object)jContext}, "execute", args) ;
          if ( (args!=null) && (args.Length == 1) )
          {
             AV2ArqXMLChamadaTEF = (String)args[0] ;

@@ -5,16 +5,11 @@ using com.genexus.ui;
 using com.genexus.uifactory;
 using System.Windows.Forms;
 using GeneXus.Application;
-using com.genexus.db.cache;
-using com.genexus.webpanels;
 using System.Web;
-using GeneXus.Data.ADO;
 using GeneXus.Data.NTier;
 using GeneXus.Procedure;
 using GeneXus.Data;
 using GeneXus.Utils;
-using com.genexus.util;
-using com.genexus.security;
 using GeneXus.Printer;
 namespace GeneXus.Programs {
    /// <summary>

@@ -6,7 +6,6 @@ using GeneXus.Data;
 using GeneXus.Data.NTier;
 using GeneXus.Metadata;
 using GeneXus.Windows;
-using GeneXus.XML;
 using com.genexus;
 using com.genexus.ui;
 using com.genexus.uifactory;
