@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization ;
 using com.genexus;
 using com.genexus.ui;
-using com.genexus.db.cache;
-using com.genexus.webpanels;
 using System.Web;
 using GeneXus.Utils;
 namespace GeneXus.Programs {

@@ -826,9 +826,8 @@ namespace GeneXus.Programs
        this.args = new object[] {AV24TextoLog};
        ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new object[] {context ,
           remoteHandle, base.context}, "execute", args);
-       // The shared item is stamped as an unfinished credit with status "11" and zero value. It is
-       // then written through AV15InfoPagamento, which assumes the shared item is in that
-       // collection.
+       // The shared item is stamped as an unfinished credit with status "11" and zero value, and
+       // written as the only item of AV15InfoPagamento.
        AV37InfoPagamentoItem.gxTpr_Tipotransacao = "CRT";
        AV37InfoPagamentoItem.gxTpr_Statustransacao = "11";
        AV37InfoPagamentoItem.gxTpr_Textooperador = "Operação não Finalizada";
@@ -837,6 +836,8 @@ namespace GeneXus.Programs
        AV37InfoPagamentoItem.gxTpr_Quantidadeparcelas = 0;
        AV37InfoPagamentoItem.gxTpr_Valorformapagamento = "0.00";
        AV37InfoPagamentoItem.gxTpr_Cancelamentotef = false;
+       AV15InfoPagamento.Clear();
+       AV15InfoPagamento.Add(AV37InfoPagamentoItem, 0);
        this.args = new object[] {AV20ParametrosDoSistema, AV15InfoPagamento, AV19NomArquivo} ;
        ClassLoader.Execute("procedures","GeneXus.Programs.criararquivoretornotrntef", new object[] {context ,
           remoteHandle, base.context}, "execute", args);

@@ -131,7 +131,7 @@ namespace com.genexus.uifactory
 		}
 	}
 
-	public static class UIFactory
+	public static partial class UIFactory
 	{
 		// Color numbers below 0x1000000 without alpha are the Windows system color indices.
 		static readonly KnownColor[] systemColors =
@@ -140,7 +140,7 @@ namespace com.genexus.uifactory
 			KnownColor.Window, KnownColor.WindowFrame, KnownColor.MenuText, KnownColor.WindowText, KnownColor.ActiveCaptionText,
 			KnownColor.ActiveBorder, KnownColor.InactiveBorder, KnownColor.AppWorkspace, KnownColor.Highlight, KnownColor.HighlightText,
 			KnownColor.Control, KnownColor.ControlDark, KnownColor.GrayText, KnownColor.ControlText, KnownColor.InactiveCaptionText,
-			KnownColor.ControlLightLight
+			KnownColor.ControlLightLight, KnownColor.ControlDarkDark, KnownColor.ControlLight
 		};
 
 		public static int getColor( int systemColor ) => Color.FromKnownColor( systemColors[systemColor] ).ToArgb();
@@ -425,7 +425,7 @@ namespace com.genexus.ui
 		}
 	}
 
-	public class GUIObjectString : GUIObject
+	public partial class GUIObjectString : GUIObject
 	{
 		public GUIObjectString( GXComponent component, GXPanel panel, int x, int y, int width, int height, int background, int foreground, Font font, bool border, string name )
 			: base( component, panel, x, y, width, height, background, foreground, font, border, name )
@@ -435,7 +435,7 @@ namespace com.genexus.ui
 		public string getValue( ) => component.getStringValue();
 	}
 
-	public class GUIObjectShort : GUIObject
+	public partial class GUIObjectShort : GUIObject
 	{
 		public GUIObjectShort( GXComponent component, GXPanel panel, int x, int y, int width, int height, int background, int foreground, Font font, bool border, string name )
 			: base( component, panel, x, y, width, height, background, foreground, font, border, name )

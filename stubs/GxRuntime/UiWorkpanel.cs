@@ -103,7 +103,7 @@ namespace com.genexus.ui
 		}
 	}
 
-	public class GXWorkpanel
+	public partial class GXWorkpanel
 	{
 		// Test hook: called with the window once it is shown and its Start event has run.
 		public static Action<Form> OnShown;
@@ -190,6 +190,12 @@ namespace com.genexus.ui
 		public void stopThreads( )
 		{
 			refreshTimer?.Stop();
+		}
+
+		// Places the window's top edge at a screen row.
+		public void setTop( int top )
+		{
+			Form.Top = top;
 		}
 
 		public void setIBackground( int color )
@@ -286,6 +292,7 @@ namespace com.genexus.ui
 						Form.Close();
 						return;
 					}
+					LoadSubfiles();
 					setFocusFirst();
 					if ( getRefreshTimeout() > 0 )
 					{
