@@ -114,6 +114,7 @@ namespace Tests
 			string[] retorno = File.ReadAllLines( Dms( "retornotef_solicitacaotef_20240131_142530.xml" ) );
 			Assert.Contains( "StatusTransacao|0", retorno );
 			Assert.Contains( "ValorFormaPagamento|150,00", retorno );
+			Assert.Equal( "CONFIRMADA", File.ReadAllLines( GeneXus.Utils.GxPath.Resolve( "C:\\CLIENT\\TefManager.dat" ) ).Single( l => l.Contains( ";CRT;" ) ).Split( ';' )[6] );
 			Assert.False( File.Exists( Dms( "solicitacaotef_20240131_142530.tmp" ) ) );
 			Assert.Equal( new[] { "MARIA" }, left.Select( r => r[0] ) );
 			Assert.Contains( "Retorne ao Cyrinia para concluir o processamento!", messages );

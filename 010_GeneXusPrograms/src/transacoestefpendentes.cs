@@ -730,6 +730,17 @@ namespace GeneXus.Programs
                 AV18Messages = (IGxCollection)args[7];
                 AV26TipoDeErro = (string)args[8];
              }
+             // The confirm or not-confirm decision of each card is handed on.
+             this.args = new object[] {AV20ParametrosDoSistema, AV37InfoPagamentoItem, AV13GerarConfirmacaoTEF, AV14GerarNaoConfirmacaoTEF, AV17MensagemVendedor, AV18Messages, AV31MensagemAdicUsuario} ;
+             ClassLoader.Execute("tef","GeneXus.Programs.finalizarsolicitacaotef", new object[] {context ,
+                remoteHandle, base.context}, "execute", args);
+             if ( args != null && args.Length == 7 )
+             {
+                AV37InfoPagamentoItem = (SdtInfoPagamento_InfoPagamentoItem)args[1];
+                AV17MensagemVendedor = (string)args[4];
+                AV18Messages = (IGxCollection)args[5];
+                AV31MensagemAdicUsuario = (string)args[6];
+             }
              edtavMensagemvendedor.setValue( AV17MensagemVendedor );
              AV59GXV9 = (int)(AV59GXV9+1);
           }
@@ -744,16 +755,12 @@ namespace GeneXus.Programs
              this.args = new object[] {AV24TextoLog};
              ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new object[] {context ,
                 remoteHandle, base.context}, "execute", args);
-             this.args = new object[] {AV20ParametrosDoSistema, AV37InfoPagamentoItem, AV13GerarConfirmacaoTEF, AV14GerarNaoConfirmacaoTEF, AV17MensagemVendedor, AV18Messages, AV31MensagemAdicUsuario} ;
-             ClassLoader.Execute("tef","GeneXus.Programs.finalizarsolicitacaotef", new object[] {context ,
+             this.args = new object[] {AV20ParametrosDoSistema, AV37InfoPagamentoItem} ;
+             ClassLoader.Execute("tef","GeneXus.Programs.finalizartransacaotef", new object[] {context ,
                 remoteHandle, base.context}, "execute", args);
-             if ( args != null && args.Length == 7 )
+             if ( args != null && args.Length == 2 )
              {
-                AV20ParametrosDoSistema = (SdtParametrosDoSistema)args[0];
                 AV37InfoPagamentoItem = (SdtInfoPagamento_InfoPagamentoItem)args[1];
-                AV17MensagemVendedor = (string)args[4];
-                AV18Messages = (IGxCollection)args[5];
-                AV31MensagemAdicUsuario = (string)args[6];
              }
              edtavMensagemvendedor.setValue( AV17MensagemVendedor );
              AV24TextoLog = "[" + AV51Pgmname + "]: Fazendo a impressão dos Comprovantes dos Cartões TEF para multiplos cartões: GerarRelatorioTEF.Call ";
@@ -764,7 +771,7 @@ namespace GeneXus.Programs
              while ( AV60GXV10 <= AV15InfoPagamento.Count )
              {
                 AV37InfoPagamentoItem = (SdtInfoPagamento_InfoPagamentoItem)AV15InfoPagamento.Item(AV60GXV10);
-                this.args = new object[] {AV20ParametrosDoSistema, AV7ArquivoTXT, AV37InfoPagamentoItem, AV26TipoDeErro} ;
+                this.args = new object[] {AV20ParametrosDoSistema, "", AV37InfoPagamentoItem, AV26TipoDeErro} ;
                 ClassLoader.Execute("tef","GeneXus.Programs.gerarrelatoriotef", new object[] {context ,
                    remoteHandle, base.context}, "execute", args);
                 if ( args != null && args.Length == 4 )

@@ -1050,6 +1050,17 @@ namespace GeneXus.Programs {
                   AV20Messages = (IGxCollection)(args[7]) ;
                   AV29TipoDeErro = (String)(args[8]) ;
                }
+               // The confirm or not-confirm decision of each card is handed on, as for a single
+               // request.
+               args = new Object[] {AV21ParametrosDoSistema,AV46InfoPagamentoItem,AV15GerarConfirmacaoTEF,AV16GerarNaoConfirmacaoTEF,AV19MensagemVendedor,AV20Messages,AV42MensagemAdicUsuario} ;
+               ClassLoader.Execute("tef","GeneXus.Programs.finalizarsolicitacaotef", new Object[] {context ,remoteHandle, base.context}, "execute", args);
+               if ( ( args != null ) && ( args.Length == 7 ) )
+               {
+                  AV46InfoPagamentoItem = (SdtInfoPagamento_InfoPagamentoItem)(args[1]) ;
+                  AV19MensagemVendedor = (String)(args[4]) ;
+                  AV20Messages = (IGxCollection)(args[5]) ;
+                  AV42MensagemAdicUsuario = (String)(args[6]) ;
+               }
                edtavMensagemvendedor.setValue( AV19MensagemVendedor);
                AV56GXV3 = (int)(AV56GXV3+1);
             }
@@ -1083,7 +1094,7 @@ namespace GeneXus.Programs {
                while ( AV57GXV4 <= AV17InfoPagamento.Count )
                {
                   AV46InfoPagamentoItem = ((SdtInfoPagamento_InfoPagamentoItem)AV17InfoPagamento.Item(AV57GXV4));
-                  args = new Object[] {AV21ParametrosDoSistema,AV7ArquivoTxt,AV46InfoPagamentoItem,AV29TipoDeErro} ;
+                  args = new Object[] {AV21ParametrosDoSistema,"",AV46InfoPagamentoItem,AV29TipoDeErro} ;
                   ClassLoader.Execute("tef","GeneXus.Programs.gerarrelatoriotef", new Object[] {context ,remoteHandle, base.context}, "execute", args);
                   if ( ( args != null ) && ( args.Length == 4 ) )
                   {

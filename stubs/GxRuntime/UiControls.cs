@@ -51,9 +51,10 @@ namespace com.genexus.uifactory
 		public Control Control => control;
 		public bool isEventSource( object eventSource ) => eventSource == this;
 
+		// Painted at once: a panel repaints while its own code keeps the window busy.
 		public void repaint( )
 		{
-			control.Invalidate();
+			control.Refresh();
 		}
 
 		// A click is modifier 1, a double click 2.

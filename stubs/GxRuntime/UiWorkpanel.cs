@@ -285,6 +285,7 @@ namespace com.genexus.ui
 					if ( !paintAfterStart )
 					{
 						Form.Refresh();
+						System.Windows.Forms.Application.DoEvents();
 						GXStart();
 					}
 					if ( cleanedUp )
