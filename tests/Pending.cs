@@ -21,7 +21,6 @@ namespace Tests
 	{
 		readonly List<string> messages = new List<string>();
 		readonly List<string> windows = new List<string>();
-		Process manager;
 
 		public PendingTests( )
 		{
@@ -32,16 +31,6 @@ namespace Tests
 			Folder( "C:\\BeltaroDMSTEF\\TEF\\SITEF" );
 		}
 
-		public override void Dispose( )
-		{
-			GXWorkpanel.OnShown = null;
-			if ( manager != null )
-			{
-				manager.Kill();
-				manager.WaitForExit();
-			}
-			base.Dispose();
-		}
 
 		static string Dms( string name ) => GxPath.Resolve( "C:\\DMS\\" + name );
 
@@ -101,7 +90,7 @@ namespace Tests
 		[Fact]
 		public void ProcessarRunsTheSelectedRequestThroughTheManager( )
 		{
-			manager = Process.Start( new ProcessStartInfo( "mono", "\"" + Path.Combine( Path.GetDirectoryName( typeof( PendingTests ).Assembly.Location ), "TefManager.exe" ) + "\"" ) { WorkingDirectory = work, UseShellExecute = false } );
+			StartManager();
 			Request( "solicitacaotef_20240131_142530.xml", "CRT", "JOAO", "150.00", 2 );
 			Request( "solicitacaotef_20240205_091500.xml", "DEB", "MARIA", "89.90", 1 );
 			string[][] left = null;

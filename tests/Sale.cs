@@ -15,9 +15,7 @@ namespace Tests
 	// (TefManager stand-in or the DPOSDRV.dll stand-in), the receipt panel and the return file.
 	public class SaleTests : WorkFolder
 	{
-		static readonly string output = Path.GetDirectoryName( typeof( SaleTests ).Assembly.Location );
 		readonly List<string> messages = new List<string>();
-		Process manager;
 
 		public SaleTests( )
 		{
@@ -30,23 +28,13 @@ namespace Tests
 			}
 		}
 
-		public override void Dispose( )
-		{
-			GXWorkpanel.OnShown = null;
-			if ( manager != null )
-			{
-				manager.Kill();
-				manager.WaitForExit();
-			}
-			base.Dispose();
-		}
 
 		void Setup( string gerenciador )
 		{
 			File.WriteAllText( Path.Combine( Folder( "C:\\BeltaroDMSTEF" ), "BeltaroDMSTEF.ini" ), "GERENCIADOR = " + gerenciador + "\r\nRETORNOTEFDMS = C:\\DMS\r\nIMPRESSORA = BEMATECH\r\nMODELO = 7\r\nTIPOCONEXAO = 2\r\n" );
 			if ( gerenciador == "SITEF" )
 			{
-				manager = Process.Start( new ProcessStartInfo( "mono", "\"" + Path.Combine( output, "TefManager.exe" ) + "\"" ) { WorkingDirectory = work, UseShellExecute = false } );
+				StartManager();
 			}
 			else
 			{

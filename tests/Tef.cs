@@ -18,7 +18,6 @@ namespace Tests
 		readonly IGxContext context = new GxContext();
 		readonly com.genexus.ModelContext model = new com.genexus.ModelContext();
 		readonly List<string> messages = new List<string>();
-		Process manager;
 
 		public TefTests( )
 		{
@@ -29,21 +28,6 @@ namespace Tests
 			Folder( "C:\\DMS" );
 		}
 
-		public override void Dispose( )
-		{
-			if ( manager != null )
-			{
-				manager.Kill();
-				manager.WaitForExit();
-			}
-			base.Dispose();
-		}
-
-		void StartManager( )
-		{
-			string exe = Path.Combine( Path.GetDirectoryName( typeof( TefTests ).Assembly.Location ), "TefManager.exe" );
-			manager = Process.Start( new ProcessStartInfo( "mono", "\"" + exe + "\"" ) { WorkingDirectory = work, UseShellExecute = false } );
-		}
 
 		static SdtParametrosDoSistema Parametros( string gerenciador = "SITEF" )
 		{

@@ -27,12 +27,6 @@ namespace Tests
 			GXutil.Answer = text => { messages.Add( text ); return true; };
 		}
 
-		public override void Dispose( )
-		{
-			GXWorkpanel.OnShown = null;
-			base.Dispose();
-		}
-
 		void OnWindow( Action<Form> act )
 		{
 			GXWorkpanel.OnShown = form =>

@@ -17,7 +17,6 @@ namespace GeneXus.Utils
 	public interface IGxXMLSerializable
 	{
 		string ToXml( bool includeHeader, bool includeState, string name, string nameSpace );
-		bool FromXml( string xml, string name );
 	}
 
 	public interface IGxCollection : IGxXMLSerializable
@@ -97,21 +96,6 @@ namespace GeneXus.Utils
 			}
 			xml.Append( "</" + name + ">" );
 			return xml.ToString();
-		}
-
-		public bool FromXml( string xml, string name )
-		{
-			try
-			{
-				var doc = new XmlDocument();
-				doc.LoadXml( xml );
-				ReadXml( doc.DocumentElement );
-				return true;
-			}
-			catch ( XmlException )
-			{
-				return false;
-			}
 		}
 
 		internal void ReadXml( XmlElement element )
