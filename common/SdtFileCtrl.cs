@@ -15,8 +15,8 @@ namespace GeneXus.Programs
 		public bool filecomp( ref string arquivo1 ,
 		                      ref string arquivo2 )
 		{
-			string file1 = new GxFile(arquivo1).GetAbsoluteName();
-			string file2 = new GxFile(arquivo2).GetAbsoluteName();
+			string file1 = GeneXus.Utils.GxPath.Resolve(arquivo1);
+			string file2 = GeneXus.Utils.GxPath.Resolve(arquivo2);
 			return new FileCtrl.FileCtrl().FileComp(ref file1, ref file2);
 		}
 	}

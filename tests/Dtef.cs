@@ -146,12 +146,19 @@ namespace Tests
 		}
 
 		[Fact]
-		public void SaleLeftUnconfirmedIsUndoneByTheNextStart( )
+		public void SalesLeftUnconfirmedAreReadAndUndoneByTheNextStart( )
 		{
 			Start();
-			SdtInfoPagamento_InfoPagamentoItem item = Venda( "CRT", "15000" );
+			SdtInfoPagamento_InfoPagamentoItem[] itens = { Venda( "CRT", "10000" ), Venda( "DEB", "5000" ) };
 			Start();
-			Assert.Equal( "D", Diario( item.gxTpr_Numeronsu )[3] );
+			Assert.Empty( messages );
+			string log = File.ReadAllText( "C:\\BeltaroDMSTEF\\" + System.DateTime.Today.ToString( "yyyyMMdd" ) + "_BeltaroDMSTEF.log" );
+			Assert.DoesNotContain( "ERRO", log );
+			foreach ( var item in itens )
+			{
+				Assert.Contains( "[IdentificarArquivoBackupTEF]: Fim - " + item.gxTpr_Numeronsu, log );
+				Assert.Equal( "D", Diario( item.gxTpr_Numeronsu )[3] );
+			}
 			Assert.Empty( Directory.GetFiles( GxPath.Resolve( "C:\\DPOS8\\CUPONS" ) ) );
 		}
 

@@ -49,6 +49,7 @@ namespace Tests
 		[Theory]
 		[InlineData( "SITEF", "CRT:150.00" )]
 		[InlineData( "SITEF", "CRT:100.00", "CRT:50.00" )]
+		[InlineData( "SITEF", "DEB:45.00" )]
 		[InlineData( "D_TEF", "CRT:150.00" )]
 		[InlineData( "D_TEF", "DEB:80.00" )]
 		[InlineData( "D_TEF", "CRT:100.00", "DEB:50.00" )]

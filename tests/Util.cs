@@ -106,9 +106,29 @@ namespace Tests
 		}
 
 		[Fact]
-		public void SingleInstanceAllowsTheOnlyProcess( )
+		public void SingleInstanceAllowsTheOnlyProcessWhileOthersComeAndGo( )
 		{
-			Assert.True( (bool)Run( "verificarseaplicacaopodeserexecutada", false )[0] );
+			bool running = true;
+			var churn = new System.Threading.Thread( () =>
+			{
+				while ( running )
+				{
+					System.Diagnostics.Process.Start( new System.Diagnostics.ProcessStartInfo( "true" ) { UseShellExecute = false } ).WaitForExit();
+				}
+			} );
+			churn.Start();
+			try
+			{
+				for ( int i = 0; i < 100; i++ )
+				{
+					Assert.True( (bool)Run( "verificarseaplicacaopodeserexecutada", false )[0] );
+				}
+			}
+			finally
+			{
+				running = false;
+				churn.Join();
+			}
 		}
 
 		[Fact]

@@ -16,7 +16,11 @@ namespace TratarExecucaoUnicaInstancia
             {
                 // Matches by process name only, so any process with the same name counts,
                 // including one started from another path; the current process is in the list too.
-                if (s.ProcessName == processoAtual.ProcessName)
+                string nomeProcesso;
+                // A process that exited after the list was taken is no other instance.
+                try { nomeProcesso = s.ProcessName; }
+                catch (System.InvalidOperationException) { continue; }
+                if (nomeProcesso == processoAtual.ProcessName)
                 {
                     instanciaAberta += 1;
                     // One match is this process itself; a second means another copy is running.

@@ -170,10 +170,13 @@ namespace GeneXus.Programs
 			{
 				// File exchange: leftover replies are deleted, the card's request is written, and
 				// IntPos.Sts and then IntPos.001 are awaited and checked before the reply is read.
+				// DEB, CVO and CRE are sent as CRT, as lerconteudoarquivoxml says; the item keeps its
+				// own type.
+				AV28TipoEnviado = ( StringUtil.StringSearch( "DEB|CVO|CRE", AV23TipoTransacao, 1) > 0 ) ? "CRT" : AV23TipoTransacao ;
 				S121 ();
 				if ( StringUtil.StrCmp(AV22TipoErro, "ERRO") != 0 )
 				{
-					new GeneXus.Programs.criararquivosolicitacaotef(context, remoteHandle, jContext ).execute(  AV16ParametrosDoSistema,  AV23TipoTransacao, ref  AV24InfoPagamentoItem, out  AV15Messages) ;
+					new GeneXus.Programs.criararquivosolicitacaotef(context, remoteHandle, jContext ).execute(  AV16ParametrosDoSistema,  AV28TipoEnviado, ref  AV24InfoPagamentoItem, out  AV15Messages) ;
 					if ( AV15Messages.Count == 0 )
 					{
 						AV8Arquivo = ArquivoResposta( "IntPos.Sts") ;
@@ -182,7 +185,7 @@ namespace GeneXus.Programs
 						AV12ArquivoValido = (bool)(System.Convert.ToBoolean(GXt_int2));
 						if ( AV12ArquivoValido )
 						{
-							new GeneXus.Programs.validararquivostatustef(context, remoteHandle, jContext ).execute(  AV23TipoTransacao,  AV16ParametrosDoSistema.gxTpr_Diretoriostef,  AV24InfoPagamentoItem.gxTpr_Identificacao, out  AV15Messages, out  AV13GerenciadorAtivo) ;
+							new GeneXus.Programs.validararquivostatustef(context, remoteHandle, jContext ).execute(  AV28TipoEnviado,  AV16ParametrosDoSistema.gxTpr_Diretoriostef,  AV24InfoPagamentoItem.gxTpr_Identificacao, out  AV15Messages, out  AV13GerenciadorAtivo) ;
 							if ( AV13GerenciadorAtivo )
 							{
 								AV8Arquivo = ArquivoResposta( "IntPos.001") ;
@@ -195,6 +198,7 @@ namespace GeneXus.Programs
 									if ( AV12ArquivoValido )
 									{
 										new GeneXus.Programs.lerarquivorespostatef(context, remoteHandle, jContext ).execute(  AV16ParametrosDoSistema,  "", ref  AV24InfoPagamentoItem, out  AV18SalvaArquivo, out  AV15Messages) ;
+										AV24InfoPagamentoItem.gxTpr_Tipotransacao = AV23TipoTransacao ;
 										if ( AV15Messages.Count == 0 && AV18SalvaArquivo )
 										{
 											S131 ();
@@ -338,6 +342,7 @@ namespace GeneXus.Programs
 		private string AV27Pgmname ;
 		private string AV22TipoErro ;
 		private string AV23TipoTransacao ;
+		private string AV28TipoEnviado ;
 		private string AV20TextoErro ;
 		private string GXt_char1 ;
 		private bool AV18SalvaArquivo ;

@@ -383,6 +383,8 @@ namespace GeneXus.Programs {
          AV12ExistemPendencias = false;
          AV25TipoDeErro = "OK" ;
          AV8ArqPendente.Source = AV9ArquivoTEF.GetAbsoluteName();
+         // Each file is read into a new item, so nothing of the previous file is carried over.
+         AV30InfoPagamentoItem = new SdtInfoPagamento_InfoPagamentoItem(context);
          /* Execute user subroutine: S121 */
          S121 ();
          if ( returnInSub )

@@ -202,7 +202,7 @@ namespace GeneXus.Utils
 			try
 			{
 				var doc = new XmlDocument();
-				doc.Load( file.GetAbsoluteName() );
+				doc.Load( GxPath.Resolve( file.GetAbsoluteName() ) );
 				ReadXml( doc.DocumentElement );
 				return true;
 			}

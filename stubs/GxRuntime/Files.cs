@@ -50,6 +50,14 @@ namespace GeneXus.Utils
 			}
 			return current;
 		}
+
+		// The Windows name of a host path, in the form Resolve maps from: under the working
+		// directory "C:/a/b" is "C:\a\b"; any other path keeps its host form with '\' separating.
+		public static string ToWindows( string path )
+		{
+			string root = Directory.GetCurrentDirectory().TrimEnd( '/' ) + "/";
+			return ( path.StartsWith( root, StringComparison.Ordinal ) ? path.Substring( root.Length ) : path ).Replace( '/', '\\' );
+		}
 	}
 }
 
@@ -139,7 +147,7 @@ public class GxFile
 
 	public string GetName( ) => Path.GetFileName( FullName );
 
-	public string GetAbsoluteName( ) => FullName;
+	public string GetAbsoluteName( ) => GeneXus.Utils.GxPath.ToWindows( FullName );
 
 	public DateTime GetLastModified( ) => Exists() ? File.GetLastWriteTime( FullName ) : DateTime.MinValue;
 }
@@ -182,7 +190,7 @@ public class GxDirectory
 		}
 	}
 
-	public string GetAbsoluteName( ) => FullName;
+	public string GetAbsoluteName( ) => GeneXus.Utils.GxPath.ToWindows( FullName );
 
 	// The pattern "" lists every file; '*' and '?' match as on Windows, ignoring case.
 	public GxFileCollection GetFiles( string pattern )

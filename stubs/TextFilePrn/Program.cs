@@ -19,9 +19,9 @@ static class TextFilePrn
 			{
 				list.Append( name + "\r\n" );
 			}
-			var file = new GxFile( "C:\\BeltaroDMSTEF\\listaimpressoras.txt" );
-			Directory.CreateDirectory( Path.GetDirectoryName( file.GetAbsoluteName() ) );
-			File.WriteAllText( file.GetAbsoluteName(), list.ToString(), new UTF8Encoding( true ) );
+			string file = GxPath.Resolve( "C:\\BeltaroDMSTEF\\listaimpressoras.txt" );
+			Directory.CreateDirectory( Path.GetDirectoryName( file ) );
+			File.WriteAllText( file, list.ToString(), new UTF8Encoding( true ) );
 			return 0;
 		}
 		if ( args.Length != 2 )
@@ -43,7 +43,7 @@ static class TextFilePrn
 		}
 		string output = Path.Combine( "printer-output", "TextFilePrn", printer.Replace( '\\', '_' ) + ".txt" );
 		Directory.CreateDirectory( Path.GetDirectoryName( output ) );
-		File.AppendAllText( output, File.ReadAllText( text.GetAbsoluteName(), Encoding.GetEncoding( "ISO-8859-1" ) ), new UTF8Encoding( false ) );
+		File.AppendAllText( output, File.ReadAllText( GxPath.Resolve( args[0] ), Encoding.GetEncoding( "ISO-8859-1" ) ), new UTF8Encoding( false ) );
 		return 0;
 	}
 }
