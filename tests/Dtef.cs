@@ -61,7 +61,7 @@ namespace Tests
 			return item;
 		}
 
-		void Confirmar( SdtInfoPagamento_InfoPagamentoItem item, bool multiplos ) => Run( "tef", "gerarconfirmacaotef", parametros, item, multiplos, false );
+		bool Confirmar( SdtInfoPagamento_InfoPagamentoItem item, bool multiplos ) => (bool)Run( "tef", "gerarconfirmacaotef", parametros, item, multiplos, false )[3];
 
 		string[] Retorno( params SdtInfoPagamento_InfoPagamentoItem[] cartoes )
 		{
@@ -90,7 +90,7 @@ namespace Tests
 			Start();
 			SdtInfoPagamento_InfoPagamentoItem item = Venda( "CRT", "15000" );
 			Assert.Contains( "(NSU D-TEF   : " + item.gxTpr_Numeronsu + ")", item.gxTpr_Viaunicacomprovante.ToJSonString( false ) );
-			Confirmar( item, false );
+			Assert.True( Confirmar( item, false ) );
 			string[] diario = Diario( item.gxTpr_Numeronsu );
 			Assert.Equal( new[] { "CCR", "C", "15000" }, diario.Skip( 2 ).Take( 3 ) );
 			Assert.Empty( Directory.GetFiles( GxPath.Resolve( "C:\\DPOS8\\CUPONS" ) ) );
@@ -152,7 +152,7 @@ namespace Tests
 			SdtInfoPagamento_InfoPagamentoItem[] itens = { Venda( "CRT", "10000" ), Venda( "DEB", "5000" ) };
 			Start();
 			Assert.Empty( messages );
-			string log = File.ReadAllText( "C:\\BeltaroDMSTEF\\" + System.DateTime.Today.ToString( "yyyyMMdd" ) + "_BeltaroDMSTEF.log" );
+			string log = Log();
 			Assert.DoesNotContain( "ERRO", log );
 			foreach ( var item in itens )
 			{
@@ -161,6 +161,49 @@ namespace Tests
 			}
 			Assert.Empty( Directory.GetFiles( GxPath.Resolve( "C:\\DPOS8\\CUPONS" ) ) );
 		}
+
+		string Log( ) => File.ReadAllText( "C:\\BeltaroDMSTEF\\" + System.DateTime.Today.ToString( "yyyyMMdd" ) + "_BeltaroDMSTEF.log" );
+
+		// The queued form hands the caller's item back; the short form runs on an item of its own.
+		[Fact]
+		public void QueuedAndShortFormsKeepTheItem( )
+		{
+			Start();
+			SdtInfoPagamento_InfoPagamentoItem item = Venda( "CRT", "10000" ), entregue = item;
+			Confirmar( item, true );
+			new finalizartransacaotef( context ).executeSubmit( parametros, ref entregue );
+			Assert.Same( item, entregue );
+			for ( int i = 0; i < 100 && !Log().Contains( "[FinalizarTransacaoTEF]: Fim" ); i++ )
+			{
+				System.Threading.Thread.Sleep( 100 );
+			}
+			Assert.Contains( "[FinalizarTransacaoTEF]: Fim", Log() );
+			Assert.NotNull( new controledposdlltef( context ).executeUdp( ref parametros, 32 ) );
+		}
+
+		// A two-card request from the pending window whose second card is refused and given up:
+		// the first is undone and both stay in the return file.
+		[Fact]
+		public void GivenUpCardUndoesTheFirstAndReturnsBoth( )
+		{
+			Start();
+			parametros.gxTpr_Retornotefdms = "C:\\DMS";
+			parametros.gxTpr_Impressora.gxTpr_Marca = 1;
+			File.WriteAllText( GxPath.Resolve( "C:\\DMS\\solicitacaotef_3.xml" ), "<SolicitacaoTEF><TipoTransacao>CRT</TipoTransacao><ValorTotal>150.00</ValorTotal><Cartoes><DadosCartao><TipoTransacao>CRT</TipoTransacao><ValorCartao>100.00</ValorCartao><QuantidadeParcelas>1</QuantidadeParcelas></DadosCartao><DadosCartao><TipoTransacao>CRT</TipoTransacao><ValorCartao>50.00</ValorCartao><QuantidadeParcelas>1</QuantidadeParcelas><TipoOperacao>XX</TipoOperacao></DadosCartao></Cartoes></SolicitacaoTEF>" );
+			com.genexus.GXutil.Answer = text => !text.Contains( "Deseja tentar receber o cartão novamente?" );
+			com.genexus.ui.GXWorkpanel.OnShown = form =>
+			{
+				Controls( form ).OfType<System.Windows.Forms.Button>().First( b => b.Text == "Processar" ).PerformClick();
+				form.Close();
+			};
+			ClassLoader.Execute( "workpanel", "GeneXus.Programs.transacoestefpendentes", new object[] { context, -1, new com.genexus.ModelContext() }, "execute", new object[] { parametros } );
+			string[] linhas = File.ReadAllLines( GxPath.Resolve( "C:\\DMS\\retornotef_solicitacaotef_3.xml" ) );
+			Assert.Contains( "QuantidadeCartoes|2", linhas );
+			Assert.Contains( "TipoTransacao|NCN", linhas );
+			Assert.Equal( "D", Diario( linhas.Single( l => l.StartsWith( "NumeroNSU|" ) ).Substring( 10 ) )[3] );
+		}
+
+		static IEnumerable<System.Windows.Forms.Control> Controls( System.Windows.Forms.Control parent ) => parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany( c => new[] { c }.Concat( Controls( c ) ) );
 
 		[Fact]
 		public void StartWithoutDposIniShowsTheInstallationMessage( )

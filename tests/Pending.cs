@@ -45,6 +45,8 @@ namespace Tests
 			parametros.gxTpr_Diretoriostef.gxTpr_Requisicao = "C:\\CLIENT\\REQ\\";
 			parametros.gxTpr_Diretoriostef.gxTpr_Resposta = "C:\\CLIENT\\RESP";
 			parametros.gxTpr_Diretoriostef.gxTpr_Backup = "C:\\BeltaroDMSTEF\\TEF\\SITEF";
+			// A Daruma printer, which needs no port.
+			parametros.gxTpr_Impressora.gxTpr_Marca = 1;
 			return parametros;
 		}
 
@@ -99,7 +101,10 @@ namespace Tests
 				grid.CurrentCell = grid[0, 1];
 				Click( form, "Processar" );
 				left = Rows( grid );
+				File.WriteAllText( Dms( "solicitacaotef_20240301_100000.tmp" ), "" );
+				Click( form, "Atualizar" );
 			} );
+			Assert.DoesNotContain( File.ReadAllLines( Dms( "retornotef_solicitacaotef_20240301_100000.xml" ) ), l => l.StartsWith( "NumeroNSU|" ) );
 			string[] retorno = File.ReadAllLines( Dms( "retornotef_solicitacaotef_20240131_142530.xml" ) );
 			Assert.Contains( "StatusTransacao|0", retorno );
 			Assert.Contains( "ValorFormaPagamento|150,00", retorno );

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using GeneXus.Metadata;
 using GeneXus.Application;
 using GeneXus.Programs;
 using Xunit;
@@ -170,6 +172,45 @@ namespace Tests
 			Inicializar( Impressora( 0 ), true );
 			Assert.Equal( avisa, messages.Any( m => m.Contains( "não está na versão correta" ) && m.Contains( "C:\\Windows\\SysWOW64\\mp2032.dll" ) ) );
 			Assert.Contains( "[porta aberta COM1", Printed( "bematech.txt" ) );
+		}
+
+		// The receipt panel on Daruma, run on a thread of its own so that a hang fails the test.
+		Thread Imprimir( object[] args )
+		{
+			var thread = new Thread( ( ) => ClassLoader.Execute( "workpanel", "GeneXus.Programs.imprimirviastef", new object[] { new GxContext(), -1, new com.genexus.ModelContext() }, "execute", args ) ) { IsBackground = true };
+			thread.Start();
+			return thread;
+		}
+
+		static object[] Via( params string[] linhas )
+		{
+			var parametros = new SdtParametrosDoSistema( new GxContext() ) { gxTpr_Gerenciadorpadrao = "D_TEF_DLL", gxTpr_Impressora = Impressora( 1 ) };
+			var item = new SdtInfoPagamento_InfoPagamentoItem( new GxContext() ) { gxTpr_Tipotransacao = "ADM" };
+			foreach ( string linha in linhas )
+			{
+				item.gxTpr_Viaunicacomprovante.Add( linha, 0 );
+			}
+			return new object[] { parametros, item, "" };
+		}
+
+		[Fact]
+		public void ReceiptWithNoLinesEndsOk( )
+		{
+			object[] args = Via();
+			Assert.True( Imprimir( args ).Join( 30000 ) );
+			Assert.Equal( "OK", args[2] );
+		}
+
+		[Fact]
+		public void ReceiptLineIsRetriedUntilThePrinterTakesIt( )
+		{
+			Directory.CreateDirectory( Path.Combine( work, "printer-output", "daruma.txt" ) );
+			object[] args = Via( "LINHA UM", "LINHA DOIS" );
+			Thread impressao = Imprimir( args );
+			Thread.Sleep( 1000 );
+			Directory.Delete( Path.Combine( work, "printer-output", "daruma.txt" ) );
+			Assert.True( impressao.Join( 30000 ) );
+			Assert.StartsWith( "LINHA UM\r\nLINHA DOIS\r\n", Printed( "daruma.txt" ) );
 		}
 	}
 }

@@ -225,5 +225,31 @@ namespace Tests
 			Assert.Contains( pedido, File.ReadAllLines( GxPath.Resolve( "C:\\CLIENT\\REQ\\IntPos.001" ) ) );
 			Assert.Contains( retorno, Retorno( gerenciador, item ) );
 		}
+
+		[Fact]
+		public void RefusedReplyShowsEveryQueuedMessageOfAType( )
+		{
+			IGxCollection mensagens = Messages();
+			foreach ( string texto in new[] { "Primeiro aviso", "Segundo aviso" } )
+			{
+				new gerarmensageminconsistencia( context ).execute( "AVISO", 1, texto, ref mensagens );
+			}
+			var item = new SdtInfoPagamento_InfoPagamentoItem( context ) { gxTpr_Statustransacao = "5" };
+			bool confirmar, naoConfirmar;
+			string vendedor, tipoDeErro;
+			new processarsolicitacaotef( context, -1, model ).execute( Parametros(), ref item, "", false, out confirmar, out naoConfirmar, out vendedor, ref mensagens, out tipoDeErro );
+			Assert.Contains( messages, m => m.Contains( "Primeiro aviso" ) && m.Contains( "Segundo aviso" ) );
+		}
+
+		[Fact]
+		public void PrintControlFileThatCannotBeCreatedIsNotReportedAsCreated( )
+		{
+			SdtParametrosDoSistema parametros = Parametros( "D_TEF_DLL" );
+			parametros.gxTpr_Diretoriostef.gxTpr_Backup = "C:\\SemPasta";
+			bool status;
+			new tratarcontroleimpressaocomprovantetef( context, -1, model ).execute( 0, parametros, "123", out status );
+			Assert.False( status );
+			Assert.Contains( "Erro ao criar o arquivo \"C:\\SemPasta\\123.imp\".", messages );
+		}
 	}
 }

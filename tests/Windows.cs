@@ -140,6 +140,20 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TestPrintThenCancelKeepsTheStoredSettings( )
+		{
+			WriteIni( "SITEF" );
+			OnWindow( form =>
+			{
+				Find<TextBox>( form, t => t.Name == "AV6DirRetornoTef" ).Text = "C:\\Outro";
+				Click( form, "Testar Impressão" );
+				Click( form, "Cancelar" );
+			} );
+			RunPanel( "parametros" );
+			Assert.Contains( "RETORNOTEFDMS = C:\\DMS\r\n", File.ReadAllText( Ini ) );
+		}
+
+		[Fact]
 		public void DeveloperMenuListsAndOpensSobreAndParametros( )
 		{
 			WriteIni( "" );

@@ -612,7 +612,7 @@ namespace GeneXus.Programs {
          /* Btntestarimpressao_Click Routine */
          AV21Retorno = 0;
          /* Asignar el SdTInstance a otro SdTInstance */
-         AV20ParametrosSistemaOld = AV13ParametrosSistema;
+         AV20ParametrosSistemaOld = (SdtParametrosDoSistema)(AV13ParametrosSistema.Clone());
          // Test print saves the on-screen values and initialises the printer without the manager
          // and directory checks that Confirm makes, so a blank or space-containing directory is
          // written here too. The Windows printer name is not assigned in this block. For brand 2
@@ -716,8 +716,8 @@ namespace GeneXus.Programs {
          /* Asignar el SdTInstance a otro SdTInstance */
          AV13ParametrosSistema = AV20ParametrosSistemaOld;
          // The settings are written a second time after AV13ParametrosSistema is set back from
-         // AV20ParametrosSistemaOld. What stays stored after a test is whatever that snapshot
-         // holds. Confirm remains the path that validates before saving.
+         // the copy taken in AV20ParametrosSistemaOld, so a test leaves the stored settings as
+         // they were. Confirm remains the path that validates before saving.
          args = new Object[] {AV13ParametrosSistema} ;
          GeneXus.Metadata.ClassLoader.Execute("util", "GeneXus.Programs.gravarparametrosdosistema", new Object[] {context, remoteHandle, base.context}, "execute", args);
          eventLevelResetContext();

@@ -177,7 +177,7 @@ namespace GeneXus.Programs {
 					  // Lines without "=" are ignored, for example blank lines and section
 					  // headers. For "PORTA=COM1" the position is 6, the key is "PORTA" and the
 					  // value is "COM1".
-					  AV13PosSep = (short)(StringUtil.StringSearch( AV15Texto, "=", 1));
+					  AV13PosSep = (short)(StringUtil.StringSearch( StringUtil.Trim( AV15Texto), "=", 1));
 					  if ( AV13PosSep > 0 )
 					  {
 						  // Both sides are trimmed, so "PORTA = COM1" gives the same key and
@@ -399,7 +399,7 @@ namespace GeneXus.Programs {
 				  AV14Retorno = GXt_int2 ;
 				  if ( AV14Retorno == 0 )
 				  {
-					  AV13PosSep = (short)(StringUtil.StringSearch( AV15Texto, "=", 1));
+					  AV13PosSep = (short)(StringUtil.StringSearch( StringUtil.Trim( AV15Texto), "=", 1));
 					  if ( AV13PosSep > 0 )
 					  {
 						  AV8Chave = StringUtil.Trim( StringUtil.Substring( StringUtil.Trim( AV15Texto), 1, AV13PosSep-1));

@@ -77,11 +77,12 @@ namespace GeneXus.Programs
 		}
 
 		/// <summary>
-		/// Returns the item field after execute has run.
+		/// Runs execute on a new item and returns it.
 		/// </summary>
 		public SdtInfoPagamento_InfoPagamentoItem executeUdp( ref SdtParametrosDoSistema aP0_ParametrosDoSistema ,
 								short aP1_Metodo )
 		{
+			aP2_InfoPagamentoItem = new SdtInfoPagamento_InfoPagamentoItem(context);
 			execute(ref aP0_ParametrosDoSistema, aP1_Metodo, ref aP2_InfoPagamentoItem);
 			return AV46InfoPagamentoItem ;
 		}
@@ -102,8 +103,8 @@ namespace GeneXus.Programs
 			objcontroledposdlltef.context.SetSubmitInitialConfig(context);
 			objcontroledposdlltef.initialize();
 			ThreadPool.QueueUserWorkItem(new WaitCallback(executePrivateCatch),objcontroledposdlltef);
-			aP0_ParametrosDoSistema=this.AV20ParametrosDoSistema;
-			aP2_InfoPagamentoItem=this.AV46InfoPagamentoItem;
+			aP0_ParametrosDoSistema=objcontroledposdlltef.AV20ParametrosDoSistema;
+			aP2_InfoPagamentoItem=objcontroledposdlltef.AV46InfoPagamentoItem;
 		}
 
 		/// <summary>

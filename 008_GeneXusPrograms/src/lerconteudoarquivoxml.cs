@@ -98,11 +98,11 @@ namespace GeneXus.Programs
 			objlerconteudoarquivoxml.AV14RetornoOk = false;
 			objlerconteudoarquivoxml.context.SetSubmitInitialConfig(context);
 			objlerconteudoarquivoxml.initialize();
-			// The work runs on a thread pool thread using a separate instance. The values copied
-			// back below come from this instance, not from the queued one.
+			// The work runs on a thread pool thread using a separate instance. The request object
+			// handed back is the queued one's; the other values come from this instance.
 			System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(executePrivateCatch),objlerconteudoarquivoxml);
 			aP1_ArqXMLChamadaTEF=this.AV9ArqXMLChamadaTEF;
-			aP3_SolicitacaoTEF=this.AV15SolicitacaoTEF;
+			aP3_SolicitacaoTEF=objlerconteudoarquivoxml.AV15SolicitacaoTEF;
 			aP4_RetornoOk=this.AV14RetornoOk;
 		}
 

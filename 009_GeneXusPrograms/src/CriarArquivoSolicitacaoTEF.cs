@@ -110,7 +110,7 @@ namespace GeneXus.Programs
 			objcriararquivosolicitacaotef.context.SetSubmitInitialConfig(context);
 			objcriararquivosolicitacaotef.initialize();
 			ThreadPool.QueueUserWorkItem( new WaitCallback( executePrivateCatch ), objcriararquivosolicitacaotef);
-			aP2_InfoPagamentoItem = this.AV22InfoPagamentoItem;
+			aP2_InfoPagamentoItem = objcriararquivosolicitacaotef.AV22InfoPagamentoItem;
 			aP3_Messages = this.AV15Messages;
 		}
 
@@ -142,8 +142,8 @@ namespace GeneXus.Programs
 				return;
 			}
 			// Retorno holds the result of the last file operation in S111. The file is renamed
-			// only when both the open and the close returned 0.
-			if ( AV17Retorno == 0 )
+			// only when the open and the close returned 0 and no line failed.
+			if ( ( AV17Retorno == 0 ) && ( AV15Messages.Count == 0 ) )
 			{
 				/* Execute user subroutine: 'RENOMEAR ARQUIVO' */
 				S121 ();

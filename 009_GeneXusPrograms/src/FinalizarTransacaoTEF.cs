@@ -63,6 +63,7 @@ namespace GeneXus.Programs {
 
 		public SdtInfoPagamento_InfoPagamentoItem executeUdp( SdtParametrosDoSistema aP0_ParametrosDoSistema )
 		{
+			aP1_InfoPagamentoItem = new SdtInfoPagamento_InfoPagamentoItem(context);
 			this.AV10ParametrosDoSistema = aP0_ParametrosDoSistema;
 			this.AV9InfoPagamentoItem = aP1_InfoPagamentoItem;
 			initialize();
@@ -83,7 +84,7 @@ namespace GeneXus.Programs {
 			// Runs on a pool thread against a separate instance, and exceptions are written to the
 			// event log.
 			System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback( executePrivateCatch ),objfinalizartransacaotef);
-			aP1_InfoPagamentoItem=this.AV9InfoPagamentoItem;
+			aP1_InfoPagamentoItem=objfinalizartransacaotef.AV9InfoPagamentoItem;
 		}
 
 		private void executePrivateCatch( object stateInfo )

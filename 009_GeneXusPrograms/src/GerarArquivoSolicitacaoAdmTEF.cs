@@ -91,7 +91,7 @@ namespace GeneXus.Programs
 			this.AV23TipoTransacao = "" ;
 			this.AV11ArquivoTXT = "" ;
 			this.AV24InfoPagamentoItem = aP3_InfoPagamentoItem;
-			this.AV15Messages = aP4_Messages;
+			this.AV15Messages = new GxObjectCollection( context, "Messages.Message", "Genexus", "SdtMessages_Message", "GeneXus.Programs") ;
 			initialize();
 			executePrivate();
 			aP1_TipoTransacao=this.AV23TipoTransacao;
@@ -121,7 +121,7 @@ namespace GeneXus.Programs
 			ThreadPool.QueueUserWorkItem(new WaitCallback(executePrivateCatch),objgerararquivosolicitacaoadmtef);
 			aP1_TipoTransacao=this.AV23TipoTransacao;
 			aP2_ArquivoTXT=this.AV11ArquivoTXT;
-			aP3_InfoPagamentoItem=this.AV24InfoPagamentoItem;
+			aP3_InfoPagamentoItem=objgerararquivosolicitacaoadmtef.AV24InfoPagamentoItem;
 			aP4_Messages=this.AV15Messages;
 		}
 

@@ -121,8 +121,8 @@ namespace GeneXus.Programs {
 			objgerarnaoconfirmacaotef.context.SetSubmitInitialConfig(context);
 			objgerarnaoconfirmacaotef.initialize();
 			System.Threading.ThreadPool.QueueUserWorkItem( new System.Threading.WaitCallback( executePrivateCatch ),objgerarnaoconfirmacaotef);
-			aP0_ParametrosDoSistema=this.AV8ParametrosDoSistema;
-			aP1_InfoPagamentoItem=this.AV29InfoPagamentoItem;
+			aP0_ParametrosDoSistema=objgerarnaoconfirmacaotef.AV8ParametrosDoSistema;
+			aP1_InfoPagamentoItem=objgerarnaoconfirmacaotef.AV29InfoPagamentoItem;
 			aP3_NaoConfirmacaoTEF=this.AV19NaoConfirmacaoTEF;
 			aP4_Messages=this.AV18Messages;
 			aP5_MensagemAdicUsuario=this.AV27MensagemAdicUsuario;

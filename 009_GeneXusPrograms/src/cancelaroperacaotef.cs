@@ -120,8 +120,8 @@ namespace GeneXus.Programs {
 		}
 
 		/// <summary>
-		/// Runs on a thread-pool worker with a separate instance and returns at once. The values
-		/// written back come from this instance, not the queued one.
+		/// Runs on a thread-pool worker with a separate instance and returns at once. The settings
+		/// and item handed back are the queued one's; ExisteRetorno comes from this instance.
 		/// </summary>
 		public void executeSubmit( ref SdtParametrosDoSistema aP0_ParametrosDoSistema ,
 		ref SdtInfoPagamento_InfoPagamentoItem aP1_InfoPagamentoItem ,
@@ -135,8 +135,8 @@ namespace GeneXus.Programs {
 			objcancelaroperacaotef.context.SetSubmitInitialConfig(context);
 			objcancelaroperacaotef.initialize();
 			ThreadPool.QueueUserWorkItem(executePrivateCatch, objcancelaroperacaotef);
-			aP0_ParametrosDoSistema=this.AV26ParametrosDoSistema;
-			aP1_InfoPagamentoItem=this.AV29InfoPagamentoItem;
+			aP0_ParametrosDoSistema=objcancelaroperacaotef.AV26ParametrosDoSistema;
+			aP1_InfoPagamentoItem=objcancelaroperacaotef.AV29InfoPagamentoItem;
 			aP2_ExisteRetorno=this.AV13ExisteRetorno;
 		}
 
@@ -344,11 +344,13 @@ namespace GeneXus.Programs {
 			{
 				new gerarrelatoriotef(context, remoteHandle, jContext ).execute(  AV26ParametrosDoSistema,  AV20NomeDoArquivo,  ref  AV29InfoPagamentoItem, out  AV25TipoDeErro) ;
 				// "OK" confirms with the multiple-cards flag set. Any other result sends a
-				// non-confirmation and clears ExisteRetorno, which makes the outer loop resend.
+				// non-confirmation and clears ExisteRetorno, which makes the outer loop resend; a
+				// confirmation that fails clears it too.
 				if ( StringUtil.StrCmp(AV25TipoDeErro, "OK") == 0 )
 				{
 					AV18MultiplosCartoes = true ;
 					new gerarconfirmacaotef(context, remoteHandle, jContext ).execute( ref  AV26ParametrosDoSistema,  AV29InfoPagamentoItem,  AV18MultiplosCartoes, out  AV22TEFConfirmado) ;
+					AV13ExisteRetorno = AV22TEFConfirmado ;
 				}
 				else
 				{

@@ -134,8 +134,8 @@ public class finalizarsolicitacaotef : GeneXus.Windows.GXWinProcedure
 		objfinalizarsolicitacaotef.initialize();
 		// Runs executePrivate on a thread-pool thread and returns at once.
 		System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(executePrivateCatch),objfinalizarsolicitacaotef);
-		aP0_ParametrosDoSistema=this.AV16ParametrosDoSistema;
-		aP1_InfoPagamentoItem=this.AV19InfoPagamentoItem;
+		aP0_ParametrosDoSistema=objfinalizarsolicitacaotef.AV16ParametrosDoSistema;
+		aP1_InfoPagamentoItem=objfinalizarsolicitacaotef.AV19InfoPagamentoItem;
 		aP4_MensagemVendedor=this.AV11MensagemVendedor;
 		aP5_Messages=this.AV12Messages;
 		aP6_MensagemAdicUsuario=this.AV17MensagemAdicUsuario;

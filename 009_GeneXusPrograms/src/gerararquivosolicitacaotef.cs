@@ -98,7 +98,7 @@ namespace GeneXus.Programs
 			objgerararquivosolicitacaotef.context.SetSubmitInitialConfig(context);
 			objgerararquivosolicitacaotef.initialize();
 			ThreadPool.QueueUserWorkItem(new WaitCallback(executePrivateCatch),objgerararquivosolicitacaotef);
-			aP2_InfoPagamentoItem=this.AV24InfoPagamentoItem;
+			aP2_InfoPagamentoItem=objgerararquivosolicitacaotef.AV24InfoPagamentoItem;
 			aP3_AtualizaValor=this.AV25AtualizaValor;
 			aP4_ArquivoTXT=this.AV11ArquivoTXT;
 			aP5_Messages=this.AV15Messages;

@@ -115,7 +115,7 @@ namespace GeneXus.Programs {
          objgerarconfirmacaotef.context.SetSubmitInitialConfig(context);
          objgerarconfirmacaotef.initialize();
          ThreadPool.QueueUserWorkItem(new WaitCallback( executePrivateCatch ), objgerarconfirmacaotef);
-         aP0_ParametrosDoSistema=this.AV21ParametrosDoSistema;
+         aP0_ParametrosDoSistema=objgerarconfirmacaotef.AV21ParametrosDoSistema;
          aP3_TEFConfirmado=this.AV22TEFConfirmado;
       }
 
@@ -207,6 +207,7 @@ namespace GeneXus.Programs {
             AV23TextoLog = "[" + AV27Pgmname + "]: Status Confirmação_" + AV24InfoPagamentoItem.gxTpr_Tipotransacao + ": " + StringUtil.Str( (decimal)(AV24InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Status), 2, 0) + "          Obs:(0 - Transação Autorizada, 11 - Transação não Autorizada) " ;
             args = new Object[] {(String)(AV23TextoLog)} ;
             ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext}, "execute", args) ;
+            AV22TEFConfirmado = ( AV24InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Status == 0 ) ;
             // The extra call with code 32 is made only for an authorised transaction (status 0)
             // paid with a single card. Split payments that succeed skip it, and a failure only
             // logs the operator text.

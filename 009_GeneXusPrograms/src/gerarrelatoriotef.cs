@@ -106,7 +106,7 @@ public class gerarrelatoriotef : GeneXus.Windows.GXWinProcedure
 		objgerarrelatoriotef.initialize();
 		// Runs executePrivate on a thread-pool thread and returns without waiting for it.
 		System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(executePrivateCatch),objgerarrelatoriotef);
-		aP2_InfoPagamentoItem=this.AV16InfoPagamentoItem;
+		aP2_InfoPagamentoItem=objgerarrelatoriotef.AV16InfoPagamentoItem;
 		aP3_TipoDeErro=this.AV14TipoDeErro;
 	}
 

@@ -116,7 +116,7 @@ namespace GeneXus.Programs {
          objlerarquivorespostatef.context.SetSubmitInitialConfig(context);
          objlerarquivorespostatef.initialize();
          System.Threading.ThreadPool.QueueUserWorkItem( new System.Threading.WaitCallback( executePrivateCatch ),objlerarquivorespostatef);
-         aP2_InfoPagamentoItem=this.AV40InfoPagamentoItem;
+         aP2_InfoPagamentoItem=objlerarquivorespostatef.AV40InfoPagamentoItem;
          aP3_SalvaArquivo=this.AV25SalvaArquivo;
          aP4_Messages=this.AV21Messages;
       }

@@ -153,7 +153,7 @@ namespace GeneXus.Programs
 			objprocessarsolicitacaotef.context.SetSubmitInitialConfig(context);
 			objprocessarsolicitacaotef.initialize();
 			System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(executePrivateCatch),objprocessarsolicitacaotef);
-			aP1_InfoPagamentoItem=this.AV27InfoPagamentoItem;
+			aP1_InfoPagamentoItem=objprocessarsolicitacaotef.AV27InfoPagamentoItem;
 			aP4_GerarConfirmacaoTEF=this.AV10GerarConfirmacaoTEF;
 			aP5_GerarNaoConfirmacaoTEF=this.AV11GerarNaoConfirmacaoTEF;
 			aP6_MensagemVendedor=this.AV13MensagemVendedor;
@@ -326,8 +326,7 @@ namespace GeneXus.Programs
 			returnInSub = false;
 			if ( AV15Messages.Count > 0 )
 			{
-				// After sorting by Type, each text variable is overwritten rather than appended.
-				// Only the last message of each type appears in the box.
+				// After sorting by Type, each message is appended to the text of its type.
 				AV15Messages.Sort("Type");
 				AV34GXV1 = 1;
 				// The collection is indexed from 1. Count is read on every pass of the loop.
@@ -336,15 +335,15 @@ namespace GeneXus.Programs
 					AV14Message = ((SdtMessages_Message)AV15Messages.Item(AV34GXV1));
 					if ( AV14Message.gxTpr_Type == 0 )
 					{
-						AV20TextoWarning = AV14Message.gxTpr_Id + " - " + StringUtil.Trim( AV14Message.gxTpr_Description) + StringUtil.NewLine( ) ;
+						AV20TextoWarning = AV20TextoWarning + AV14Message.gxTpr_Id + " - " + StringUtil.Trim( AV14Message.gxTpr_Description) + StringUtil.NewLine( ) ;
 					}
 					else if ( AV14Message.gxTpr_Type == 1 )
 					{
-						AV17TextoErro = AV14Message.gxTpr_Id + " - " + StringUtil.Trim( AV14Message.gxTpr_Description) + StringUtil.NewLine( ) ;
+						AV17TextoErro = AV17TextoErro + AV14Message.gxTpr_Id + " - " + StringUtil.Trim( AV14Message.gxTpr_Description) + StringUtil.NewLine( ) ;
 					}
 					else if ( AV14Message.gxTpr_Type == 2 )
 					{
-						AV18TextoExtenso = AV14Message.gxTpr_Id + " - " + StringUtil.Trim( AV14Message.gxTpr_Description) + StringUtil.NewLine( ) ;
+						AV18TextoExtenso = AV18TextoExtenso + AV14Message.gxTpr_Id + " - " + StringUtil.Trim( AV14Message.gxTpr_Description) + StringUtil.NewLine( ) ;
 					}
 					// An Id of "ERRO" sets the error type whatever the message Type is.
 					if ( StringUtil.StrCmp(AV14Message.gxTpr_Id, "ERRO") == 0 )

@@ -98,7 +98,7 @@ namespace GeneXus.Programs {
 			// The queued instance is built with its own new context and runs on a thread-pool
 			// thread, so this call returns without waiting for the file to be built.
 			System.Threading.ThreadPool.QueueUserWorkItem( executePrivateCatch,objiniciarsolicitacaoadmtef);
-			aP1_InfoPagamentoItem=this.AV14InfoPagamentoItem;
+			aP1_InfoPagamentoItem=objiniciarsolicitacaoadmtef.AV14InfoPagamentoItem;
 			aP2_ArquivoTxt=this.AV8ArquivoTxt;
 			aP3_Messages=this.AV10Messages;
 		}

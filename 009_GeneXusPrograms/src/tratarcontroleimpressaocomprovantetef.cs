@@ -194,7 +194,7 @@ namespace GeneXus.Programs {
          /* 'CRIAR.ARQUIVO' Routine */
          AV13Retorno = context.FileIOInstance.dfwopen( AV11NomArquivo, ",", "", 0, "");
          // A non-zero result from dfwopen means the file could not be opened. The error is shown,
-         // added to AV10Messages and logged, and no text is written.
+         // added to AV10Messages and logged, no text is written, and Status stays false.
          if ( AV13Retorno != 0 )
          {
             args = new Object[] {false} ;
@@ -212,6 +212,7 @@ namespace GeneXus.Programs {
             AV16TextoLog = "["+AV21Pgmname+"]: "+AV18TipoErro+" = "+AV15TextoErro ;
             args = new Object[] {AV16TextoLog} ;
             ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context, remoteHandle, jContext}, "execute", args);
+            returnInSub = true;
          }
          else
          {
@@ -220,8 +221,8 @@ namespace GeneXus.Programs {
             AV13Retorno = (short)(context.FileIOInstance.dfwptxt("INICIADO",0));
             AV13Retorno = (short)(context.FileIOInstance.dfwnext());
             AV13Retorno = context.FileIOInstance.dfwclose();
-            // A failed close is reported as a save error, through the same message, list and log
-            // steps as an open failure.
+            // A failed close is reported as a save error, through the same message, list, log and
+            // Status steps as an open failure.
             if ( AV13Retorno != 0 )
             {
                args = new Object[] {false} ;
@@ -238,6 +239,7 @@ namespace GeneXus.Programs {
                AV16TextoLog = "["+AV21Pgmname+"]: "+AV18TipoErro+" = "+AV15TextoErro ;
                args = new Object[] {AV16TextoLog} ;
                ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context, remoteHandle, jContext}, "execute", args);
+               returnInSub = true;
             }
          }
       }

@@ -102,7 +102,7 @@ namespace GeneXus.Programs {
          // The work runs on a pool thread in a fresh instance. The out values below are copied
          // from this instance, so they never carry the background result.
          System.Threading.ThreadPool.QueueUserWorkItem( new System.Threading.WaitCallback(executePrivateCatch), (Object) objtratarpendenciastef);
-         aP0_ParametrosDoSistema=this.AV20ParametrosDoSistema;
+         aP0_ParametrosDoSistema=objtratarpendenciastef.AV20ParametrosDoSistema;
          aP1_MensagemVendedor=this.AV18MensagemVendedor;
          aP2_TipoDeErro=this.AV25TipoDeErro;
       }
@@ -182,8 +182,8 @@ namespace GeneXus.Programs {
                   AV36GXV2 = (int)(AV36GXV2+1);
                }
                // This manager also leaves an ULTIMO.PRN in the response folder, and it goes
-               // through the same handling.
-               if ( StringUtil.StrCmp(AV20ParametrosDoSistema.gxTpr_Gerenciadorpadrao, "D_TEF_DLL") == 0 )
+               // through the same handling unless the files above ended in "ERRO".
+               if ( ( StringUtil.StrCmp(AV20ParametrosDoSistema.gxTpr_Gerenciadorpadrao, "D_TEF_DLL") == 0 ) && ( StringUtil.StrCmp(AV25TipoDeErro, "ERRO") != 0 ) )
                {
                   AV27DescArqPendente = "ULTIMO.PRN";
                   AV37GXV3 = AV11DiretorioResposta.GetFiles( AV27DescArqPendente);

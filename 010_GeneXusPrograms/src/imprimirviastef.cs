@@ -296,6 +296,8 @@ namespace GeneXus.Programs
 				// the previous pass's lines still in it.
 				AV8ImagemComprovante = "";
 				AV13MsgInfStatus = "";
+				// A pass that prints no line ends "OK".
+				AV20TipoDeErro = "OK";
 				// Only these card transaction types use the reduced copy. Anything else, or a
 				// reduced copy with no items, falls through to the customer or single copy below.
 				AV23HeCartao = ( (StringUtil.StrCmp(AV24InfoPagamentoItem.gxTpr_Tipotransacao, "CRT")==0) || (StringUtil.StrCmp(AV24InfoPagamentoItem.gxTpr_Tipotransacao, "DEB")==0) || (StringUtil.StrCmp(AV24InfoPagamentoItem.gxTpr_Tipotransacao, "CVO")==0) || (StringUtil.StrCmp(AV24InfoPagamentoItem.gxTpr_Tipotransacao, "CRE")==0) );
@@ -571,12 +573,10 @@ namespace GeneXus.Programs
 					if ( AV14ParametrosDoSistema.gxTpr_Impressora.gxTpr_Marca == 0 )
 					{
 						AV15Retorno = (short)(AV5DLLBematech.bematechtx(AV18Texto+StringUtil.NewLine( )));
-						AV15Retorno = 1;
 					}
 					else if ( AV14ParametrosDoSistema.gxTpr_Impressora.gxTpr_Marca == 1 )
 					{
 						AV15Retorno = (short)(AV6DLLDaruma.iimprimirtexto_dual_darumaframework(AV18Texto+StringUtil.NewLine( ), 0));
-						AV15Retorno = 1;
 					}
 					else if ( AV14ParametrosDoSistema.gxTpr_Impressora.gxTpr_Marca == 2 )
 					{

@@ -833,8 +833,9 @@ namespace GeneXus.Programs
        this.args = new object[] {AV24TextoLog};
        ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new object[] {context ,
           remoteHandle, base.context}, "execute", args);
-       // The shared item is stamped as an unfinished credit with status "11" and zero value, and
+       // A new item is stamped as an unfinished credit with status "11" and zero value, and
        // written as the only item of AV15InfoPagamento.
+       AV37InfoPagamentoItem = new SdtInfoPagamento_InfoPagamentoItem(context);
        AV37InfoPagamentoItem.gxTpr_Tipotransacao = "CRT";
        AV37InfoPagamentoItem.gxTpr_Statustransacao = "11";
        AV37InfoPagamentoItem.gxTpr_Textooperador = "Operação não Finalizada";
@@ -900,9 +901,8 @@ namespace GeneXus.Programs
              this.args = new object[] {AV24TextoLog};
              ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new object[] {context ,
                 remoteHandle, base.context}, "execute", args);
-             // Any card that was not approved is finalized with command 32. The collection is then
-             // reduced to that single item, which ends the loop, so cards listed after it are not
-             // reached.
+             // Any card that was not approved is finalized with command 32. It stays in the
+             // collection with the undone cards, so the return file lists them all.
              this.args = new object[] {AV20ParametrosDoSistema, (short)(32), AV37InfoPagamentoItem} ;
              ClassLoader.Execute("procedures","GeneXus.Programs.controledposdlltef", new object[] {context ,
                 remoteHandle, base.context}, "execute", args);
@@ -915,8 +915,6 @@ namespace GeneXus.Programs
              this.args = new object[] {AV24TextoLog};
              ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new object[] {context ,
                 remoteHandle, base.context}, "execute", args);
-             AV15InfoPagamento.Clear();
-             AV15InfoPagamento.Add(AV37InfoPagamentoItem, 0);
           }
           // The status value 11 is the same "not finished" code that S132 uses, and here it is
           // only logged.

@@ -1219,8 +1219,6 @@ namespace GeneXus.Programs {
                AV27TextoLog = "[" + AV52Pgmname + "]: " + "FinalizaTransacao Realizado StatusTransação: " + StringUtil.Trim( AV46InfoPagamentoItem.gxTpr_Statustransacao);
                args = new Object[] {AV27TextoLog} ;
                ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, base.context}, "execute", args);
-               AV17InfoPagamento.Clear();
-               AV17InfoPagamento.Add(AV46InfoPagamentoItem, 0);
             }
             // A status of 11 in the additional info is only logged; the loop continues either way.
             if ( ( AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Status == 11 ) )

@@ -164,6 +164,17 @@ namespace GeneXus.Utils
 			return attribute != null ? attribute.ElementName : GetType().Name.Replace( "Sdt", "" );
 		}
 
+		// A copy that shares no nested SDT with this one.
+		public GxUserType Clone( )
+		{
+			var copy = (GxUserType)MemberwiseClone();
+			foreach ( PropertyInfo p in Members.Where( m => m.CanWrite && m.GetValue( this ) is GxUserType ) )
+			{
+				p.SetValue( copy, ( (GxUserType)p.GetValue( this ) ).Clone() );
+			}
+			return copy;
+		}
+
 		internal static object MemberValue( object item, string name )
 		{
 			if ( item is GxUserType sdt )
