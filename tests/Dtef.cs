@@ -193,7 +193,7 @@ namespace Tests
 			com.genexus.GXutil.Answer = text => !text.Contains( "Deseja tentar receber o cartão novamente?" );
 			com.genexus.ui.GXWorkpanel.OnShown = form =>
 			{
-				Controls( form ).OfType<System.Windows.Forms.Button>().First( b => b.Text == "Processar" ).PerformClick();
+				All( form ).OfType<System.Windows.Forms.Button>().First( b => b.Text == "Processar" ).PerformClick();
 				form.Close();
 			};
 			ClassLoader.Execute( "workpanel", "GeneXus.Programs.transacoestefpendentes", new object[] { context, -1, new com.genexus.ModelContext() }, "execute", new object[] { parametros } );
@@ -202,8 +202,6 @@ namespace Tests
 			Assert.Contains( "TipoTransacao|NCN", linhas );
 			Assert.Equal( "D", Diario( linhas.Single( l => l.StartsWith( "NumeroNSU|" ) ).Substring( 10 ) )[3] );
 		}
-
-		static IEnumerable<System.Windows.Forms.Control> Controls( System.Windows.Forms.Control parent ) => parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany( c => new[] { c }.Concat( Controls( c ) ) );
 
 		[Fact]
 		public void StartWithoutDposIniShowsTheInstallationMessage( )

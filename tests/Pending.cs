@@ -65,7 +65,6 @@ namespace Tests
 			ClassLoader.Execute( "workpanel", "GeneXus.Programs.transacoestefpendentes", new object[] { new GxContext(), -1, new ModelContext() }, "execute", new object[] { Parametros() } );
 		}
 
-		static IEnumerable<Control> All( Control parent ) => parent.Controls.Cast<Control>().SelectMany( c => new[] { c }.Concat( All( c ) ) );
 		static void Click( Form form, string caption ) => All( form ).OfType<Button>().First( b => b.Text == caption ).PerformClick();
 		static string[][] Rows( DataGridView grid ) => grid.Rows.Cast<DataGridViewRow>().Select( r => r.Cells.Cast<DataGridViewCell>().Select( c => (string)c.Value ).ToArray() ).ToArray();
 

@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using GeneXus.Metadata;
 using GeneXus.Application;
+using GeneXus.Metadata;
 using GeneXus.Programs;
 using Xunit;
 

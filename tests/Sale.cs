@@ -104,6 +104,5 @@ namespace Tests
 			Assert.Equal( new[] { "BeltaroDMSTEF.ini" }, Directory.GetFiles( GxPath.Resolve( "C:\\BeltaroDMSTEF" ) ).Select( Path.GetFileName ) );
 		}
 
-		static IEnumerable<Control> All( Control parent ) => parent.Controls.Cast<Control>().SelectMany( c => new[] { c }.Concat( All( c ) ) );
 	}
 }

@@ -36,7 +36,6 @@ namespace Tests
 			};
 		}
 
-		static IEnumerable<Control> All( Control parent ) => parent.Controls.Cast<Control>().SelectMany( c => new[] { c }.Concat( All( c ) ) );
 		static T Find<T>( Form form, Func<T, bool> match ) where T : Control => All( form ).OfType<T>().First( match );
 		static void Click( Form form, string caption ) => Find<Button>( form, b => b.Text == caption ).PerformClick();
 

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 
 namespace Tests
 {
@@ -17,6 +20,9 @@ namespace Tests
 		}
 
 		protected string Folder( string windowsPath ) => Directory.CreateDirectory( GeneXus.Utils.GxPath.Resolve( windowsPath ) ).FullName;
+
+		// A window's controls, nested ones included.
+		protected static IEnumerable<Control> All( Control parent ) => parent.Controls.Cast<Control>().SelectMany( c => new[] { c }.Concat( All( c ) ) );
 
 		protected static readonly string output = Path.GetDirectoryName( typeof( WorkFolder ).Assembly.Location );
 		Process manager;
