@@ -27,7 +27,7 @@ public class call_linxdmstef
       // becomes an empty string.
       if ( 0 < args.Length )
 		{
-			s = (String)(args[0]);
+			s = args[0];
 		}
 		else
 		{

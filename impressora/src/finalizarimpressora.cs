@@ -115,7 +115,7 @@ namespace GeneXus.Programs
 		void executePrivate( )
 		{
 			AV10TextoLog = "[" + AV15Pgmname + "]: Inicio";
-			args = new Object[] {(string)AV10TextoLog} ;
+			args = new Object[] {AV10TextoLog} ;
 			ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context, remoteHandle, jContext}, "execute", args);
 			if ( (args != null) && (args.Length == 1 )) {
 			}
@@ -124,7 +124,7 @@ namespace GeneXus.Programs
 			if ( AV9Impressora.gxTpr_Marca == 0 )
 			{
 				AV10TextoLog = "[" + AV15Pgmname + "]: Verificando status da impressora";
-				args = new Object[] {(string)AV10TextoLog} ;
+				args = new Object[] {AV10TextoLog} ;
 				ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context, remoteHandle, jContext}, "execute", args);
 				if ( (args != null) && (args.Length == 1 )) {
 				}
@@ -133,11 +133,11 @@ namespace GeneXus.Programs
 				// Codes 0, 79, 68 and 40 count as errors. The pipes make the match exact. For 4
 				// the search is for "|4|", which is absent, so the result is OK. For 40 it is
 				// "|40|", which is present, so the result is ERRO.
-				AV12TipoDeErro = (StringUtil.StringSearch( "|0|79|68|40|", "|"+StringUtil.Trim( StringUtil.Str( (decimal)(AV11Retorno), 4, 0))+"|", 1)>0 ? "ERRO" : "OK");
+				AV12TipoDeErro = (StringUtil.StringSearch( "|0|79|68|40|", "|"+StringUtil.Trim( StringUtil.Str( AV11Retorno, 4, 0))+"|", 1)>0 ? "ERRO" : "OK");
 				if ( StringUtil.StrCmp(AV12TipoDeErro, "OK") == 0 )
 				{
 					AV10TextoLog = "[" + AV15Pgmname + "]: Fechando porta";
-					args = new Object[] {(string)AV10TextoLog} ;
+					args = new Object[] {AV10TextoLog} ;
 					ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context, remoteHandle, jContext}, "execute", args);
 					if ( (args != null) && (args.Length == 1 )) {
 					}
@@ -158,7 +158,7 @@ namespace GeneXus.Programs
 				}
 			}
 			AV10TextoLog = "[" + AV15Pgmname + "]: Fim";
-			args = new Object[] {(string)AV10TextoLog} ;
+			args = new Object[] {AV10TextoLog} ;
 			ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context, remoteHandle, jContext}, "execute", args);
 			if ( (args != null) && (args.Length == 1 )) {
 			}

@@ -100,7 +100,7 @@ namespace GeneXus.Programs {
       void privateExecute( )
       {
          AV10TextoLog = "[" + AV20Pgmname + "]: Inicio" ;
-         args = new Object[] {(string)AV10TextoLog} ;
+         args = new Object[] {AV10TextoLog} ;
          ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle ,jContext}, "execute", args);
          AV17iRetorno = 0 ;
          /* Execute user subroutine: 'INICIALIZAPORTA' */
@@ -158,9 +158,9 @@ namespace GeneXus.Programs {
          // being widened back to decimal.
          GXt_int1 = (short)(AV21Retorno) ;
          new GeneXus.Programs.verificarstatusimpressora(context ,remoteHandle ,jContext ).execute(  "",  AV9Impressora, out  GXt_int1) ;
-         AV21Retorno = (decimal)(GXt_int1) ;
+         AV21Retorno = GXt_int1 ;
          AV10TextoLog = "[" + AV20Pgmname + "]: Fim" ;
-         args = new Object[] {(string)AV10TextoLog} ;
+         args = new Object[] {AV10TextoLog} ;
          ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle ,jContext}, "execute", args);
          cleanup();
       }
@@ -177,7 +177,7 @@ namespace GeneXus.Programs {
          if ( (0==AV9Impressora.gxTpr_Marca) )
          {
             AV10TextoLog = "[" + AV20Pgmname + "]: Verificando existência da DLL \"mp2032.dll\"" ;
-            args = new Object[] {(string)AV10TextoLog} ;
+            args = new Object[] {AV10TextoLog} ;
             ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle ,jContext}, "execute", args);
             // The SysWOW64 copy is tried before System32. AV12File keeps the last path tried, and
             // the version check below relies on that.
@@ -186,14 +186,14 @@ namespace GeneXus.Programs {
             if ( ! AV12File.Exists() )
             {
                AV10TextoLog = "[" + AV20Pgmname + "]: Não encontrou em " + StringUtil.Trim( AV13ArquivoComPath) ;
-               args = new Object[] {(string)AV10TextoLog} ;
+               args = new Object[] {AV10TextoLog} ;
                ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle ,jContext}, "execute", args);
                AV13ArquivoComPath = "C:\\Windows\\System32\\mp2032.dll";
                AV12File.Source = AV13ArquivoComPath;
                if ( ! AV12File.Exists() )
                {
                   AV10TextoLog = "[" + AV20Pgmname + "]: Não encontrou em " + StringUtil.Trim( AV13ArquivoComPath) ;
-                  args = new Object[] {(string)AV10TextoLog} ;
+                  args = new Object[] {AV10TextoLog} ;
                   ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle ,jContext}, "execute", args);
                   // With both paths missing, the user is warned and the printer stays invalid.
                   GXutil.msg( this, "ATENÇÃO! Não encontrado o arquivo \"mp2032.dll\" da impressora Bematech." + StringUtil.NewLine( ) + "Verifique se esta impressora está instalada corretamente.");
@@ -201,7 +201,7 @@ namespace GeneXus.Programs {
                else
                {
                   AV10TextoLog = "[" + AV20Pgmname + "]: OK em " + StringUtil.Trim( AV13ArquivoComPath) ;
-                  args = new Object[] {(string)AV10TextoLog} ;
+                  args = new Object[] {AV10TextoLog} ;
                   ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle ,jContext}, "execute", args);
                   AV11ImpressoraValida = true;
                }
@@ -209,7 +209,7 @@ namespace GeneXus.Programs {
             else
             {
                AV10TextoLog = "[" + AV20Pgmname + "]: OK em " + StringUtil.Trim( AV13ArquivoComPath) ;
-               args = new Object[] {(string)AV10TextoLog} ;
+               args = new Object[] {AV10TextoLog} ;
                ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle ,jContext}, "execute", args);
                AV11ImpressoraValida = true;
             }
@@ -227,7 +227,7 @@ namespace GeneXus.Programs {
                if ( ! AV15FileCtrl.filecomp(ref  GXt_char2, ref  GXt_char3) )
                {
                   AV10TextoLog = "[" + AV20Pgmname + "]: ERRO - DLL´s diferentes [" + StringUtil.RTrim( AV14DLLCorreta) + "] e [" + StringUtil.RTrim( AV13ArquivoComPath) + "]";
-                  args = new Object[] {(string)AV10TextoLog} ;
+                  args = new Object[] {AV10TextoLog} ;
                   ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle ,jContext}, "execute", args);
                   GXutil.msg( this, "ATENÇÃO!" + StringUtil.NewLine( ) + StringUtil.NewLine( ) + "A DLL Bematech responsável pela comunicação com a impressora não está na versão correta!" + StringUtil.NewLine( ) + StringUtil.NewLine( ) + "A DLL correta está no diretório [" + StringUtil.RTrim( AV14DLLCorreta) + "]." + StringUtil.NewLine( ) + StringUtil.NewLine( ) + "A incorreta foi encontrada no diretório [" + StringUtil.RTrim( AV13ArquivoComPath) + "]." + StringUtil.NewLine( ) + StringUtil.NewLine( ) + "Atualize a área para evitar erros de comunicação com a impressora.");
                }
@@ -253,8 +253,8 @@ namespace GeneXus.Programs {
          {
             // The speed is formatted to 6 digits with no decimals. For example, 115200 is logged
             // as "115200".
-            AV10TextoLog = "[" + AV20Pgmname + "]: Configurando taxa serial = " + StringUtil.Trim( StringUtil.Str( (decimal)(AV9Impressora.gxTpr_Taxatransmissao), 6, 0)) ;
-            args = new Object[] {(string)AV10TextoLog} ;
+            AV10TextoLog = "[" + AV20Pgmname + "]: Configurando taxa serial = " + StringUtil.Trim( StringUtil.Str( AV9Impressora.gxTpr_Taxatransmissao, 6, 0)) ;
+            args = new Object[] {AV10TextoLog} ;
             ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle ,jContext}, "execute", args);
             AV8DllBematech.configurataxaserial(AV9Impressora.gxTpr_Taxatransmissao);
          }
@@ -264,7 +264,7 @@ namespace GeneXus.Programs {
       {
          /* 'INICIALIZAPORTABEMATECH' Routine */
          AV10TextoLog = "[" + AV20Pgmname + "]: Inicializando porta = " + StringUtil.Trim( AV9Impressora.gxTpr_Porta) ;
-         args = new Object[] {(string)AV10TextoLog} ;
+         args = new Object[] {AV10TextoLog} ;
          ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle ,jContext}, "execute", args);
          // Porta is trimmed before being passed. For connection type 2 it holds "USB", set in
          // S151.
@@ -274,14 +274,14 @@ namespace GeneXus.Programs {
          if ( AV17iRetorno == 1 )
          {
             // Str pads the code to width 4, so a return of 1 appears as "   1".
-            AV10TextoLog = "[" + AV20Pgmname + "]: Retorno da porta = " + StringUtil.Str( (decimal)(AV17iRetorno), 4, 0) + " [ Porta Inicializada ] " ;
-            args = new Object[] {(string)AV10TextoLog} ;
+            AV10TextoLog = "[" + AV20Pgmname + "]: Retorno da porta = " + StringUtil.Str( AV17iRetorno, 4, 0) + " [ Porta Inicializada ] " ;
+            args = new Object[] {AV10TextoLog} ;
             ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle ,jContext}, "execute", args);
          }
          else
          {
-            AV10TextoLog = "[" + AV20Pgmname + "]: Retorno da porta = " + StringUtil.Str( (decimal)(AV17iRetorno), 4, 0) + " [ Porta Não Inicializada ]" ;
-            args = new Object[] {(string)AV10TextoLog} ;
+            AV10TextoLog = "[" + AV20Pgmname + "]: Retorno da porta = " + StringUtil.Str( AV17iRetorno, 4, 0) + " [ Porta Não Inicializada ]" ;
+            args = new Object[] {AV10TextoLog} ;
             ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle ,jContext}, "execute", args);
          }
       }
@@ -290,21 +290,21 @@ namespace GeneXus.Programs {
       {
          /* 'FECHAPORTAIMPRESSORABEMATECH' Routine */
          AV10TextoLog = "[" + AV20Pgmname + "]: Fechando porta de comunicação Impressora BEMATECH " ;
-         args = new Object[] {(string)AV10TextoLog} ;
+         args = new Object[] {AV10TextoLog} ;
          ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle ,jContext}, "execute", args);
          // The close result is only logged. A port that was not open does not stop the reopen
          // sequence.
          AV17iRetorno = (short)(AV8DllBematech.fechaporta());
          if ( AV17iRetorno == 1 )
          {
-            AV10TextoLog = "[" + AV20Pgmname + "]: Fechamento da porta = " + StringUtil.Str( (decimal)(AV17iRetorno), 4, 0) + " [ Porta Fechada com Sucesso ] " ;
-            args = new Object[] {(string)AV10TextoLog} ;
+            AV10TextoLog = "[" + AV20Pgmname + "]: Fechamento da porta = " + StringUtil.Str( AV17iRetorno, 4, 0) + " [ Porta Fechada com Sucesso ] " ;
+            args = new Object[] {AV10TextoLog} ;
             ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle ,jContext}, "execute", args);
          }
          else
          {
-            AV10TextoLog = "[" + AV20Pgmname + "]: Retorno da porta = " + StringUtil.Str( (decimal)(AV17iRetorno), 4, 0) + " [ Porta Não Fechada ]" ;
-            args = new Object[] {(string)AV10TextoLog} ;
+            AV10TextoLog = "[" + AV20Pgmname + "]: Retorno da porta = " + StringUtil.Str( AV17iRetorno, 4, 0) + " [ Porta Não Fechada ]" ;
+            args = new Object[] {AV10TextoLog} ;
             ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle ,jContext}, "execute", args);
          }
       }
@@ -312,20 +312,20 @@ namespace GeneXus.Programs {
       protected void S151( )
       {
          /* 'CONFIGURAMODELOIMPRESSORA' Routine */
-         AV10TextoLog = "[" + AV20Pgmname + "]: Configurando modelo impressora = " + StringUtil.Trim( StringUtil.Str( (decimal)(AV9Impressora.gxTpr_Modelo), 1, 0)) ;
-         args = new Object[] {(string)AV10TextoLog} ;
+         AV10TextoLog = "[" + AV20Pgmname + "]: Configurando modelo impressora = " + StringUtil.Trim( StringUtil.Str( AV9Impressora.gxTpr_Modelo, 1, 0)) ;
+         args = new Object[] {AV10TextoLog} ;
          ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle ,jContext}, "execute", args);
-         AV17iRetorno = (short)(AV8DllBematech.configuramodeloimpressora((int)(AV9Impressora.gxTpr_Modelo)));
+         AV17iRetorno = (short)(AV8DllBematech.configuramodeloimpressora(AV9Impressora.gxTpr_Modelo));
          if ( AV17iRetorno == 1 )
          {
             AV10TextoLog = "[" + AV20Pgmname + "]: Configuração realizada com Sucesso! " ;
-            args = new Object[] {(string)AV10TextoLog} ;
+            args = new Object[] {AV10TextoLog} ;
             ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle ,jContext}, "execute", args);
          }
          else
          {
             AV10TextoLog = "[" + AV20Pgmname + "]: Configuração Não Realizada" ;
-            args = new Object[] {(string)AV10TextoLog} ;
+            args = new Object[] {AV10TextoLog} ;
             ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle ,jContext}, "execute", args);
          }
          // This must run before S131, which opens the port named by Porta.

@@ -152,8 +152,8 @@ namespace GeneXus.Programs
 				// Str pads to width 4 and Trim drops the padding. With note "Fechar" and code 24
 				// the line is "[VerificarStatusImpressora]: (Fechar) - Status da impressora = 24
 				// [Impressora ONLINE e/ou pouco papel]".
-				AV12TextoLog = StringUtil.Trim( AV12TextoLog) + " Status da impressora = " + StringUtil.Trim( StringUtil.Str( (decimal)(AV11Retorno), 4, 0)) + " [" + StringUtil.Trim( AV14DescrRetorno) + "]";
-				args = new Object[] {(string)AV12TextoLog} ;
+				AV12TextoLog = StringUtil.Trim( AV12TextoLog) + " Status da impressora = " + StringUtil.Trim( StringUtil.Str( AV11Retorno, 4, 0)) + " [" + StringUtil.Trim( AV14DescrRetorno) + "]";
+				args = new Object[] {AV12TextoLog} ;
 				ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context, remoteHandle, jContext}, "execute", args);
 				if ( (args != null) && (args.Length == 1 )) {
 				}

@@ -330,7 +330,7 @@ namespace GeneXus.Programs
 			AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Status = (short)(AV12DTEF.transacaofuncoesadministrativas( AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valortransacao,  AV46InfoPagamentoItem.gxTpr_Numerocupom, ref  AV14NumeroControle,  AV29Reservado));
 			AV46InfoPagamentoItem.gxTpr_Numeronsu = AV14NumeroControle;
 			// Status as text, with no padding: 0 gives "0" and 11 gives "11".
-			AV46InfoPagamentoItem.gxTpr_Statustransacao = StringUtil.Trim( StringUtil.Str( (decimal)(AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Status), 2, 0));
+			AV46InfoPagamentoItem.gxTpr_Statustransacao = StringUtil.Trim( StringUtil.Str( AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Status, 2, 0));
 			// S161 must run before S171. S161 sets the return file names and operator texts, and
 			// S171 parses the log only on status 0.
 			S161 ();
@@ -346,7 +346,7 @@ namespace GeneXus.Programs
 			AV46InfoPagamentoItem.gxTpr_Numerocupom = StringUtil.PadL( AV46InfoPagamentoItem.gxTpr_Numerocupom, 6, "0");
 			AV14NumeroControle = StringUtil.Space( 6);
 			// Installment count as 2 digits: 3 becomes "03" and 12 stays "12".
-			AV33QuantidadeParcelas = StringUtil.PadL( StringUtil.Trim( StringUtil.Str( (decimal)(AV46InfoPagamentoItem.gxTpr_Quantidadeparcelas), 3, 0)), 2, "0");
+			AV33QuantidadeParcelas = StringUtil.PadL( StringUtil.Trim( StringUtil.Str( AV46InfoPagamentoItem.gxTpr_Quantidadeparcelas, 3, 0)), 2, "0");
 			// An operation type from the caller is kept. Only a blank one is defaulted: FL for
 			// more than one installment, AV otherwise.
 			if ( StringUtil.Len( StringUtil.RTrim( AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Tipooperacao)) == 0 )
@@ -370,7 +370,7 @@ namespace GeneXus.Programs
 			if (returnInSub) return;
 			AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Status = (short)(AV12DTEF.transacaocartaocreditocompleta( AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valortransacao,  AV46InfoPagamentoItem.gxTpr_Numerocupom, ref  AV14NumeroControle,  AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Tipooperacao,  AV33QuantidadeParcelas,  AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valorparcela,  AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valortaxaservico,  AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Permitealteracaovenda,  AV29Reservado));
 			AV46InfoPagamentoItem.gxTpr_Numeronsu = AV14NumeroControle;
-			AV46InfoPagamentoItem.gxTpr_Statustransacao = StringUtil.Trim( StringUtil.Str( (decimal)(AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Status), 2, 0));
+			AV46InfoPagamentoItem.gxTpr_Statustransacao = StringUtil.Trim( StringUtil.Str( AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Status, 2, 0));
 			S201 ();
 			if (returnInSub) return;
 			S161 ();
@@ -385,7 +385,7 @@ namespace GeneXus.Programs
 			AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valortransacao = StringUtil.PadL( AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valortransacao, 12, "0");
 			AV46InfoPagamentoItem.gxTpr_Numerocupom = StringUtil.PadL( AV46InfoPagamentoItem.gxTpr_Numerocupom, 6, "0");
 			AV14NumeroControle = StringUtil.Space( 6);
-			AV33QuantidadeParcelas = StringUtil.PadL( StringUtil.Trim( StringUtil.Str( (decimal)(AV46InfoPagamentoItem.gxTpr_Quantidadeparcelas), 3, 0)), 2, "0");
+			AV33QuantidadeParcelas = StringUtil.PadL( StringUtil.Trim( StringUtil.Str( AV46InfoPagamentoItem.gxTpr_Quantidadeparcelas, 3, 0)), 2, "0");
 			// Debit defaults to PS for more than one installment and to AV otherwise, again only
 			// when the caller left the type blank.
 			if ( StringUtil.Len( StringUtil.RTrim( AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Tipooperacao)) == 0 )
@@ -410,7 +410,7 @@ namespace GeneXus.Programs
 			if (returnInSub) return;
 			AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Status = (short)(AV12DTEF.transacaocartaodebitocompleta( AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valortransacao,  AV46InfoPagamentoItem.gxTpr_Numerocupom, ref  AV14NumeroControle,  AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Tipooperacao,  AV33QuantidadeParcelas,  AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Sequenciaparcela,  AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Datadebito,  AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valorparcela,  AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valortaxaservico,  AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Permitealteracaovenda,  AV29Reservado));
 			AV46InfoPagamentoItem.gxTpr_Numeronsu = AV14NumeroControle;
-			AV46InfoPagamentoItem.gxTpr_Statustransacao = StringUtil.Trim( StringUtil.Str( (decimal)(AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Status), 2, 0));
+			AV46InfoPagamentoItem.gxTpr_Statustransacao = StringUtil.Trim( StringUtil.Str( AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Status, 2, 0));
 			S201 ();
 			if (returnInSub) return;
 			S161 ();
@@ -428,7 +428,7 @@ namespace GeneXus.Programs
 			AV29Reservado = StringUtil.Space( 187);
 			AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Status = (short)(AV12DTEF.transacaocartaovouchercompleta( AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valortransacao,  AV46InfoPagamentoItem.gxTpr_Numerocupom, ref  AV14NumeroControle,  AV29Reservado));
 			AV46InfoPagamentoItem.gxTpr_Numeronsu = AV14NumeroControle;
-			AV46InfoPagamentoItem.gxTpr_Statustransacao = StringUtil.Trim( StringUtil.Str( (decimal)(AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Status), 2, 0));
+			AV46InfoPagamentoItem.gxTpr_Statustransacao = StringUtil.Trim( StringUtil.Str( AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Status, 2, 0));
 			S161 ();
 			if (returnInSub) return;
 			S171 ();
@@ -440,7 +440,7 @@ namespace GeneXus.Programs
 			/* 'TRANSACAOCARTAOCREDIARIO' Routine */
 			AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valortransacao = StringUtil.PadL( AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valortransacao, 12, "0");
 			AV46InfoPagamentoItem.gxTpr_Numerocupom = StringUtil.PadL( AV46InfoPagamentoItem.gxTpr_Numerocupom, 6, "0");
-			AV33QuantidadeParcelas = StringUtil.PadL( StringUtil.Trim( StringUtil.Str( (decimal)(AV46InfoPagamentoItem.gxTpr_Quantidadeparcelas), 3, 0)), 2, "0");
+			AV33QuantidadeParcelas = StringUtil.PadL( StringUtil.Trim( StringUtil.Str( AV46InfoPagamentoItem.gxTpr_Quantidadeparcelas, 3, 0)), 2, "0");
 			AV14NumeroControle = StringUtil.Space( 6);
 			AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valorentrada = StringUtil.PadL( "", 12, "0");
 			AV29Reservado = StringUtil.Space( 158);
@@ -448,7 +448,7 @@ namespace GeneXus.Programs
 			// also forced to zeros.
 			AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Status = (short)(AV12DTEF.transacaocartaocrediariocompleta( AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valortransacao,  AV46InfoPagamentoItem.gxTpr_Numerocupom, ref  AV14NumeroControle,  AV33QuantidadeParcelas,  "00000000",  "000000000000",  AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valorentrada,  AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Permitealteracaovenda,  AV29Reservado));
 			AV46InfoPagamentoItem.gxTpr_Numeronsu = AV14NumeroControle;
-			AV46InfoPagamentoItem.gxTpr_Statustransacao = StringUtil.Trim( StringUtil.Str( (decimal)(AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Status), 2, 0));
+			AV46InfoPagamentoItem.gxTpr_Statustransacao = StringUtil.Trim( StringUtil.Str( AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Status, 2, 0));
 			S161 ();
 			if (returnInSub) return;
 			S171 ();
@@ -463,7 +463,7 @@ namespace GeneXus.Programs
 			// Reward redemption sends only the coupon and the control-number buffer.
 			AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Status = (short)(AV12DTEF.transacaoresgatepremio( AV46InfoPagamentoItem.gxTpr_Numerocupom, ref  AV14NumeroControle));
 			AV46InfoPagamentoItem.gxTpr_Numeronsu = AV14NumeroControle;
-			AV46InfoPagamentoItem.gxTpr_Statustransacao = StringUtil.Trim( StringUtil.Str( (decimal)(AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Status), 2, 0));
+			AV46InfoPagamentoItem.gxTpr_Statustransacao = StringUtil.Trim( StringUtil.Str( AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Status, 2, 0));
 			S161 ();
 			if (returnInSub) return;
 			S171 ();
@@ -485,7 +485,7 @@ namespace GeneXus.Programs
 			// "123" on PDV 5 gives "000123.005", and the reduced name is "R000123.005".
 			if ( ( AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Status == 0 ) && ( NumberUtil.Val( AV46InfoPagamentoItem.gxTpr_Numeronsu, ".") > Convert.ToDecimal( 0 )) )
 			{
-				AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Nomarquivoretorno = StringUtil.PadL( AV46InfoPagamentoItem.gxTpr_Numeronsu, 6, "0") + "." + StringUtil.PadL( StringUtil.Trim( StringUtil.Str( (decimal)(AV20ParametrosDoSistema.gxTpr_Numeropdv_dtef), 3, 0)), 3, "0") + "";
+				AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Nomarquivoretorno = StringUtil.PadL( AV46InfoPagamentoItem.gxTpr_Numeronsu, 6, "0") + "." + StringUtil.PadL( StringUtil.Trim( StringUtil.Str( AV20ParametrosDoSistema.gxTpr_Numeropdv_dtef, 3, 0)), 3, "0") + "";
 				AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Nomarquivoreduzretorno = "R" + StringUtil.Trim( AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Nomarquivoretorno) + "";
 				GXt_char1 = "";
 				new GeneXus.Programs.concatenapath(context ).execute(  StringUtil.Trim( AV20ParametrosDoSistema.gxTpr_Diretoriostef.gxTpr_Resposta),  StringUtil.Trim( AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Nomarquivoreduzretorno), out  GXt_char1) ;
@@ -514,7 +514,7 @@ namespace GeneXus.Programs
 					{
 						if (true) break;
 					}
-					GXt_int2 = context.FileIOInstance.dfrgtxt(out  AV17Texto, (short)(150));
+					GXt_int2 = context.FileIOInstance.dfrgtxt(out  AV17Texto, 150);
 					AV15Retorno = GXt_int2;
 					if ( AV15Retorno == 0 )
 					{
@@ -570,8 +570,8 @@ namespace GeneXus.Programs
 				AV12DTEF.obtemlogultimatransacao(ref  AV22LogTransacao);
 				// CR and LF are stripped so that a line break inside the returned text cannot
 				// shift the fixed offsets of the fields after it.
-				AV22LogTransacao = StringUtil.StringReplace( AV22LogTransacao, StringUtil.Chr( (short)(13)), "");
-				AV22LogTransacao = StringUtil.StringReplace( AV22LogTransacao, StringUtil.Chr( (short)(10)), "");
+				AV22LogTransacao = StringUtil.StringReplace( AV22LogTransacao, StringUtil.Chr( 13), "");
+				AV22LogTransacao = StringUtil.StringReplace( AV22LogTransacao, StringUtil.Chr( 10), "");
 				AV8TextoLog = "[" + AV49Pgmname + "]: LogUltimaTransacao = " + StringUtil.RTrim( AV22LogTransacao);
 				new GeneXus.Programs.gerarlog(context ).execute(  AV8TextoLog) ;
 				AV28PosAtual = 1;
@@ -1046,8 +1046,8 @@ namespace GeneXus.Programs
 					// at 483, with a blank buffer, returns the standard record instead.
 					AV22LogTransacao = StringUtil.PadR( "LOGESTENDIDO", 260, " ");
 					AV12DTEF.obtemlogultimatransacao(ref  AV22LogTransacao);
-					AV22LogTransacao = StringUtil.StringReplace( AV22LogTransacao, StringUtil.Chr( (short)(13)), "");
-					AV22LogTransacao = StringUtil.StringReplace( AV22LogTransacao, StringUtil.Chr( (short)(10)), "");
+					AV22LogTransacao = StringUtil.StringReplace( AV22LogTransacao, StringUtil.Chr( 13), "");
+					AV22LogTransacao = StringUtil.StringReplace( AV22LogTransacao, StringUtil.Chr( 10), "");
 					AV8TextoLog = "[" + AV49Pgmname + "]: LogUltimaTransacao (LOG ESTENDIDO) = " + StringUtil.RTrim( AV22LogTransacao);
 					new GeneXus.Programs.gerarlog(context ).execute(  AV8TextoLog) ;
 					AV28PosAtual = 1;
@@ -1132,11 +1132,11 @@ namespace GeneXus.Programs
 					// Valororiginal is used.
 					if ( NumberUtil.Val( AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valorfinal, ".") > Convert.ToDecimal( 0 ) )
 					{
-						AV42ValorFormaPagamento = (decimal)(NumberUtil.Val( AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valorfinal, ".")/ (decimal)(100));
+						AV42ValorFormaPagamento = NumberUtil.Val( AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valorfinal, ".")/ 100;
 					}
 					else
 					{
-						AV42ValorFormaPagamento = (decimal)(NumberUtil.Val( AV46InfoPagamentoItem.gxTpr_Valororiginal, ".")/ (decimal)(100));
+						AV42ValorFormaPagamento = NumberUtil.Val( AV46InfoPagamentoItem.gxTpr_Valororiginal, ".")/ 100;
 						// Writes the derived amount back as Str(x, 12, 2). For example, 150
 						// becomes "      150.00", 12 characters right-aligned. On the other branch
 						// Valorfinal keeps the log's raw text.
@@ -1144,7 +1144,7 @@ namespace GeneXus.Programs
 					}
 					// The per-installment amount: 150.00 over 3 installments gives 50.00,
 					// formatted the same way on the next line.
-					AV42ValorFormaPagamento = (decimal)(AV42ValorFormaPagamento/ (decimal)(AV46InfoPagamentoItem.gxTpr_Quantidadeparcelas));
+					AV42ValorFormaPagamento = AV42ValorFormaPagamento/ AV46InfoPagamentoItem.gxTpr_Quantidadeparcelas;
 					AV46InfoPagamentoItem.gxTpr_Valorformapagamento = StringUtil.Str( AV42ValorFormaPagamento, 12, 2);
 					AV46InfoPagamentoItem.gxTpr_Cancelamentotef = ( StringUtil.StrCmp(AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Tiporegistro, "CNC") == 0 );
 					// CCR maps AV to 10, FL to 11, FA to 12 and anything else to 10. CDB maps AV
@@ -1462,8 +1462,8 @@ namespace GeneXus.Programs
 				AV14NumeroControle = StringUtil.Space( 6);
 				AV8TextoLog = "[" + AV49Pgmname + "]: AtualizaTabelaDTEF - Buscando tabela" + "" ;
 				new GeneXus.Programs.gerarlog(context ).execute(  AV8TextoLog) ;
-				AV13Status = (short)(AV12DTEF.buscatabeladtef((int)(AV37DTEF_TipoTabela), ref  AV14NumeroControle));
-				AV8TextoLog = "[" + AV49Pgmname + "]: AtualizaTabelaDTEF - Retorno = " + StringUtil.Trim( StringUtil.Str( (decimal)(AV13Status), 2, 0)) + "" ;
+				AV13Status = (short)(AV12DTEF.buscatabeladtef(AV37DTEF_TipoTabela, ref  AV14NumeroControle));
+				AV8TextoLog = "[" + AV49Pgmname + "]: AtualizaTabelaDTEF - Retorno = " + StringUtil.Trim( StringUtil.Str( AV13Status, 2, 0)) + "" ;
 				new GeneXus.Programs.gerarlog(context ).execute(  AV8TextoLog) ;
 				if ( AV13Status == 0 )
 				{
@@ -1471,19 +1471,19 @@ namespace GeneXus.Programs
 					// number and PDV: control "57" on PDV 1 gives "000057.001". It is copied into
 					// the backup directory under the table's name, and then the response copy is
 					// deleted.
-					AV23NomeArquivoOri = StringUtil.PadL( StringUtil.Trim( AV14NumeroControle), 6, "0") + "." + StringUtil.PadL( StringUtil.Trim( StringUtil.Str( (decimal)(AV20ParametrosDoSistema.gxTpr_Numeropdv_dtef), 3, 0)), 3, "0") + "";
+					AV23NomeArquivoOri = StringUtil.PadL( StringUtil.Trim( AV14NumeroControle), 6, "0") + "." + StringUtil.PadL( StringUtil.Trim( StringUtil.Str( AV20ParametrosDoSistema.gxTpr_Numeropdv_dtef, 3, 0)), 3, "0") + "";
 					GXt_char1 = AV23NomeArquivoOri;
 					new GeneXus.Programs.concatenapath(context ).execute(  AV20ParametrosDoSistema.gxTpr_Diretoriostef.gxTpr_Resposta,  AV23NomeArquivoOri, out  GXt_char1) ;
 					AV23NomeArquivoOri = GXt_char1;
 					AV21File.Source = AV23NomeArquivoOri;
 					AV21File.Copy(AV24NomeArquivoDes);
 					AV21File.Delete();
-					AV8TextoLog = "[" + AV49Pgmname + "]: " + "Atualizada " + StringUtil.Trim( gxdomaindtef_tipotabela.getDescription( context,(short)(AV37DTEF_TipoTabela))) + " do D-TEF";
+					AV8TextoLog = "[" + AV49Pgmname + "]: " + "Atualizada " + StringUtil.Trim( gxdomaindtef_tipotabela.getDescription( context,AV37DTEF_TipoTabela)) + " do D-TEF";
 				}
 				else
 				{
 					// On a failed fetch nothing is copied, so the next initialization tries again.
-					AV8TextoLog = "[" + AV49Pgmname + "]: " + "ERRO ao buscar " + StringUtil.Trim( gxdomaindtef_tipotabela.getDescription( context,(short)(AV37DTEF_TipoTabela))) + " do D-TEF";
+					AV8TextoLog = "[" + AV49Pgmname + "]: " + "ERRO ao buscar " + StringUtil.Trim( gxdomaindtef_tipotabela.getDescription( context,AV37DTEF_TipoTabela)) + " do D-TEF";
 				}
 				new GeneXus.Programs.gerarlog(context ).execute(  AV8TextoLog) ;
 			}
@@ -1602,7 +1602,7 @@ namespace GeneXus.Programs
 			{
 				AV20ParametrosDoSistema.gxTpr_Mododesfazimento_dtef = (short)((StringUtil.StrCmp(StringUtil.Trim( AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Versao), "8.22.02.07") < 0 ) ? 0 : 1);
 			}
-			AV8TextoLog = "[" + AV49Pgmname + "]: VerifNovoFluxoConfDesfazConfirmDesfaz - Fim" + " - Modo desfazimento = [" + StringUtil.Str( (decimal)(AV20ParametrosDoSistema.gxTpr_Mododesfazimento_dtef), 1, 0) + " - " + gxdomainmododesfazimentodtef.getDescription( context, AV20ParametrosDoSistema.gxTpr_Mododesfazimento_dtef) + "]";
+			AV8TextoLog = "[" + AV49Pgmname + "]: VerifNovoFluxoConfDesfazConfirmDesfaz - Fim" + " - Modo desfazimento = [" + StringUtil.Str( AV20ParametrosDoSistema.gxTpr_Mododesfazimento_dtef, 1, 0) + " - " + gxdomainmododesfazimentodtef.getDescription( context, AV20ParametrosDoSistema.gxTpr_Mododesfazimento_dtef) + "]";
 			new GeneXus.Programs.gerarlog(context ).execute(  AV8TextoLog) ;
 		}
 
@@ -1631,7 +1631,7 @@ namespace GeneXus.Programs
 			new GeneXus.Programs.gerarlog(context ).execute(  AV8TextoLog) ;
 			if ( StringUtil.StrCmp(StringUtil.Trim( AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Versao), "8.22.02.07") >= 0 )
 			{
-				AV12DTEF.configuramododesfazimento((int)(AV20ParametrosDoSistema.gxTpr_Mododesfazimento_dtef));
+				AV12DTEF.configuramododesfazimento(AV20ParametrosDoSistema.gxTpr_Mododesfazimento_dtef);
 			}
 			AV8TextoLog = "[" + AV49Pgmname + "]: ConfiguraModoDesfazimento - Fim" + "" ;
 			new GeneXus.Programs.gerarlog(context ).execute(  AV8TextoLog) ;

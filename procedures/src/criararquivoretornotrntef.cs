@@ -125,7 +125,7 @@ namespace GeneXus.Programs {
       private void executePrivate( )
       {
          AV13TextoLog = "[" + AV21Pgmname + "]: Início - Criando arquivo de retorno da transação";
-         args = new Object[] {(string)AV13TextoLog} ;
+         args = new Object[] {AV13TextoLog} ;
          ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle ,jContext }, "execute", args);
          S111 ();
          if ( returnInSub )
@@ -134,7 +134,7 @@ namespace GeneXus.Programs {
             return;
          }
          AV13TextoLog = "[" + AV21Pgmname + "]: Fim - Arquivo de retorno criado";
-         args = new Object[] {(string)AV13TextoLog} ;
+         args = new Object[] {AV13TextoLog} ;
          ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle ,jContext }, "execute", args);
          cleanup();
       }
@@ -157,7 +157,7 @@ namespace GeneXus.Programs {
             AV13TextoLog = "Erro ao criar o arquivo \"" + StringUtil.Trim( AV8ArqTXTRetornoTEF) + "\".";
             GXutil.msg( this, AV13TextoLog);
             AV13TextoLog = "[" + AV21Pgmname + "]: ERRO = " + AV13TextoLog;
-            args = new Object[] {(string)AV13TextoLog} ;
+            args = new Object[] {AV13TextoLog} ;
             ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle ,jContext }, "execute", args);
          }
          else
@@ -250,9 +250,9 @@ namespace GeneXus.Programs {
                }
                // Str of a number never yields blank text, so a card with 0 instalments still gets
                // a "QuantidadeParcelas|0" line. This test never skips the write.
-               if ( StringUtil.StrCmp(StringUtil.Trim( StringUtil.Str( (decimal)(AV16InfoPagamentoItem.gxTpr_Quantidadeparcelas), 3, 0)), "") != 0 )
+               if ( StringUtil.StrCmp(StringUtil.Trim( StringUtil.Str( AV16InfoPagamentoItem.gxTpr_Quantidadeparcelas, 3, 0)), "") != 0 )
                {
-                  AV12Retorno = context.FileIOInstance.dfwptxt( "QuantidadeParcelas" + StringUtil.Trim( AV17IndCar) + "|" + StringUtil.Trim( StringUtil.Str( (decimal)(AV16InfoPagamentoItem.gxTpr_Quantidadeparcelas), 3, 0)), 0);
+                  AV12Retorno = context.FileIOInstance.dfwptxt( "QuantidadeParcelas" + StringUtil.Trim( AV17IndCar) + "|" + StringUtil.Trim( StringUtil.Str( AV16InfoPagamentoItem.gxTpr_Quantidadeparcelas, 3, 0)), 0);
                   AV12Retorno = context.FileIOInstance.dfwnext();
                }
                if ( StringUtil.StrCmp(StringUtil.Trim( AV16InfoPagamentoItem.gxTpr_Textocliente), "") != 0 )
@@ -286,7 +286,7 @@ namespace GeneXus.Programs {
                      // separator. The result is written by Str with length 10 and 2 decimals.
                      if ( ( StringUtil.StringSearch( AV16InfoPagamentoItem.gxTpr_Valorformapagamento, ".", 1) == 0 ) && ( StringUtil.StringSearch( AV16InfoPagamentoItem.gxTpr_Valorformapagamento, ",", 1) == 0 ) )
                      {
-                        AV14Valor = NumberUtil.Val( AV16InfoPagamentoItem.gxTpr_Valorformapagamento, ".")/ (decimal)(100);
+                        AV14Valor = NumberUtil.Val( AV16InfoPagamentoItem.gxTpr_Valorformapagamento, ".")/ 100;
                      }
                      else
                      {
@@ -306,7 +306,7 @@ namespace GeneXus.Programs {
                   {
                      if ( ( StringUtil.StringSearch( AV16InfoPagamentoItem.gxTpr_Valororiginal, ".", 1) == 0 ) && ( StringUtil.StringSearch( AV16InfoPagamentoItem.gxTpr_Valororiginal, ",", 1) == 0 ) )
                      {
-                        AV14Valor = NumberUtil.Val( AV16InfoPagamentoItem.gxTpr_Valororiginal, ".")/ (decimal)(100);
+                        AV14Valor = NumberUtil.Val( AV16InfoPagamentoItem.gxTpr_Valororiginal, ".")/ 100;
                      }
                      else
                      {
@@ -326,7 +326,7 @@ namespace GeneXus.Programs {
                   {
                      if ( ( StringUtil.StringSearch( AV16InfoPagamentoItem.gxTpr_Valorsaque, ".", 1) == 0 ) && ( StringUtil.StringSearch( AV16InfoPagamentoItem.gxTpr_Valorsaque, ",", 1) == 0 ) )
                      {
-                        AV14Valor = NumberUtil.Val( AV16InfoPagamentoItem.gxTpr_Valorsaque, ".")/ (decimal)(100);
+                        AV14Valor = NumberUtil.Val( AV16InfoPagamentoItem.gxTpr_Valorsaque, ".")/ 100;
                      }
                      else
                      {
@@ -346,7 +346,7 @@ namespace GeneXus.Programs {
                   {
                      if ( ( StringUtil.StringSearch( AV16InfoPagamentoItem.gxTpr_Valordesconto, ".", 1) == 0 ) && ( StringUtil.StringSearch( AV16InfoPagamentoItem.gxTpr_Valordesconto, ",", 1) == 0 ) )
                      {
-                        AV14Valor = NumberUtil.Val( AV16InfoPagamentoItem.gxTpr_Valordesconto, ".")/ (decimal)(100);
+                        AV14Valor = NumberUtil.Val( AV16InfoPagamentoItem.gxTpr_Valordesconto, ".")/ 100;
                      }
                      else
                      {
@@ -362,7 +362,7 @@ namespace GeneXus.Programs {
                {
                   if ( ( StringUtil.StringSearch( AV16InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valorcheque, ".", 1) == 0 ) && ( StringUtil.StringSearch( AV16InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valorcheque, ",", 1) == 0 ) )
                   {
-                     AV14Valor = NumberUtil.Val( AV16InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valorcheque, ".")/ (decimal)(100);
+                     AV14Valor = NumberUtil.Val( AV16InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valorcheque, ".")/ 100;
                   }
                   else
                   {
@@ -375,7 +375,7 @@ namespace GeneXus.Programs {
                {
                   if ( ( StringUtil.StringSearch( AV16InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valorentrada, ".", 1) == 0 ) && ( StringUtil.StringSearch( AV16InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valorentrada, ",", 1) == 0 ) )
                   {
-                     AV14Valor = NumberUtil.Val( AV16InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valorentrada, ".")/ (decimal)(100);
+                     AV14Valor = NumberUtil.Val( AV16InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valorentrada, ".")/ 100;
                   }
                   else
                   {
@@ -388,7 +388,7 @@ namespace GeneXus.Programs {
                {
                   if ( ( StringUtil.StringSearch( AV16InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valorfinal, ".", 1) == 0 ) && ( StringUtil.StringSearch( AV16InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valorfinal, ",", 1) == 0 ) )
                   {
-                     AV14Valor = NumberUtil.Val( AV16InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valorfinal, ".")/ (decimal)(100);
+                     AV14Valor = NumberUtil.Val( AV16InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Valorfinal, ".")/ 100;
                   }
                   else
                   {
@@ -464,14 +464,14 @@ namespace GeneXus.Programs {
                // The log shows the raw Valororiginal as received, not the reformatted amount
                // written to the file. AV15Indice is the 1-based position of the card in the
                // collection.
-               AV13TextoLog = "[" + AV21Pgmname + "]: Dados Retornados do cartão de número: [ " + StringUtil.Trim( StringUtil.Str( (decimal)(AV15Indice), 4, 0)) + " ] | Valor: [R$ " + StringUtil.Trim( AV16InfoPagamentoItem.gxTpr_Valororiginal) + " ]";
-               args = new Object[] {(string)AV13TextoLog} ;
+               AV13TextoLog = "[" + AV21Pgmname + "]: Dados Retornados do cartão de número: [ " + StringUtil.Trim( StringUtil.Str( AV15Indice, 4, 0)) + " ] | Valor: [R$ " + StringUtil.Trim( AV16InfoPagamentoItem.gxTpr_Valororiginal) + " ]";
+               args = new Object[] {AV13TextoLog} ;
                ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle ,jContext }, "execute", args);
                // The zero padding to 12 characters applies only to this log line; the file keeps
                // the trimmed values. Both log calls sit between field writes but add nothing to
                // the file, so the order of file lines does not depend on them.
                AV13TextoLog = "[" + AV21Pgmname + "]: Verificando NSU: NumeroNSU = [" + StringUtil.PadL( StringUtil.Trim( AV16InfoPagamentoItem.gxTpr_Numeronsu), 12, "0") + "] - NumeroControleRede = [" + StringUtil.PadL( StringUtil.Trim( AV16InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Numerocontrolerede), 12, "0") + "] - CodigoAutorizacaoTransacao = [" + StringUtil.PadL( StringUtil.Trim( AV16InfoPagamentoItem.gxTpr_Codigoautorizacaotransacao), 12, "0") + "]";
-               args = new Object[] {(string)AV13TextoLog} ;
+               args = new Object[] {AV13TextoLog} ;
                ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle ,jContext }, "execute", args);
                if ( StringUtil.StrCmp(StringUtil.Trim( AV16InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Codigotefterceiro), "") != 0 )
                {
@@ -524,7 +524,7 @@ namespace GeneXus.Programs {
                {
                   if ( ! ( AV18ImprimeNumeroCartoes ) )
                   {
-                     AV12Retorno = context.FileIOInstance.dfwptxt( "QuantidadeCartoes|" + StringUtil.Trim( StringUtil.Str( (decimal)(AV10InfoPagamento.Count), 9, 0)), 0);
+                     AV12Retorno = context.FileIOInstance.dfwptxt( "QuantidadeCartoes|" + StringUtil.Trim( StringUtil.Str( AV10InfoPagamento.Count, 9, 0)), 0);
                      AV12Retorno = context.FileIOInstance.dfwnext();
                      AV18ImprimeNumeroCartoes = true;
                   }
@@ -533,9 +533,9 @@ namespace GeneXus.Programs {
                   AV15Indice = (short)(AV15Indice+1);
                   // AV15Indice 2 gives "_02", and 9 gives "_09". This runs after the last card
                   // too, but the value is not used once the loop ends.
-                  AV17IndCar = "_" + StringUtil.PadL( StringUtil.Trim( StringUtil.Str( (decimal)(AV15Indice), 4, 0)), 2, "0");
+                  AV17IndCar = "_" + StringUtil.PadL( StringUtil.Trim( StringUtil.Str( AV15Indice, 4, 0)), 2, "0");
                }
-               AV22GXV1 = (int)(AV22GXV1+1);
+               AV22GXV1 = AV22GXV1+1;
             }
             /* End For Each Line */
             AV12Retorno = context.FileIOInstance.dfwclose();

@@ -209,7 +209,7 @@ namespace GeneXus.Programs {
          }
          if ( String.IsNullOrEmpty(StringUtil.RTrim( AV18DescricaoIdentificador)) )
          {
-            AV8TextoLog = "Arquivo " + StringUtil.Trim( AV11NomeArquivo) + " não encontrado ou com restrição de acesso! Identificador nro. " + StringUtil.Trim( StringUtil.Str( (decimal)(AV17NumeroIdentificador), 8, 0)) + ".";
+            AV8TextoLog = "Arquivo " + StringUtil.Trim( AV11NomeArquivo) + " não encontrado ou com restrição de acesso! Identificador nro. " + StringUtil.Trim( StringUtil.Str( AV17NumeroIdentificador, 8, 0)) + ".";
             new GeneXus.Programs.gerarlog(context ).execute(  AV8TextoLog) ;
          }
          this.cleanup();

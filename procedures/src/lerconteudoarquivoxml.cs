@@ -192,7 +192,7 @@ namespace GeneXus.Programs
 					// A fresh object is created for each entry, so fields a short entry does not
 					// set stay at their defaults instead of carrying over from the previous entry.
 					AV12GerenciadorTEF_Bloqueio = new SdtGerenciadorTEF_Bloqueio(context);
-					AV26GXV1 = (int)(AV26GXV1+1);
+					AV26GXV1 = AV26GXV1+1;
 				}
 				// When the file lists no cards and the type is not ADM, a single card carrying the
 				// whole total is built from the request's own fields.
@@ -285,14 +285,14 @@ namespace GeneXus.Programs
 				while ( AV27GXV2 <= AV15SolicitacaoTEF.gxTpr_Cartoes.Count )
 				{
 					AV18DadosCartao = ((SdtDadosCartao)AV15SolicitacaoTEF.gxTpr_Cartoes.Item(AV27GXV2));
-					AV20TotalCartoes = (decimal)(AV20TotalCartoes+AV18DadosCartao.gxTpr_Valorcartao);
-					AV27GXV2 = (int)(AV27GXV2+1);
+					AV20TotalCartoes = AV20TotalCartoes+AV18DadosCartao.gxTpr_Valorcartao;
+					AV27GXV2 = AV27GXV2+1;
 				}
 				// The cards must add up to the total plus cash. With total 100 and cash 20, the
 				// cards must sum to 120. This check runs whether or not ConsistirArquivo is set.
 				if ( AV20TotalCartoes != AV15SolicitacaoTEF.gxTpr_Valortotal + AV15SolicitacaoTEF.gxTpr_Valordinheiro )
 				{
-					AV22SomaCartaoDinheiro = (decimal)(AV15SolicitacaoTEF.gxTpr_Valortotal+AV15SolicitacaoTEF.gxTpr_Valordinheiro);
+					AV22SomaCartaoDinheiro = AV15SolicitacaoTEF.gxTpr_Valortotal+AV15SolicitacaoTEF.gxTpr_Valordinheiro;
 					GXutil.msg( this, "Venda não permitida!" + StringUtil.NewLine( ) + "Valor da soma dos cartões diferente do valor total informado para a operação TEF." + StringUtil.NewLine( ) + "Valor Total : " + StringUtil.Trim( StringUtil.Str( AV22SomaCartaoDinheiro, 13, 2)) + StringUtil.NewLine( ) + "Soma Cartões: " + StringUtil.Trim( StringUtil.Str( AV20TotalCartoes, 13, 2)));
 					AV14RetornoOk = false;
 					returnInSub = true;
@@ -332,7 +332,7 @@ namespace GeneXus.Programs
 						// Only the first matching locked entry is reported.
 						if (true) break;
 					}
-					AV28GXV3 = (int)(AV28GXV3+1);
+					AV28GXV3 = AV28GXV3+1;
 				}
 			}
 		}

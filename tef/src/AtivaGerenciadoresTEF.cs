@@ -35,7 +35,7 @@ namespace GeneXus.Programs {
 		/// Constructors that take an existing context run as a callee: IsMain stays false, so
 		/// cleanup leaves the caller's connections open.
 		/// </summary>
-		public ativagerenciadorestef( IGxContext context ) : base( -1 , (ModelContext)null )
+		public ativagerenciadorestef( IGxContext context ) : base( -1 , null )
 		{
 			this.context = context;
 			IsMain = false ;

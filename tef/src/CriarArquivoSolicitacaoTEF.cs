@@ -199,7 +199,7 @@ namespace GeneXus.Programs
 			{
 				// The installment count is formatted to width 3 with no decimals, then trimmed, so
 				// 3 becomes "3".
-				AV14LinhasArq.Add("018-000 = " + StringUtil.Trim( StringUtil.Str( (decimal)(AV22InfoPagamentoItem.gxTpr_Quantidadeparcelas), 3, 0)), 0);
+				AV14LinhasArq.Add("018-000 = " + StringUtil.Trim( StringUtil.Str( AV22InfoPagamentoItem.gxTpr_Quantidadeparcelas, 3, 0)), 0);
 			}
 			if ( StringUtil.StringSearch( "CNC", AV21TipoTransacao, 1) > 0 )
 			{
@@ -216,7 +216,7 @@ namespace GeneXus.Programs
 			{
 				// The value is the first 8 characters of the literal, then the Cielopremia digit
 				// at width 1, then a trailing "0".
-				AV14LinhasArq.Add("210-084 = " + StringUtil.Substring( "BeltaroDMSTEF", 1, 8) + StringUtil.Str( (decimal)(AV16ParametrosDoSistema.gxTpr_Cielopremia), 1, 0) + "0", 0);
+				AV14LinhasArq.Add("210-084 = " + StringUtil.Substring( "BeltaroDMSTEF", 1, 8) + StringUtil.Str( AV16ParametrosDoSistema.gxTpr_Cielopremia, 1, 0) + "0", 0);
 			}
 			if ( StringUtil.StrCmp(AV21TipoTransacao, "ATV") != 0 )
 			{
@@ -276,7 +276,7 @@ namespace GeneXus.Programs
 						// A failed write stops the loop, but the file is still closed below.
 						break;
 					}
-					AV26GXV1 = (int)(AV26GXV1+1);
+					AV26GXV1 = AV26GXV1+1;
 				}
 				AV17Retorno = context.FileIOInstance.dfwclose( );
 				if ( AV17Retorno != 0 )

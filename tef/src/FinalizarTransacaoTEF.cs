@@ -31,7 +31,7 @@ namespace GeneXus.Programs {
 			context.SetDefaultTheme("GeneXusXEv2");
 		}
 
-		public finalizartransacaotef( IGxContext context ) : base( -1 , (ModelContext)null )
+		public finalizartransacaotef( IGxContext context ) : base( -1 , null )
 		{
 			this.context = context;
 			IsMain = false ;

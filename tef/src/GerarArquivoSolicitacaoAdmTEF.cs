@@ -19,14 +19,14 @@ namespace GeneXus.Programs
 		                                     ModelContext jContext ) :base( hnd,jContext)
 		{
 			IsMain = true;
-			context = (IGxContext) new GxContext();
+			context = new GxContext();
 			DataStoreUtil.LoadDataStores( context);
 			context.SetDefaultTheme("GeneXusXEv2");
 		}
 
 		public gerararquivosolicitacaoadmtef( )
 		{
-			context = (IGxContext) new GxContext();
+			context = new GxContext();
 			DataStoreUtil.LoadDataStores( context);
 			IsMain = true;
 			context.SetDefaultTheme("GeneXusXEv2");
@@ -252,9 +252,9 @@ namespace GeneXus.Programs
 							AV8Arquivo = GXt_char1;
 							// The wait procedure returns a short, so the flag is passed through
 							// Int16. Any nonzero result counts as the file having arrived.
-							GXt_int2 = (short)(System.Convert.ToInt16(AV12ArquivoValido));
+							GXt_int2 = System.Convert.ToInt16(AV12ArquivoValido);
 							new GeneXus.Programs.aguardararquivotef(context, remoteHandle, jContext ).execute(  AV8Arquivo,  0, out  GXt_int2) ;
-							AV12ArquivoValido = (bool)(System.Convert.ToBoolean(GXt_int2));
+							AV12ArquivoValido = System.Convert.ToBoolean(GXt_int2);
 							if ( AV12ArquivoValido )
 							{
 								new GeneXus.Programs.validararquivostatustef(context, remoteHandle, jContext ).execute(  "ADM",  AV16ParametrosDoSistema.gxTpr_Diretoriostef,  AV24InfoPagamentoItem.gxTpr_Identificacao, out  AV15Messages, out  AV13GerenciadorAtivo) ;
@@ -268,9 +268,9 @@ namespace GeneXus.Programs
 										GXt_char1 = (string)(args[2]) ;
 									}
 									AV8Arquivo = GXt_char1;
-									GXt_int2 = (short)(System.Convert.ToInt16(AV12ArquivoValido));
+									GXt_int2 = System.Convert.ToInt16(AV12ArquivoValido);
 									new GeneXus.Programs.aguardararquivotef(context, remoteHandle, jContext ).execute(  AV8Arquivo,  0, out  GXt_int2) ;
-									AV12ArquivoValido = (bool)(System.Convert.ToBoolean(GXt_int2));
+									AV12ArquivoValido = System.Convert.ToBoolean(GXt_int2);
 									if ( AV12ArquivoValido )
 									{
 										new GeneXus.Programs.validararquivorespostatef(context, remoteHandle, jContext ).execute(  AV16ParametrosDoSistema.gxTpr_Diretoriostef,  AV24InfoPagamentoItem.gxTpr_Identificacao, out  AV15Messages, out  AV12ArquivoValido) ;
@@ -385,7 +385,7 @@ namespace GeneXus.Programs
 			{
 				// A nonzero result from the open means failure. The error is shown, added to the
 				// messages and logged, and the state becomes "ERRO".
-				AV17Retorno = (short)(context.FileIOInstance.dfropen(AV9Arquivo001, 1024, ",", "\"", "")) ;
+				AV17Retorno = context.FileIOInstance.dfropen(AV9Arquivo001, 1024, ",", "\"", "") ;
 				if ( AV17Retorno != 0 )
 				{
 					args = new Object[] {false} ;
@@ -405,18 +405,18 @@ namespace GeneXus.Programs
 				}
 				else
 				{
-					AV17Retorno = (short)(context.FileIOInstance.dfrnext()) ;
-					GXt_int2 = (short)(context.FileIOInstance.dfrgtxt( out  AV19Texto, (short)(100))) ;
-					AV17Retorno = (short)(GXt_int2) ;
+					AV17Retorno = context.FileIOInstance.dfrnext() ;
+					GXt_int2 = context.FileIOInstance.dfrgtxt( out  AV19Texto, 100) ;
+					AV17Retorno = GXt_int2 ;
 					// Runs at most once, because both branches end in break.
 					while ( StringUtil.StrCmp(StringUtil.Substring( AV19Texto, 1, 3), "001") != 0 )
 					{
 						if ( StringUtil.StrCmp(StringUtil.Substring( AV19Texto, 11, 3), "CNC") == 0 )
 						{
 							AV22TipoErro = "OK" ;
-							AV17Retorno = (short)(context.FileIOInstance.dfrnext()) ;
-							GXt_int2 = (short)(context.FileIOInstance.dfrgtxt( out  AV19Texto, (short)(100))) ;
-							AV17Retorno = (short)(GXt_int2) ;
+							AV17Retorno = context.FileIOInstance.dfrnext() ;
+							GXt_int2 = context.FileIOInstance.dfrgtxt( out  AV19Texto, 100) ;
+							AV17Retorno = GXt_int2 ;
 							// Takes 8 characters starting at position 11. For example,
 							// "0123456789ABCDEFGHIJ" gives "ABCDEFGH".
 							AV24InfoPagamentoItem.gxTpr_Identificacao = StringUtil.Substring( AV19Texto, 11, 8) ;
@@ -430,7 +430,7 @@ namespace GeneXus.Programs
 					}
 				}
 				// Reached whether the open succeeded or failed.
-				AV17Retorno = (short)(context.FileIOInstance.dfrclose()) ;
+				AV17Retorno = context.FileIOInstance.dfrclose() ;
 			}
 		}
 

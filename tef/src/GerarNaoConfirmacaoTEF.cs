@@ -15,14 +15,14 @@ namespace GeneXus.Programs {
 							 com.genexus.ModelContext jContext ) : base( hnd , jContext)
 		{
 			IsMain = true;
-			context = (GeneXus.Application.IGxContext) new GeneXus.Application.GxContext( ) ;
+			context = new GeneXus.Application.GxContext( ) ;
 			GeneXus.Data.NTier.DataStoreUtil.LoadDataStores( context);
 			context.SetDefaultTheme("GeneXusXEv2");
 		}
 
 		public gerarnaoconfirmacaotef( )
 		{
-			context = (GeneXus.Application.IGxContext) new GeneXus.Application.GxContext( ) ;
+			context = new GeneXus.Application.GxContext( ) ;
 			GeneXus.Data.NTier.DataStoreUtil.LoadDataStores( context);
 			IsMain = true;
 			context.SetDefaultTheme("GeneXusXEv2");
@@ -34,7 +34,7 @@ namespace GeneXus.Programs {
 		/// their own context and close it.
 		/// </summary>
 		public gerarnaoconfirmacaotef( GeneXus.Application.IGxContext context )
-			: base(-1, (com.genexus.ModelContext) null)
+			: base(-1, null)
 		{
 			this.context = context;
 			IsMain = false;
@@ -205,7 +205,7 @@ namespace GeneXus.Programs {
 						// On this path the value is parsed as is, with "." as the separator. For
 						// example, "12.50" is shown as "Valor: R$12.50". A zero value adds no
 						// line.
-						AV25Valor = (decimal)(NumberUtil.Val( AV29InfoPagamentoItem.gxTpr_Valorformapagamento, ".")) ;
+						AV25Valor = NumberUtil.Val( AV29InfoPagamentoItem.gxTpr_Valorformapagamento, ".") ;
 						if ( ! ( AV25Valor == Convert.ToDecimal(0) ) )
 						{
 							AV27MensagemAdicUsuario = AV27MensagemAdicUsuario + StringUtil.NewLine( ) + "Valor: R$" + StringUtil.Trim( context.localUtil.Format( AV25Valor, "ZZZZZZ9.99"));
@@ -249,7 +249,7 @@ namespace GeneXus.Programs {
 							cleanup();
 							if (true) return;
 						}
-						AV34GXV2 = (int)(AV34GXV2+1);
+						AV34GXV2 = AV34GXV2+1;
 					}
 					// GXt_char1 is seeded with the current name, so the name is kept if
 					// concatenapath does not return three arguments.
@@ -280,11 +280,11 @@ namespace GeneXus.Programs {
 						// by 100, so "1250" becomes 12.50.
 						if ( StringUtil.StrCmp(AV8ParametrosDoSistema.gxTpr_Gerenciadorpadrao, "SITEF") == 0 )
 						{
-							AV25Valor = (decimal)(NumberUtil.Val( AV29InfoPagamentoItem.gxTpr_Valorformapagamento, ".")) ;
+							AV25Valor = NumberUtil.Val( AV29InfoPagamentoItem.gxTpr_Valorformapagamento, ".") ;
 						}
 						else
 						{
-							AV25Valor = (decimal)(NumberUtil.Val( AV29InfoPagamentoItem.gxTpr_Valorformapagamento, ".")/ (decimal)(100)) ;
+							AV25Valor = NumberUtil.Val( AV29InfoPagamentoItem.gxTpr_Valorformapagamento, ".")/ 100 ;
 						}
 						AV17Mensagem = "Última transação TEF cancelada (NCN)." + StringUtil.NewLine( ) + "Rede: " + AV29InfoPagamentoItem.gxTpr_Nomerede;
 						if ( ! ( ( StringUtil.StrCmp(StringUtil.Trim( AV22NumeroNSU), "0") == 0 ) || ( StringUtil.StrCmp(StringUtil.Trim( AV22NumeroNSU), "") == 0 ) ) )
@@ -326,7 +326,7 @@ namespace GeneXus.Programs {
 							AV9Arquivo = GXt_char1;
 							// The seed value is discarded because the wait's out parameter
 							// overwrites GXt_int2. Any nonzero result counts as a valid file.
-							GXt_int2 = (short)(Convert.ToInt16(AV11ArquivoValido));
+							GXt_int2 = Convert.ToInt16(AV11ArquivoValido);
 							// Waits for IntPos.Sts with a limit of 20. If the file never becomes
 							// valid, no status check or message follows.
 							new aguardararquivotef(context, remoteHandle, jContext ).execute(  AV9Arquivo,  20, out  GXt_int2) ;
@@ -408,7 +408,7 @@ namespace GeneXus.Programs {
 				args = new Object[] {AV24TextoLog} ;
 				ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context, remoteHandle, jContext}, "execute", args);
 				AV10ArquivoTEF.Delete();
-				AV36GXV4 = (int)(AV36GXV4+1);
+				AV36GXV4 = AV36GXV4+1;
 			}
 			AV37GXV5 = AV14DiretorioResposta.GetFiles("IntPos.001");
 			AV38GXV6 = 1;
@@ -419,13 +419,13 @@ namespace GeneXus.Programs {
 				args = new Object[] {AV24TextoLog} ;
 				ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context, remoteHandle, jContext}, "execute", args);
 				AV10ArquivoTEF.Delete();
-				AV38GXV6 = (int)(AV38GXV6+1);
+				AV38GXV6 = AV38GXV6+1;
 			}
 			if ( AV19NaoConfirmacaoTEF )
 			{
 				// Example: receipt number "000123" with payment number 2 gives "0001232.txt". The
 				// payment number is formatted two wide and trimmed.
-				AV20NomeDoArquivo = AV29InfoPagamentoItem.gxTpr_Numerocupom + StringUtil.Trim( StringUtil.Str( (decimal)(AV29InfoPagamentoItem.gxTpr_Numeropagamento), 2, 0)) + ".txt";
+				AV20NomeDoArquivo = AV29InfoPagamentoItem.gxTpr_Numerocupom + StringUtil.Trim( StringUtil.Str( AV29InfoPagamentoItem.gxTpr_Numeropagamento, 2, 0)) + ".txt";
 				GXt_char1 = AV20NomeDoArquivo;
 				args = new Object[] {AV8ParametrosDoSistema.gxTpr_Diretoriostef.gxTpr_Backup, AV20NomeDoArquivo, GXt_char1} ;
 				ClassLoader.Execute("util","GeneXus.Programs.concatenapath", new Object[] {context, remoteHandle, jContext}, "execute", args);
@@ -471,7 +471,7 @@ namespace GeneXus.Programs {
 					args = new Object[] {AV24TextoLog} ;
 					ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context, remoteHandle, jContext}, "execute", args);
 					AV10ArquivoTEF.Delete();
-					AV40GXV8 = (int)(AV40GXV8+1);
+					AV40GXV8 = AV40GXV8+1;
 				}
 			}
 		}

@@ -146,7 +146,7 @@ namespace GeneXus.Programs
 			}
 			AV8Arquivo001 = GXt_char1 ;
 			AV9ArquivoTef.Source = AV8Arquivo001;
-			GXt_int2 = (short)(Convert.ToInt16(AV10ArquivoValido));
+			GXt_int2 = Convert.ToInt16(AV10ArquivoValido);
 			new aguardararquivotef(context, remoteHandle, jContext ).execute(  AV8Arquivo001,  5, out  GXt_int2) ;
 			AV10ArquivoValido = Convert.ToBoolean(GXt_int2);
 			AV10ArquivoValido = false ;
@@ -217,7 +217,7 @@ namespace GeneXus.Programs
 						// Both sides are zero-padded to 10 characters, so "12345" matches
 						// "0000012345". Only the first 001 line is compared, and the rest of the
 						// file is not read.
-						AV14IdentificInvalida = (bool)(!( StringUtil.StrCmp(StringUtil.PadL( AV21Valor, 10, "0"), StringUtil.PadL( StringUtil.Trim( AV13Identificacao), 10, "0")) == 0 )) ;
+						AV14IdentificInvalida = !( StringUtil.StrCmp(StringUtil.PadL( AV21Valor, 10, "0"), StringUtil.PadL( StringUtil.Trim( AV13Identificacao), 10, "0")) == 0 ) ;
 						break ;
 					}
 					AV17Retorno = context.FileIOInstance.dfrnext();
@@ -258,7 +258,7 @@ namespace GeneXus.Programs
 			}
 			// The result reflects only the identification check; a failed delete does not change
 			// it.
-			AV10ArquivoValido = (bool)(!( AV14IdentificInvalida )) ;
+			AV10ArquivoValido = !( AV14IdentificInvalida ) ;
 			AV20TextoLog = "[" + AV24Pgmname + "]: ArquivoValido = " + StringUtil.BoolToStr( AV10ArquivoValido) ;
 			args = new Object[] {AV20TextoLog} ;
 			ClassLoader.Execute("util","GeneXus.Programs.gerarlog",new Object[] {context, remoteHandle, jContext }, "execute", args);

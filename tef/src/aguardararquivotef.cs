@@ -39,7 +39,7 @@ namespace GeneXus.Programs {
          context.SetDefaultTheme("GeneXusXEv2");
       }
 
-      public aguardararquivotef( IGxContext context ) : base( -1, (com.genexus.ModelContext)null)
+      public aguardararquivotef( IGxContext context ) : base( -1, null)
       {
          this.context = context;
          IsMain = false;
@@ -94,7 +94,7 @@ namespace GeneXus.Programs {
          objaguardararquivotef.initialize();
          // The work runs on a pool thread against a separate instance, and this method returns
          // without waiting for it.
-         System.Threading.ThreadPool.QueueUserWorkItem(new WaitCallback(executePrivateCatch),(Object) objaguardararquivotef);
+         System.Threading.ThreadPool.QueueUserWorkItem(new WaitCallback(executePrivateCatch), objaguardararquivotef);
          aP2_ArquivoValido=this.AV9ArquivoValido;
       }
 
@@ -156,7 +156,7 @@ namespace GeneXus.Programs {
          }
          // Existence is tested once more, so a file that lands just as the limit expires still
          // counts as valid.
-         AV9ArquivoValido = (short)(Convert.ToInt16(AV8Arquivo.Exists()));
+         AV9ArquivoValido = Convert.ToInt16(AV8Arquivo.Exists());
          cleanup();
       }
 
@@ -183,9 +183,9 @@ namespace GeneXus.Programs {
       {
          AV15TextoLog = "" ;
          AV20Pgmname = "" ;
-         AV17TimestampInic = (DateTime)(DateTime.MinValue);
+         AV17TimestampInic = DateTime.MinValue;
          AV8Arquivo = new GxFile("");
-         AV16Timestamp = (DateTime)(DateTime.MinValue);
+         AV16Timestamp = DateTime.MinValue;
          /* GeneXus formulas. */
          AV20Pgmname = "AguardarArquivoTEF";
          AV20Pgmname = "AguardarArquivoTEF";

@@ -135,7 +135,7 @@ namespace GeneXus.Programs {
 			new GeneXus.Programs.aguardararquivotef(context, remoteHandle, jContext ).execute(  AV9Arquivo,  7, out  GXt_int2) ;
 			// A nonzero result from the wait means the status file appeared. Otherwise validation
 			// is skipped and the manager counts as inactive.
-			AV10ArquivoValido = ((short)(0)) != GXt_int2;
+			AV10ArquivoValido = 0 != GXt_int2;
 			if ( AV10ArquivoValido )
 			{
 				new GeneXus.Programs.validararquivostatustef(context, remoteHandle, jContext ).execute(  "ATV",  AV8ParametrosDoSistema.gxTpr_Diretoriostef,  AV19InfoPagamentoItem.gxTpr_Identificacao, out  AV16Messages, out  AV14GerenciadorAtivo) ;
@@ -173,7 +173,7 @@ namespace GeneXus.Programs {
 			{
 				AV13File = AV23GXV1.Item(AV24GXV2);
 				AV13File.Delete();
-				AV24GXV2 = (int)(AV24GXV2+1);
+				AV24GXV2 = AV24GXV2+1;
 			}
 		}
 
@@ -197,7 +197,7 @@ namespace GeneXus.Programs {
 					args = new Object[] {AV18TextoLog} ;
 					ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext }, "execute", args);
 				}
-				AV26GXV4 = (int)(AV26GXV4+1);
+				AV26GXV4 = AV26GXV4+1;
 			}
 		}
 

@@ -68,7 +68,7 @@ namespace GeneXus.Programs {
 		/// connections.
 		/// </summary>
 		public cancelaroperacaotef( GeneXus.Application.IGxContext context )
-		:base((int)(-1), (com.genexus.ModelContext)(null))
+		:base(-1, null)
 		{
 			this.context = context;
 			IsMain = false ;
@@ -161,14 +161,14 @@ namespace GeneXus.Programs {
 		void executePrivate( )
 		{
 			AV24TextoLog = "[" + StringUtil.Trim( AV32Pgmname) + "]: Inicio " ;
-			args = new Object[] {(Object)(AV24TextoLog)};
+			args = new Object[] {AV24TextoLog};
 			ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context, remoteHandle, jContext}, "execute", args) ;
 			AV13ExisteRetorno = false ;
 			AV12ExibeMensagem = false ;
 			AV14GeraNaoConfirmacao = true ;
 			if ( NumberUtil.Val( AV29InfoPagamentoItem.gxTpr_Statustransacao, ".") == Convert.ToDecimal( 0) )
 			{
-				args = new Object[] {(Object)(false)};
+				args = new Object[] {false};
 				ClassLoader.Execute("util", "GeneXus.Programs.travardestravarteclado", new Object[] {context, remoteHandle, jContext}, "execute", args) ;
 				jContext.msgStatus( "Última transação TEF será cancelada (CNC).");
 				// No attempt limit: the whole request and answer cycle repeats until ExisteRetorno
@@ -199,14 +199,14 @@ namespace GeneXus.Programs {
 						// concatenapath returns the joined path in args[2]. If args comes back in
 						// another shape, the previous path is kept.
 						GXt_char1 = AV8Arquivo;
-						args = new Object[] {(Object)(StringUtil.Trim( AV26ParametrosDoSistema.gxTpr_Diretoriostef.gxTpr_Resposta)),(Object)("IntPos.Sts"),(Object)(GXt_char1)};
+						args = new Object[] {StringUtil.Trim( AV26ParametrosDoSistema.gxTpr_Diretoriostef.gxTpr_Resposta),"IntPos.Sts",GXt_char1};
 						ClassLoader.Execute("util", "GeneXus.Programs.concatenapath", new Object[] {context, remoteHandle, jContext}, "execute", args) ;
 						if ( ( args != null ) && ( args.Length == 3 ) )
 						{
 							GXt_char1 = (string)(args[2]);
 						}
 						AV8Arquivo = GXt_char1;
-						GXt_int2 = Convert.ToInt16(((bool)AV11ArquivoValido) ? (short)1 : (short)0);
+						GXt_int2 = Convert.ToInt16(AV11ArquivoValido ? (short)1 : (short)0);
 						new aguardararquivotef(context, remoteHandle, jContext ).execute(  AV8Arquivo,  0, out  GXt_int2) ;
 						AV11ArquivoValido = Convert.ToBoolean(GXt_int2);
 						if ( AV11ArquivoValido )
@@ -223,14 +223,14 @@ namespace GeneXus.Programs {
 								while ( ! AV9ArquivoCerto )
 								{
 									GXt_char1 = AV8Arquivo;
-									args = new Object[] {(Object)(StringUtil.Trim( AV26ParametrosDoSistema.gxTpr_Diretoriostef.gxTpr_Resposta)),(Object)("IntPos.001"),(Object)(GXt_char1)};
+									args = new Object[] {StringUtil.Trim( AV26ParametrosDoSistema.gxTpr_Diretoriostef.gxTpr_Resposta),"IntPos.001",GXt_char1};
 									ClassLoader.Execute("util", "GeneXus.Programs.concatenapath", new Object[] {context, remoteHandle, jContext}, "execute", args) ;
 									if ( ( args != null ) && ( args.Length == 3 ) )
 									{
 										GXt_char1 = (string)(args[2]);
 									}
 									AV8Arquivo = GXt_char1;
-									GXt_int2 = Convert.ToInt16(((bool)AV11ArquivoValido) ? (short)1 : (short)0);
+									GXt_int2 = Convert.ToInt16(AV11ArquivoValido ? (short)1 : (short)0);
 									new aguardararquivotef(context, remoteHandle, jContext ).execute(  AV8Arquivo,  0, out  GXt_int2) ;
 									AV11ArquivoValido = Convert.ToBoolean(GXt_int2);
 									if ( AV11ArquivoValido )
@@ -264,7 +264,7 @@ namespace GeneXus.Programs {
 													if ( AV29InfoPagamentoItem.gxTpr_Quantidadeitens == 0 )
 													{
 														AV12ExibeMensagem = true ;
-														args = new Object[] {(Object)(AV29InfoPagamentoItem.gxTpr_Textooperador)};
+														args = new Object[] {AV29InfoPagamentoItem.gxTpr_Textooperador};
 														ClassLoader.Execute("workpanel", "GeneXus.Programs.aviso", new Object[] {context, remoteHandle, jContext}, "execute", args) ;
 													}
 													// S111 may reset ExisteRetorno to false when the
@@ -292,7 +292,7 @@ namespace GeneXus.Programs {
 												// AV9ArquivoCerto stays false, so the inner loop
 												// waits for the response again.
 												AV24TextoLog = "[" + StringUtil.Trim( AV32Pgmname) + "]: ERRO = " + AV17Messages.ToXml(false, true, "Messages", "Genexus") ;
-												args = new Object[] {(Object)(AV24TextoLog)};
+												args = new Object[] {AV24TextoLog};
 												ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context, remoteHandle, jContext}, "execute", args) ;
 											}
 										}
@@ -304,19 +304,19 @@ namespace GeneXus.Programs {
 					else
 					{
 						AV24TextoLog = "[" + StringUtil.Trim( AV32Pgmname) + "]: ERRO = " + AV17Messages.ToXml(false, true, "Messages", "Genexus") ;
-						args = new Object[] {(Object)(AV24TextoLog)};
+						args = new Object[] {AV24TextoLog};
 						ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context, remoteHandle, jContext}, "execute", args) ;
 					}
 				}
 			}
 			else
 			{
-				args = new Object[] {(Object)(false)};
+				args = new Object[] {false};
 				ClassLoader.Execute("util", "GeneXus.Programs.travardestravarteclado", new Object[] {context, remoteHandle, jContext}, "execute", args) ;
 				com.genexus.GXutil.msg( this, "A última transação não foi aprovada (nada a cancelar).");
 			}
 			AV24TextoLog = "[" + StringUtil.Trim( AV32Pgmname) + "]: Fim" ;
-			args = new Object[] {(Object)(AV24TextoLog)};
+			args = new Object[] {AV24TextoLog};
 			ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context, remoteHandle, jContext}, "execute", args) ;
 			// cleanup ends with exitApplication, which every exit path reaches.
 			cleanup();
@@ -330,7 +330,7 @@ namespace GeneXus.Programs {
 		protected void S111( )
 		{
 			GXt_char1 = AV20NomeDoArquivo;
-			args = new Object[] {(Object)(StringUtil.Trim( AV26ParametrosDoSistema.gxTpr_Diretoriostef.gxTpr_Resposta)),(Object)("IntPos.001"),(Object)(GXt_char1)};
+			args = new Object[] {StringUtil.Trim( AV26ParametrosDoSistema.gxTpr_Diretoriostef.gxTpr_Resposta),"IntPos.001",GXt_char1};
 			ClassLoader.Execute("util", "GeneXus.Programs.concatenapath", new Object[] {context, remoteHandle, jContext}, "execute", args) ;
 			if ( ( args != null ) && ( args.Length == 3 ) )
 			{
@@ -338,7 +338,7 @@ namespace GeneXus.Programs {
 			}
 			AV20NomeDoArquivo = GXt_char1;
 			AV24TextoLog = "[" + StringUtil.Trim( AV32Pgmname) + "]: Imprimindo arquivo resposta CNC = " + AV20NomeDoArquivo ;
-			args = new Object[] {(Object)(AV24TextoLog)};
+			args = new Object[] {AV24TextoLog};
 			ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context, remoteHandle, jContext}, "execute", args) ;
 			if ( ! ( String.IsNullOrEmpty(StringUtil.RTrim( AV20NomeDoArquivo)) || ( StringUtil.StrCmp(AV25TipoDeErro, "ERRO") == 0 ) ) )
 			{
@@ -367,7 +367,7 @@ namespace GeneXus.Programs {
 		protected void S121( )
 		{
 			GXt_char1 = AV20NomeDoArquivo;
-			args = new Object[] {(Object)(StringUtil.Trim( AV26ParametrosDoSistema.gxTpr_Diretoriostef.gxTpr_Resposta)),(Object)("IntPos.sts"),(Object)(GXt_char1)};
+			args = new Object[] {StringUtil.Trim( AV26ParametrosDoSistema.gxTpr_Diretoriostef.gxTpr_Resposta),"IntPos.sts",GXt_char1};
 			ClassLoader.Execute("util", "GeneXus.Programs.concatenapath", new Object[] {context, remoteHandle, jContext}, "execute", args) ;
 			if ( ( args != null ) && ( args.Length == 3 ) )
 			{
@@ -375,7 +375,7 @@ namespace GeneXus.Programs {
 			}
 			AV20NomeDoArquivo = GXt_char1;
 			AV24TextoLog = "[" + StringUtil.Trim( AV32Pgmname) + "]: Apagando arquivo de resposta " + AV20NomeDoArquivo ;
-			args = new Object[] {(Object)(AV24TextoLog)};
+			args = new Object[] {AV24TextoLog};
 			ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context, remoteHandle, jContext}, "execute", args) ;
 			AV10ArquivoTEF.Source = AV20NomeDoArquivo;
 			if ( AV10ArquivoTEF.Exists() )
@@ -385,19 +385,19 @@ namespace GeneXus.Programs {
 				if ( AV10ArquivoTEF.ErrCode != 0 )
 				{
 					AV23TextoErro = "Erro ao apagar o arquivo \""+AV20NomeDoArquivo+"\"." ;
-					args = new Object[] {(Object)("ERRO"),(Object)((short)1),(Object)(AV23TextoErro),(Object)(AV17Messages)};
+					args = new Object[] {"ERRO",(short)1,AV23TextoErro,AV17Messages};
 					ClassLoader.Execute("util", "GeneXus.Programs.gerarmensageminconsistencia", new Object[] {context, remoteHandle, jContext}, "execute", args) ;
 					if ( ( args != null ) && ( args.Length == 4 ) )
 					{
 						AV17Messages = (IGxCollection)(args[3]);
 					}
 					AV24TextoLog = "[" + StringUtil.Trim( AV32Pgmname) + "]: ERRO = " + AV23TextoErro ;
-					args = new Object[] {(Object)(AV24TextoLog)};
+					args = new Object[] {AV24TextoLog};
 					ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context, remoteHandle, jContext}, "execute", args) ;
 				}
 			}
 			GXt_char1 = AV20NomeDoArquivo;
-			args = new Object[] {(Object)(StringUtil.Trim( AV26ParametrosDoSistema.gxTpr_Diretoriostef.gxTpr_Resposta)),(Object)("IntPos.001"),(Object)(GXt_char1)};
+			args = new Object[] {StringUtil.Trim( AV26ParametrosDoSistema.gxTpr_Diretoriostef.gxTpr_Resposta),"IntPos.001",GXt_char1};
 			ClassLoader.Execute("util", "GeneXus.Programs.concatenapath", new Object[] {context, remoteHandle, jContext}, "execute", args) ;
 			if ( ( args != null ) && ( args.Length == 3 ) )
 			{
@@ -405,7 +405,7 @@ namespace GeneXus.Programs {
 			}
 			AV20NomeDoArquivo = GXt_char1;
 			AV24TextoLog = "[" + StringUtil.Trim( AV32Pgmname) + "]: Apagando arquivo de resposta " + AV20NomeDoArquivo ;
-			args = new Object[] {(Object)(AV24TextoLog)};
+			args = new Object[] {AV24TextoLog};
 			ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context, remoteHandle, jContext}, "execute", args) ;
 			AV10ArquivoTEF.Source = AV20NomeDoArquivo;
 			if ( AV10ArquivoTEF.Exists() )
@@ -414,14 +414,14 @@ namespace GeneXus.Programs {
 				if ( AV10ArquivoTEF.ErrCode != 0 )
 				{
 					AV23TextoErro = "Erro ao apagar o arquivo \""+AV20NomeDoArquivo+"\"." ;
-					args = new Object[] {(Object)("ERRO"),(Object)((short)1),(Object)(AV23TextoErro),(Object)(AV17Messages)};
+					args = new Object[] {"ERRO",(short)1,AV23TextoErro,AV17Messages};
 					ClassLoader.Execute("util", "GeneXus.Programs.gerarmensageminconsistencia", new Object[] {context, remoteHandle, jContext}, "execute", args) ;
 					if ( ( args != null ) && ( args.Length == 4 ) )
 					{
 						AV17Messages = (IGxCollection)(args[3]);
 					}
 					AV24TextoLog = "[" + StringUtil.Trim( AV32Pgmname) + "]: ERRO = " + AV23TextoErro ;
-					args = new Object[] {(Object)(AV24TextoLog)};
+					args = new Object[] {AV24TextoLog};
 					ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context, remoteHandle, jContext}, "execute", args) ;
 				}
 			}
@@ -429,9 +429,9 @@ namespace GeneXus.Programs {
 			{
 				// Example: Numerocupom "123456" with Numeropagamento 1 gives "1234561.tcn",
 				// because Str(1,2,0) yields " 1" and is trimmed to "1".
-				AV20NomeDoArquivo = AV29InfoPagamentoItem.gxTpr_Numerocupom + StringUtil.Trim( StringUtil.Str( (decimal)(AV29InfoPagamentoItem.gxTpr_Numeropagamento), 2, 0)) + ".tcn";
+				AV20NomeDoArquivo = AV29InfoPagamentoItem.gxTpr_Numerocupom + StringUtil.Trim( StringUtil.Str( AV29InfoPagamentoItem.gxTpr_Numeropagamento, 2, 0)) + ".tcn";
 				GXt_char1 = AV20NomeDoArquivo;
-				args = new Object[] {(Object)(AV26ParametrosDoSistema.gxTpr_Diretoriostef.gxTpr_Backup),(Object)(AV20NomeDoArquivo),(Object)(GXt_char1)};
+				args = new Object[] {AV26ParametrosDoSistema.gxTpr_Diretoriostef.gxTpr_Backup,AV20NomeDoArquivo,GXt_char1};
 				ClassLoader.Execute("util", "GeneXus.Programs.concatenapath", new Object[] {context, remoteHandle, jContext}, "execute", args) ;
 				if ( ( args != null ) && ( args.Length == 3 ) )
 				{
@@ -439,7 +439,7 @@ namespace GeneXus.Programs {
 				}
 				AV20NomeDoArquivo = GXt_char1;
 				AV24TextoLog = "[" + StringUtil.Trim( AV32Pgmname) + "]: Apagando arquivo de resposta " + AV20NomeDoArquivo ;
-				args = new Object[] {(Object)(AV24TextoLog)};
+				args = new Object[] {AV24TextoLog};
 				ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context, remoteHandle, jContext}, "execute", args) ;
 				AV10ArquivoTEF.Source = StringUtil.Trim( AV20NomeDoArquivo);
 				if ( AV10ArquivoTEF.Exists() )
@@ -448,14 +448,14 @@ namespace GeneXus.Programs {
 					if ( AV10ArquivoTEF.ErrCode != 0 )
 					{
 						AV23TextoErro = "Erro ao apagar o arquivo \""+AV20NomeDoArquivo+"\"." ;
-						args = new Object[] {(Object)("ERRO"),(Object)((short)1),(Object)(AV23TextoErro),(Object)(AV17Messages)};
+						args = new Object[] {"ERRO",(short)1,AV23TextoErro,AV17Messages};
 						ClassLoader.Execute("util", "GeneXus.Programs.gerarmensageminconsistencia", new Object[] {context, remoteHandle, jContext}, "execute", args) ;
 						if ( ( args != null ) && ( args.Length == 4 ) )
 						{
 							AV17Messages = (IGxCollection)(args[3]);
 						}
 						AV24TextoLog = "[" + StringUtil.Trim( AV32Pgmname) + "]: ERRO = " + AV23TextoErro ;
-						args = new Object[] {(Object)(AV24TextoLog)};
+						args = new Object[] {AV24TextoLog};
 						ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context, remoteHandle, jContext}, "execute", args) ;
 					}
 				}
@@ -474,7 +474,7 @@ namespace GeneXus.Programs {
 				new ativargerenciadorpadraotef(context, remoteHandle, jContext ).execute(  AV26ParametrosDoSistema, out  AV15GerenciadorAtivo) ;
 				if ( ! AV15GerenciadorAtivo )
 				{
-					args = new Object[] {(Object)(AV26ParametrosDoSistema.gxTpr_Gerenciadorpadrao)};
+					args = new Object[] {AV26ParametrosDoSistema.gxTpr_Gerenciadorpadrao};
 					ClassLoader.Execute("workpanel", "GeneXus.Programs.gerencpadrao", new Object[] {context, remoteHandle, jContext}, "execute", args) ;
 				}
 			}

@@ -19,14 +19,14 @@ namespace GeneXus.Programs
 		                                  ModelContext jContext ) :base( hnd,jContext)
 		{
 			IsMain = true;
-			context = (IGxContext) new GxContext();
+			context = new GxContext();
 			DataStoreUtil.LoadDataStores( context);
 			context.SetDefaultTheme("GeneXusXEv2");
 		}
 
 		public gerararquivosolicitacaotef( )
 		{
-			context = (IGxContext) new GxContext();
+			context = new GxContext();
 			DataStoreUtil.LoadDataStores( context);
 			IsMain = true;
 			context.SetDefaultTheme("GeneXusXEv2");
@@ -182,7 +182,7 @@ namespace GeneXus.Programs
 						AV8Arquivo = ArquivoResposta( "IntPos.Sts") ;
 						GXt_int2 = 0;
 						new GeneXus.Programs.aguardararquivotef(context, remoteHandle, jContext ).execute(  AV8Arquivo,  0, out  GXt_int2) ;
-						AV12ArquivoValido = (bool)(System.Convert.ToBoolean(GXt_int2));
+						AV12ArquivoValido = System.Convert.ToBoolean(GXt_int2);
 						if ( AV12ArquivoValido )
 						{
 							new GeneXus.Programs.validararquivostatustef(context, remoteHandle, jContext ).execute(  AV28TipoEnviado,  AV16ParametrosDoSistema.gxTpr_Diretoriostef,  AV24InfoPagamentoItem.gxTpr_Identificacao, out  AV15Messages, out  AV13GerenciadorAtivo) ;
@@ -191,7 +191,7 @@ namespace GeneXus.Programs
 								AV8Arquivo = ArquivoResposta( "IntPos.001") ;
 								GXt_int2 = 0;
 								new GeneXus.Programs.aguardararquivotef(context, remoteHandle, jContext ).execute(  AV8Arquivo,  0, out  GXt_int2) ;
-								AV12ArquivoValido = (bool)(System.Convert.ToBoolean(GXt_int2));
+								AV12ArquivoValido = System.Convert.ToBoolean(GXt_int2);
 								if ( AV12ArquivoValido )
 								{
 									new GeneXus.Programs.validararquivorespostatef(context, remoteHandle, jContext ).execute(  AV16ParametrosDoSistema.gxTpr_Diretoriostef,  AV24InfoPagamentoItem.gxTpr_Identificacao, out  AV15Messages, out  AV12ArquivoValido) ;

@@ -22,7 +22,7 @@ namespace GeneXus.Programs {
       public gerarconfirmacaotef( int remoteHandle ,
                                   com.genexus.ModelContext jContext ) : base( remoteHandle , jContext )
       {
-         context = (IGxContext) new GxContext();
+         context = new GxContext();
          DataStoreUtil.LoadDataStores( context);
          IsMain = true;
          context.SetDefaultTheme("GeneXusXEv2");
@@ -30,7 +30,7 @@ namespace GeneXus.Programs {
 
       public gerarconfirmacaotef( )
       {
-         context = (IGxContext) new GxContext();
+         context = new GxContext();
          DataStoreUtil.LoadDataStores( context);
          IsMain = true;
          context.SetDefaultTheme("GeneXusXEv2");
@@ -143,13 +143,13 @@ namespace GeneXus.Programs {
       void executePrivate( )
       {
          AV23TextoLog = "[" + AV27Pgmname + "]: Inicio" ;
-         args = new Object[] {(String)(AV23TextoLog)} ;
+         args = new Object[] {AV23TextoLog} ;
          ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext}, "execute", args) ;
          AV23TextoLog = "[" + AV27Pgmname + "]: TipoTransacao: " + AV24InfoPagamentoItem.gxTpr_Tipotransacao + "  -  StatusTransacao: " + AV24InfoPagamentoItem.gxTpr_Statustransacao ;
-         args = new Object[] {(String)(AV23TextoLog)} ;
+         args = new Object[] {AV23TextoLog} ;
          ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext}, "execute", args) ;
          AV23TextoLog = "[" + AV27Pgmname + "]: Numero Cupom: " + AV24InfoPagamentoItem.gxTpr_Numerocupom + "  -  Numero NSU: " + AV24InfoPagamentoItem.gxTpr_Numeronsu + "  -  Numero Controle: " + AV24InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Numerocontrole ;
-         args = new Object[] {(String)(AV23TextoLog)} ;
+         args = new Object[] {AV23TextoLog} ;
          ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext}, "execute", args) ;
          // A default manager of "D_TEF_DLL" selects the library integration. Any other value uses
          // the request and response files.
@@ -162,7 +162,7 @@ namespace GeneXus.Programs {
             // CVO falls back to the same code as CRT.
             if ( StringUtil.StrCmp(AV24InfoPagamentoItem.gxTpr_Tipotransacao, "CRT") == 0 )
             {
-               args = new Object[] { (Object)(AV21ParametrosDoSistema),  (short)17,  (Object)(AV24InfoPagamentoItem)} ;
+               args = new Object[] { AV21ParametrosDoSistema,  (short)17,  AV24InfoPagamentoItem} ;
                ClassLoader.Execute("procedures","GeneXus.Programs.controledposdlltef", new Object[] {context ,remoteHandle, jContext}, "execute", args) ;
                // ClassLoader.Execute passes arguments through this array. The updated parameters
                // and payment item are copied back only while it still holds three entries.
@@ -175,7 +175,7 @@ namespace GeneXus.Programs {
             }
             else if ( StringUtil.StrCmp(AV24InfoPagamentoItem.gxTpr_Tipotransacao, "DEB") == 0 )
             {
-               args = new Object[] { (Object)(AV21ParametrosDoSistema),  (short)18,  (Object)(AV24InfoPagamentoItem)} ;
+               args = new Object[] { AV21ParametrosDoSistema,  (short)18,  AV24InfoPagamentoItem} ;
                ClassLoader.Execute("procedures","GeneXus.Programs.controledposdlltef", new Object[] {context ,remoteHandle, jContext}, "execute", args) ;
                if ( args.Length == 3 )
                {
@@ -185,7 +185,7 @@ namespace GeneXus.Programs {
             }
             else if ( StringUtil.StrCmp(AV24InfoPagamentoItem.gxTpr_Tipotransacao, "CVO") == 0 )
             {
-               args = new Object[] { (Object)(AV21ParametrosDoSistema),  (short)19,  (Object)(AV24InfoPagamentoItem)} ;
+               args = new Object[] { AV21ParametrosDoSistema,  (short)19,  AV24InfoPagamentoItem} ;
                ClassLoader.Execute("procedures","GeneXus.Programs.controledposdlltef", new Object[] {context ,remoteHandle, jContext}, "execute", args) ;
                if ( args.Length == 3 )
                {
@@ -195,7 +195,7 @@ namespace GeneXus.Programs {
             }
             else
             {
-               args = new Object[] { (Object)(AV21ParametrosDoSistema),  (short)17,  (Object)(AV24InfoPagamentoItem)} ;
+               args = new Object[] { AV21ParametrosDoSistema,  (short)17,  AV24InfoPagamentoItem} ;
                ClassLoader.Execute("procedures","GeneXus.Programs.controledposdlltef", new Object[] {context ,remoteHandle, jContext}, "execute", args) ;
                if ( args.Length == 3 )
                {
@@ -204,8 +204,8 @@ namespace GeneXus.Programs {
                }
             }
             // The status is written two characters wide next to the meaning of the codes 0 and 11.
-            AV23TextoLog = "[" + AV27Pgmname + "]: Status Confirmação_" + AV24InfoPagamentoItem.gxTpr_Tipotransacao + ": " + StringUtil.Str( (decimal)(AV24InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Status), 2, 0) + "          Obs:(0 - Transação Autorizada, 11 - Transação não Autorizada) " ;
-            args = new Object[] {(String)(AV23TextoLog)} ;
+            AV23TextoLog = "[" + AV27Pgmname + "]: Status Confirmação_" + AV24InfoPagamentoItem.gxTpr_Tipotransacao + ": " + StringUtil.Str( AV24InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Status, 2, 0) + "          Obs:(0 - Transação Autorizada, 11 - Transação não Autorizada) " ;
+            args = new Object[] {AV23TextoLog} ;
             ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext}, "execute", args) ;
             AV22TEFConfirmado = ( AV24InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Status == 0 ) ;
             // The extra call with code 32 is made only for an authorised transaction (status 0)
@@ -213,7 +213,7 @@ namespace GeneXus.Programs {
             // logs the operator text.
             if ( ( AV24InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Status == 0 ) && ! AV17MultiplosCartoes )
             {
-               args = new Object[] { (Object)(AV21ParametrosDoSistema),  (short)32,  (Object)(AV24InfoPagamentoItem)} ;
+               args = new Object[] { AV21ParametrosDoSistema,  (short)32,  AV24InfoPagamentoItem} ;
                ClassLoader.Execute("procedures","GeneXus.Programs.controledposdlltef", new Object[] {context ,remoteHandle, jContext}, "execute", args) ;
                if ( args.Length == 3 )
                {
@@ -224,7 +224,7 @@ namespace GeneXus.Programs {
             else if ( AV24InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Status != 0 )
             {
                AV23TextoLog = "[" + AV27Pgmname + "]: Erro na confirmação da operação = " + StringUtil.Trim( AV24InfoPagamentoItem.gxTpr_Textooperador) ;
-               args = new Object[] {(String)(AV23TextoLog)} ;
+               args = new Object[] {AV23TextoLog} ;
                ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext}, "execute", args) ;
             }
          }
@@ -241,7 +241,7 @@ namespace GeneXus.Programs {
             {
                AV9ArquivoTEF = AV28GXV1.Item(AV29GXV2);
                AV9ArquivoTEF.Delete();
-               AV29GXV2 = (int)(AV29GXV2+1);
+               AV29GXV2 = AV29GXV2+1;
             }
             /* Execute user subroutine: 'CONFIGURARAMBIENTE' */
             S121 ();
@@ -260,7 +260,7 @@ namespace GeneXus.Programs {
                if ( AV16Messages.Count == 0 )
                {
                   GXt_char1 = AV8Arquivo;
-                  args = new Object[] {(String)StringUtil.Trim( AV21ParametrosDoSistema.gxTpr_Diretoriostef.gxTpr_Resposta),(String)"IntPos.Sts",(String)GXt_char1} ;
+                  args = new Object[] {StringUtil.Trim( AV21ParametrosDoSistema.gxTpr_Diretoriostef.gxTpr_Resposta),"IntPos.Sts",GXt_char1} ;
                   ClassLoader.Execute("util","GeneXus.Programs.concatenapath", new Object[] {context ,remoteHandle, jContext}, "execute", args) ;
                   // The path from concatenapath is taken only if the argument array came back with
                   // three entries. Otherwise the previous value of the file path is reused.
@@ -271,7 +271,7 @@ namespace GeneXus.Programs {
                   AV8Arquivo = GXt_char1;
                   // The value put in GXt_int2 is overwritten, because the parameter is an out
                   // parameter. A nonzero result converts to true.
-                  GXt_int2 = (short)(System.Convert.ToInt16(AV10ArquivoValido));
+                  GXt_int2 = System.Convert.ToInt16(AV10ArquivoValido);
                   new aguardararquivotef(context, remoteHandle, jContext ).execute(  AV8Arquivo,  0, out  GXt_int2) ;
                   AV10ArquivoValido = System.Convert.ToBoolean(GXt_int2);
                   // The confirmation is reported only when a valid status file arrived. A timeout
@@ -292,13 +292,13 @@ namespace GeneXus.Programs {
                else
                {
                   AV23TextoLog = "[" + AV27Pgmname + "]: ERRO = " + AV16Messages.ToXml(false, true, "Messages", "Genexus") ;
-                  args = new Object[] {(String)(AV23TextoLog)} ;
+                  args = new Object[] {AV23TextoLog} ;
                   ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext}, "execute", args) ;
                }
             }
          }
          AV23TextoLog = "[" + AV27Pgmname + "]: Fim" ;
-         args = new Object[] {(String)(AV23TextoLog)} ;
+         args = new Object[] {AV23TextoLog} ;
          ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext}, "execute", args) ;
          cleanup();
       }
@@ -316,10 +316,10 @@ namespace GeneXus.Programs {
          {
             AV9ArquivoTEF = AV30GXV3.Item(AV31GXV4);
             AV23TextoLog = "[" + AV27Pgmname + "]: Apagando arquivo de resposta " + AV9ArquivoTEF.GetAbsoluteName() ;
-            args = new Object[] {(String)(AV23TextoLog)} ;
+            args = new Object[] {AV23TextoLog} ;
             ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext}, "execute", args) ;
             AV9ArquivoTEF.Delete();
-            AV31GXV4 = (int)(AV31GXV4+1);
+            AV31GXV4 = AV31GXV4+1;
          }
          AV32GXV5 = AV13DiretorioResposta.GetFiles("IntPos.001");
          AV33GXV6 = 1;
@@ -327,10 +327,10 @@ namespace GeneXus.Programs {
          {
             AV9ArquivoTEF = AV32GXV5.Item(AV33GXV6);
             AV23TextoLog = "[" + AV27Pgmname + "]: Apagando arquivo de resposta " + AV9ArquivoTEF.GetAbsoluteName() ;
-            args = new Object[] {(String)(AV23TextoLog)} ;
+            args = new Object[] {AV23TextoLog} ;
             ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext}, "execute", args) ;
             AV9ArquivoTEF.Delete();
-            AV33GXV6 = (int)(AV33GXV6+1);
+            AV33GXV6 = AV33GXV6+1;
          }
          // With a single card, every "*.txt" receipt in the backup folder is deleted. With split
          // payments, only this payment's receipt is renamed, so the others survive until the last
@@ -345,10 +345,10 @@ namespace GeneXus.Programs {
             {
                AV9ArquivoTEF = AV34GXV7.Item(AV35GXV8);
                AV23TextoLog = "[" + AV27Pgmname + "]: Apagando arquivo de resposta " + AV9ArquivoTEF.GetAbsoluteName() ;
-               args = new Object[] {(String)(AV23TextoLog)} ;
+               args = new Object[] {AV23TextoLog} ;
                ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext}, "execute", args) ;
                AV9ArquivoTEF.Delete();
-               AV35GXV8 = (int)(AV35GXV8+1);
+               AV35GXV8 = AV35GXV8+1;
             }
          }
          else
@@ -357,11 +357,11 @@ namespace GeneXus.Programs {
             // The payment number is formatted with two digits, trimmed, parsed back and reduced by
             // one, so it becomes zero-based. For example, payment 3 gives 2, and payment 1 gives
             // 0.
-            AV20NumeroPagamento = (short)(NumberUtil.Val( StringUtil.Trim( StringUtil.Str( (decimal)(AV24InfoPagamentoItem.gxTpr_Numeropagamento), 2, 0)), ".")-1);
+            AV20NumeroPagamento = (short)(NumberUtil.Val( StringUtil.Trim( StringUtil.Str( AV24InfoPagamentoItem.gxTpr_Numeropagamento, 2, 0)), ".")-1);
             // The receipt name is the trimmed coupon number, then that zero-based number written
             // one digit wide, then ".txt". For example, coupon "123456" with payment 3 gives
             // "1234562.txt".
-            AV18NomeDoArquivo = StringUtil.Trim( AV24InfoPagamentoItem.gxTpr_Numerocupom) + StringUtil.Trim( StringUtil.Str( (decimal)(AV20NumeroPagamento), 1, 0)) + ".txt" ;
+            AV18NomeDoArquivo = StringUtil.Trim( AV24InfoPagamentoItem.gxTpr_Numerocupom) + StringUtil.Trim( StringUtil.Str( AV20NumeroPagamento, 1, 0)) + ".txt" ;
             AV36GXV9 = AV11Diretorio.GetFiles(AV18NomeDoArquivo);
             AV37GXV10 = 1;
             while ( AV37GXV10 <= AV36GXV9.ItemCount )
@@ -370,12 +370,12 @@ namespace GeneXus.Programs {
                // The target keeps the same base name but changes the extension to ".tcn", in the
                // same backup folder. The receipt leaves the "*.txt" set while the other payments
                // of the split go on.
-               AV19NomeDoArquivoCNF = AV11Diretorio.GetAbsoluteName() + "\\" + StringUtil.Trim( AV24InfoPagamentoItem.gxTpr_Numerocupom) + StringUtil.Trim( StringUtil.Str( (decimal)(AV20NumeroPagamento), 1, 0)) + ".tcn" ;
+               AV19NomeDoArquivoCNF = AV11Diretorio.GetAbsoluteName() + "\\" + StringUtil.Trim( AV24InfoPagamentoItem.gxTpr_Numerocupom) + StringUtil.Trim( StringUtil.Str( AV20NumeroPagamento, 1, 0)) + ".tcn" ;
                AV23TextoLog = "[" + AV27Pgmname + "]: Renomeando arquivo de resposta " + AV9ArquivoTEF.GetAbsoluteName() + " para " + AV19NomeDoArquivoCNF ;
-               args = new Object[] {(String)(AV23TextoLog)} ;
+               args = new Object[] {AV23TextoLog} ;
                ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext}, "execute", args) ;
                AV9ArquivoTEF.Rename(StringUtil.Trim( AV19NomeDoArquivoCNF));
-               AV37GXV10 = (int)(AV37GXV10+1);
+               AV37GXV10 = AV37GXV10+1;
             }
          }
       }
@@ -391,7 +391,7 @@ namespace GeneXus.Programs {
             new ativargerenciadorpadraotef(context, remoteHandle, jContext ).execute(  AV21ParametrosDoSistema, out  AV14GerenciadorAtivo) ;
             if ( ! AV14GerenciadorAtivo )
             {
-               args = new Object[] {(String)(AV21ParametrosDoSistema.gxTpr_Gerenciadorpadrao)} ;
+               args = new Object[] {AV21ParametrosDoSistema.gxTpr_Gerenciadorpadrao} ;
                ClassLoader.Execute("workpanel","GeneXus.Programs.gerencpadrao", new Object[] {context ,remoteHandle, jContext}, "execute", args) ;
             }
          }

@@ -132,7 +132,7 @@ public class gerarrelatoriotef : GeneXus.Windows.GXWinProcedure
 		ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext}, "execute", args);
 		// Default outcome. Only the print panel's third argument replaces it.
 		AV14TipoDeErro = "RETENTAR" ;
-		AV13TextoLog = "[" + AV19Pgmname + "]: InfoPagamentoItem = " + ((GeneXus.Utils.GxUserType)AV16InfoPagamentoItem).ToJSonString(false) ;
+		AV13TextoLog = "[" + AV19Pgmname + "]: InfoPagamentoItem = " + AV16InfoPagamentoItem.ToJSonString(false) ;
 		args = new Object[] {AV13TextoLog} ;
 		ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext}, "execute", args);
 		// With no file name, the response is not read and the item is printed exactly as the

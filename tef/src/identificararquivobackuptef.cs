@@ -34,7 +34,7 @@ namespace GeneXus.Programs {
       /// Constructors that take a context share the caller's, so IsMain is false and cleanup leaves
       /// the caller's connections open.
       /// </summary>
-      public identificararquivobackuptef( IGxContext context ) : base( -1, (com.genexus.ModelContext)null)
+      public identificararquivobackuptef( IGxContext context ) : base( -1, null)
       {
          this.context = context;
          IsMain = false;
@@ -83,7 +83,7 @@ namespace GeneXus.Programs {
          objidentificararquivobackuptef.initialize();
          // The work runs on a pool thread against a separate instance, and this method returns
          // without waiting for it.
-         System.Threading.ThreadPool.QueueUserWorkItem(new WaitCallback(executePrivateCatch),(Object) objidentificararquivobackuptef);
+         System.Threading.ThreadPool.QueueUserWorkItem(new WaitCallback(executePrivateCatch), objidentificararquivobackuptef);
          aP1_IdentifArq=this.AV8IdentifArq;
       }
 
@@ -115,7 +115,7 @@ namespace GeneXus.Programs {
          {
             // The payment number is formatted to width 2 with no decimals, then trimmed.
             // Identification "ABC" with payment 3 gives "ABC3".
-            AV8IdentifArq = StringUtil.Trim( AV11InfoPagamentoItem.gxTpr_Identificacao) + StringUtil.Trim( StringUtil.Str( (decimal)(AV11InfoPagamentoItem.gxTpr_Numeropagamento), 2, 0));
+            AV8IdentifArq = StringUtil.Trim( AV11InfoPagamentoItem.gxTpr_Identificacao) + StringUtil.Trim( StringUtil.Str( AV11InfoPagamentoItem.gxTpr_Numeropagamento, 2, 0));
          }
          AV10TextoLog = "["+AV14Pgmname+"]: Fim - " + StringUtil.Trim( AV8IdentifArq) ;
          args = new Object[] {AV10TextoLog} ;

@@ -72,7 +72,7 @@ public class identificarnrodocumentotef : GXWinProcedure
       // The background instance gets its own context, set up from the caller's.
       objidentificarnrodocumentotef.context.SetSubmitInitialConfig(context);
       objidentificarnrodocumentotef.initialize();
-      ThreadPool.QueueUserWorkItem(new WaitCallback(executePrivateCatch),(object)(objidentificarnrodocumentotef));
+      ThreadPool.QueueUserWorkItem(new WaitCallback(executePrivateCatch),objidentificarnrodocumentotef);
       aP1_NroDocumentoTEF=this.AV10NroDocumentoTEF;
    }
 

@@ -140,7 +140,7 @@ namespace GeneXus.Programs {
       void executePrivate( )
       {
          AV29TextoLog = "[" + StringUtil.Trim( AV43Pgmname) + "]: Inicio - Arquivo específico = " + StringUtil.Trim( AV10ArquivoEspecifico) ;
-         args = new Object[] {(String)AV29TextoLog} ;
+         args = new Object[] {AV29TextoLog} ;
          ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext }, "execute", args);
          AV25SalvaArquivo = false ;
          // Only the value 1 turns on the SAP rule that fills the transaction code from receipt
@@ -151,7 +151,7 @@ namespace GeneXus.Programs {
          if ( StringUtil.StrCmp(AV10ArquivoEspecifico, "") == 0 )
          {
             GXt_char1 = AV9Arquivo;
-            args = new Object[] {(String)StringUtil.Trim( AV34ParametrosDoSistema.gxTpr_Diretoriostef.gxTpr_Resposta),(String)"IntPos.001",(String)GXt_char1} ;
+            args = new Object[] {StringUtil.Trim( AV34ParametrosDoSistema.gxTpr_Diretoriostef.gxTpr_Resposta),"IntPos.001",GXt_char1} ;
             ClassLoader.Execute("util", "GeneXus.Programs.concatenapath", new Object[] {context ,remoteHandle, jContext }, "execute", args);
             if ( ( args != null ) && ( args.Length == 3 ) )
             {
@@ -171,7 +171,7 @@ namespace GeneXus.Programs {
             if ( ( StringUtil.StrCmp(AV34ParametrosDoSistema.gxTpr_Gerenciadorpadrao, "D_TEF_DLL") == 0 ) && ( StringUtil.StringSearch( AV10ArquivoEspecifico, "\\", 1) == 0 ) )
             {
                GXt_char1 = AV9Arquivo;
-               args = new Object[] {(String)StringUtil.Trim( AV34ParametrosDoSistema.gxTpr_Diretoriostef.gxTpr_Resposta),(String)AV10ArquivoEspecifico,(String)GXt_char1} ;
+               args = new Object[] {StringUtil.Trim( AV34ParametrosDoSistema.gxTpr_Diretoriostef.gxTpr_Resposta),AV10ArquivoEspecifico,GXt_char1} ;
                ClassLoader.Execute("util", "GeneXus.Programs.concatenapath", new Object[] {context ,remoteHandle, jContext }, "execute", args);
                if ( ( args != null ) && ( args.Length == 3 ) )
                {
@@ -184,18 +184,18 @@ namespace GeneXus.Programs {
             // comes back unchanged and SalvaArquivo stays false.
             if ( ! AV11ArquivoTef.Exists() )
             {
-               args = new Object[] {(bool)false} ;
+               args = new Object[] {false} ;
                ClassLoader.Execute("util", "GeneXus.Programs.travardestravarteclado", new Object[] {context ,remoteHandle, jContext }, "execute", args);
                AV28TextoErro = "Arquivo de resposta \"" + AV9Arquivo + "\" não encontrado.";
                GXutil.msg( this, AV28TextoErro);
-               args = new Object[] {(String)"ERRO",(short)1,(String)AV28TextoErro,(IGxCollection)AV21Messages} ;
+               args = new Object[] {"ERRO",(short)1,AV28TextoErro,AV21Messages} ;
                ClassLoader.Execute("util", "GeneXus.Programs.gerarmensageminconsistencia", new Object[] {context ,remoteHandle, jContext }, "execute", args);
                if ( ( args != null ) && ( args.Length == 4 ) )
                {
                   AV21Messages = (IGxCollection)(args[3]) ;
                }
                AV29TextoLog = "[" + StringUtil.Trim( AV43Pgmname) + "]: ERRO = " + StringUtil.Trim( AV28TextoErro) ;
-               args = new Object[] {(String)AV29TextoLog} ;
+               args = new Object[] {AV29TextoLog} ;
                ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext }, "execute", args);
                cleanup();
                if (true) return;
@@ -219,7 +219,7 @@ namespace GeneXus.Programs {
             }
          }
          AV29TextoLog = "[" + StringUtil.Trim( AV43Pgmname) + "]: Processando arquivo de resposta " + AV11ArquivoTef.GetAbsoluteName( ) ;
-         args = new Object[] {(String)AV29TextoLog} ;
+         args = new Object[] {AV29TextoLog} ;
          ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext }, "execute", args);
          AV8ArqRetornoTEF = new GxObjectCollection( context, "ArqRetornoTEF.Linha", "BeltaroDMSTEF", "SdtArqRetornoTEF_Linha", "GeneXus.Programs");
          // Any file left open on this context's reader is closed first, because the same reader
@@ -231,14 +231,14 @@ namespace GeneXus.Programs {
          if ( AV24Retorno != 0 )
          {
             AV28TextoErro = "Erro ao abrir arquivo \"" + AV9Arquivo + "\".";
-            args = new Object[] {(String)"ERRO",(short)1,(String)AV28TextoErro,(IGxCollection)AV21Messages} ;
+            args = new Object[] {"ERRO",(short)1,AV28TextoErro,AV21Messages} ;
             ClassLoader.Execute("util", "GeneXus.Programs.gerarmensageminconsistencia", new Object[] {context ,remoteHandle, jContext }, "execute", args);
             if ( ( args != null ) && ( args.Length == 4 ) )
             {
                AV21Messages = (IGxCollection)(args[3]) ;
             }
             AV29TextoLog = "[" + StringUtil.Trim( AV43Pgmname) + "]: ERRO = " + StringUtil.Trim( AV28TextoErro) ;
-            args = new Object[] {(String)AV29TextoLog} ;
+            args = new Object[] {AV29TextoLog} ;
             ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext }, "execute", args);
          }
          else
@@ -257,14 +257,14 @@ namespace GeneXus.Programs {
                if ( AV24Retorno != 0 )
                {
                   AV28TextoErro = "Erro ao consultar o arquivo \"" + AV9Arquivo + "\".";
-                  args = new Object[] {(String)"ERRO",(short)1,(String)AV28TextoErro,(IGxCollection)AV21Messages} ;
+                  args = new Object[] {"ERRO",(short)1,AV28TextoErro,AV21Messages} ;
                   ClassLoader.Execute("util", "GeneXus.Programs.gerarmensageminconsistencia", new Object[] {context ,remoteHandle, jContext }, "execute", args);
                   if ( ( args != null ) && ( args.Length == 4 ) )
                   {
                      AV21Messages = (IGxCollection)(args[3]) ;
                   }
                   AV29TextoLog = "[" + StringUtil.Trim( AV43Pgmname) + "]: ERRO = " + StringUtil.Trim( AV28TextoErro) ;
-                  args = new Object[] {(String)AV29TextoLog} ;
+                  args = new Object[] {AV29TextoLog} ;
                   ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext }, "execute", args);
                   if (true) break;
                }
@@ -310,7 +310,7 @@ namespace GeneXus.Programs {
                }
             }
             AV29TextoLog = "[" + StringUtil.Trim( AV43Pgmname) + "]: Conteúdo do arquivo de resposta = " + StringUtil.NewLine( ) + StringUtil.RTrim( AV15ConteudoArqRetorno) ;
-            args = new Object[] {(String)AV29TextoLog} ;
+            args = new Object[] {AV29TextoLog} ;
             ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext }, "execute", args);
             if ( ( StringUtil.StrCmp(StringUtil.Trim( AV15ConteudoArqRetorno), "") != 0 ) && ( StringUtil.StrCmp(StringUtil.RTrim( AV15ConteudoArqRetorno), StringUtil.RTrim( AV39ConteudoArqComparar)) == 0 ) )
             {
@@ -333,14 +333,14 @@ namespace GeneXus.Programs {
                   if ( AV24Retorno != 0 )
                   {
                      AV28TextoErro = "Erro ao abrir arquivo \"" + StringUtil.Trim( AV40InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Nomarquivoreduzretorno) + "\".";
-                     args = new Object[] {(String)"ERRO",(short)1,(String)AV28TextoErro,(IGxCollection)AV21Messages} ;
+                     args = new Object[] {"ERRO",(short)1,AV28TextoErro,AV21Messages} ;
                      ClassLoader.Execute("util", "GeneXus.Programs.gerarmensageminconsistencia", new Object[] {context ,remoteHandle, jContext }, "execute", args);
                      if ( ( args != null ) && ( args.Length == 4 ) )
                      {
                         AV21Messages = (IGxCollection)(args[3]) ;
                      }
                      AV29TextoLog = "[" + StringUtil.Trim( AV43Pgmname) + "]: ERRO = " + StringUtil.Trim( AV28TextoErro) ;
-                     args = new Object[] {(String)AV29TextoLog} ;
+                     args = new Object[] {AV29TextoLog} ;
                      ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext }, "execute", args);
                   }
                   else
@@ -351,14 +351,14 @@ namespace GeneXus.Programs {
                         if ( AV24Retorno != 0 )
                         {
                            AV28TextoErro = "Erro ao consultar o arquivo \"" + StringUtil.Trim( AV40InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Nomarquivoreduzretorno) + "\".";
-                           args = new Object[] {(String)"ERRO",(short)1,(String)AV28TextoErro,(IGxCollection)AV21Messages} ;
+                           args = new Object[] {"ERRO",(short)1,AV28TextoErro,AV21Messages} ;
                            ClassLoader.Execute("util", "GeneXus.Programs.gerarmensageminconsistencia", new Object[] {context ,remoteHandle, jContext }, "execute", args);
                            if ( ( args != null ) && ( args.Length == 4 ) )
                            {
                               AV21Messages = (IGxCollection)(args[3]) ;
                            }
                            AV29TextoLog = "[" + StringUtil.Trim( AV43Pgmname) + "]: ERRO = " + StringUtil.Trim( AV28TextoErro) ;
-                           args = new Object[] {(String)AV29TextoLog} ;
+                           args = new Object[] {AV29TextoLog} ;
                            ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext }, "execute", args);
                            if (true) break;
                         }
@@ -444,7 +444,7 @@ namespace GeneXus.Programs {
                      {
                         // Both sides are zero-padded to 10 before comparing, so "123" matches
                         // "0000000123". A different coupon makes the 003 amount be ignored.
-                        AV13AtualizaValor = (bool)((StringUtil.StrCmp(StringUtil.PadL( AV20LinhaRet.gxTpr_Valor, 10, "0"), StringUtil.PadL( AV40InfoPagamentoItem.gxTpr_Numerocupom, 10, "0"))==0));
+                        AV13AtualizaValor = (StringUtil.StrCmp(StringUtil.PadL( AV20LinhaRet.gxTpr_Valor, 10, "0"), StringUtil.PadL( AV40InfoPagamentoItem.gxTpr_Numerocupom, 10, "0"))==0);
                      }
                   }
                   else if ( StringUtil.StrCmp(AV14Campo, "003") == 0 )
@@ -528,7 +528,7 @@ namespace GeneXus.Programs {
                   {
                      // An empty value means one installment. Any other value is parsed as a number
                      // and cut to short.
-                     AV40InfoPagamentoItem.gxTpr_Quantidadeparcelas = (short)((StringUtil.StrCmp(AV20LinhaRet.gxTpr_Valor, "")==0) ? (decimal)(1) : NumberUtil.Val( AV20LinhaRet.gxTpr_Valor, "."));
+                     AV40InfoPagamentoItem.gxTpr_Quantidadeparcelas = (short)((StringUtil.StrCmp(AV20LinhaRet.gxTpr_Valor, "")==0) ? 1 : NumberUtil.Val( AV20LinhaRet.gxTpr_Valor, "."));
                   }
                   else if ( StringUtil.StrCmp(AV14Campo, "019") == 0 )
                   {
@@ -735,17 +735,17 @@ namespace GeneXus.Programs {
                      // 999 ends record handling. No later key is read.
                      if (true) break;
                   }
-                  AV41GXV1 = (int)(AV41GXV1+1);
+                  AV41GXV1 = AV41GXV1+1;
                }
             }
          }
          // Both log entries are written on every path that reaches here, including open and read
          // errors.
          AV29TextoLog = "[" + StringUtil.Trim( AV43Pgmname) + "]: InfoPagamento = " + AV40InfoPagamentoItem.ToJSonString(false) ;
-         args = new Object[] {(String)AV29TextoLog} ;
+         args = new Object[] {AV29TextoLog} ;
          ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext }, "execute", args);
          AV29TextoLog = "[" + StringUtil.Trim( AV43Pgmname) + "]: Fim - Messages = " + AV21Messages.ToJSonString(false) ;
-         args = new Object[] {(String)AV29TextoLog} ;
+         args = new Object[] {AV29TextoLog} ;
          ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext }, "execute", args);
          cleanup();
       }

@@ -32,13 +32,13 @@ namespace GeneXus.Programs
 		 :base(remoteHandle,context)
 		{
 			IsMain = true;
-			this.context = (GeneXus.Application.IGxContext)new GeneXus.Application.GxContext();
+			this.context = new GeneXus.Application.GxContext();
 			DataStoreUtil.LoadDataStores( this.context);
 			this.context.SetDefaultTheme("GeneXusXEv2");
 		}
 		public processarsolicitacaotef()
 		{
-			context = (GeneXus.Application.IGxContext)new GeneXus.Application.GxContext();
+			context = new GeneXus.Application.GxContext();
 			DataStoreUtil.LoadDataStores( context);
 			IsMain = true;
 			context.SetDefaultTheme("GeneXusXEv2");
@@ -47,7 +47,7 @@ namespace GeneXus.Programs
 		/// This instance shares the caller's context, so cleanup leaves its connections open.
 		/// </summary>
 		public processarsolicitacaotef(IGxContext context)
-		 :base(-1,(ModelContext)null)
+		 :base(-1,null)
 		{
 			this.context = context;
 			IsMain = false;
@@ -178,10 +178,10 @@ namespace GeneXus.Programs
 		void executePrivate()
 		{
 			AV19TextoLog = "[" + AV33Pgmname + "]: Inicio" ;
-			args = new Object[] {(string)AV19TextoLog} ;
+			args = new Object[] {AV19TextoLog} ;
 			ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext}, "execute", args);
 			AV19TextoLog = "[" + AV33Pgmname + "]: &ArquivoTxt:" + AV9ArquivoTxt ;
-			args = new Object[] {(string)AV19TextoLog} ;
+			args = new Object[] {AV19TextoLog} ;
 			ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext}, "execute", args);
 			// The error type starts at "OK". Only S111, S121 or the receipt call can change it.
 			AV21TipoDeErro = "OK" ;
@@ -194,11 +194,11 @@ namespace GeneXus.Programs
 				{
 					AV19TextoLog = AV19TextoLog + " - " + AV27InfoPagamentoItem.gxTpr_Textooperador;
 				}
-				args = new Object[] {(string)AV19TextoLog} ;
+				args = new Object[] {AV19TextoLog} ;
 				ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext}, "execute", args);
 				// The keyboard routine is called with false right before each message box and with
 				// true again before the work that follows.
-				args = new Object[] {(bool)false} ;
+				args = new Object[] {false} ;
 				ClassLoader.Execute("util","GeneXus.Programs.travardestravarteclado", new Object[] {context ,remoteHandle, jContext}, "execute", args);
 				if ( ! (String.IsNullOrEmpty(StringUtil.RTrim( StringUtil.Trim( AV27InfoPagamentoItem.gxTpr_Textooperador)))) )
 				{
@@ -221,7 +221,7 @@ namespace GeneXus.Programs
 			}
 			// This is reached after an approval and also after a refusal, so S111 runs in both
 			// cases.
-			args = new Object[] {(bool)true} ;
+			args = new Object[] {true} ;
 			ClassLoader.Execute("util","GeneXus.Programs.travardestravarteclado", new Object[] {context ,remoteHandle, jContext}, "execute", args);
 			// S111 may set the error type to ERRO. That blocks the confirmation block below even
 			// when the status is approved.
@@ -251,7 +251,7 @@ namespace GeneXus.Programs
 					// after.
 					new GeneXus.Programs.tratarcontroleimpressaocomprovantetef(context, remoteHandle, jContext ).execute(  0,  AV16ParametrosDoSistema,  AV23IdentificacaoTEF, out  AV24Status) ;
 					AV19TextoLog = "[" + AV33Pgmname + "]: Confirmando transação" ;
-					args = new Object[] {(string)AV19TextoLog} ;
+					args = new Object[] {AV19TextoLog} ;
 					ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext}, "execute", args);
 					// When this marker file exists, the confirmation waits behind a test message
 					// and a 60 sleep. It still goes ahead afterwards.
@@ -259,26 +259,26 @@ namespace GeneXus.Programs
 					if ( AV22ArqTesteHomologacao.Exists() )
 					{
 						AV19TextoLog = "[" + AV33Pgmname + "]: TESTE HOMOLOGAÇÃO: abortando confirmação da transação - Antes da mensagem de teste" ;
-						args = new Object[] {(string)AV19TextoLog} ;
+						args = new Object[] {AV19TextoLog} ;
 						ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext}, "execute", args);
-						args = new Object[] {(bool)false} ;
+						args = new Object[] {false} ;
 						ClassLoader.Execute("util","GeneXus.Programs.travardestravarteclado", new Object[] {context ,remoteHandle, jContext}, "execute", args);
 						GXutil.msg( this, "TESTE DE DESLIGAMENTO PARA HOMOLOGAÇÃO: Finalize a tarefa \"ulinxdmstef.exe\" no Gerenciador de Tarefas do Windows.");
-						AV26Retorno = (short)(GXUtil.Sleep(60));
+						AV26Retorno = GXUtil.Sleep(60);
 						AV19TextoLog = "[" + AV33Pgmname + "]: TESTE HOMOLOGAÇÃO: abortando confirmação da transação - Após mensagem de teste" ;
-						args = new Object[] {(string)AV19TextoLog} ;
+						args = new Object[] {AV19TextoLog} ;
 						ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext}, "execute", args);
 					}
 					// On the DLL path the confirmation happens right here, and the flag stays true
 					// for the caller.
 					AV10GerarConfirmacaoTEF = true ;
 					AV13MensagemVendedor = "Aguardando resposta de confirmação" ;
-					args = new Object[] {(bool)true} ;
+					args = new Object[] {true} ;
 					ClassLoader.Execute("util","GeneXus.Programs.travardestravarteclado", new Object[] {context ,remoteHandle, jContext}, "execute", args);
 					new GeneXus.Programs.gerarconfirmacaotef(context, remoteHandle, jContext ).execute( ref  AV16ParametrosDoSistema,  AV27InfoPagamentoItem,  AV28MultiplosCartoes, out  AV25TEFConfirmado) ;
 					AV13MensagemVendedor = "Confirmada a transação" ;
 					AV19TextoLog = "[" + AV33Pgmname + "]: Confirmada a transação" ;
-					args = new Object[] {(string)AV19TextoLog} ;
+					args = new Object[] {AV19TextoLog} ;
 					ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext}, "execute", args);
 					new GeneXus.Programs.tratarcontroleimpressaocomprovantetef(context, remoteHandle, jContext ).execute(  2,  AV16ParametrosDoSistema,  AV23IdentificacaoTEF, out  AV24Status) ;
 				}
@@ -287,12 +287,12 @@ namespace GeneXus.Programs
 				// would have skipped this block.
 				if ( ! AV28MultiplosCartoes )
 				{
-					args = new Object[] {(bool)true} ;
+					args = new Object[] {true} ;
 					ClassLoader.Execute("util","GeneXus.Programs.travardestravarteclado", new Object[] {context ,remoteHandle, jContext}, "execute", args);
 					// This call overwrites the error type, and its result decides below which of
 					// the two flags a non-DLL manager gets.
 					new GeneXus.Programs.gerarrelatoriotef(context, remoteHandle, jContext ).execute(  AV16ParametrosDoSistema,  AV9ArquivoTxt, ref  AV27InfoPagamentoItem, out  AV21TipoDeErro) ;
-					args = new Object[] {(bool)true} ;
+					args = new Object[] {true} ;
 					ClassLoader.Execute("util","GeneXus.Programs.travardestravarteclado", new Object[] {context ,remoteHandle, jContext}, "execute", args);
 				}
 				// For other managers this procedure does not confirm anything itself. It sets
@@ -312,7 +312,7 @@ namespace GeneXus.Programs
 				}
 			}
 			AV19TextoLog = "[" + AV33Pgmname + "]: Fim" ;
-			args = new Object[] {(string)AV19TextoLog} ;
+			args = new Object[] {AV19TextoLog} ;
 			ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext}, "execute", args);
 			cleanup();
 		}
@@ -350,9 +350,9 @@ namespace GeneXus.Programs
 					{
 						AV21TipoDeErro = "ERRO" ;
 					}
-					AV34GXV1 = (int)(AV34GXV1+1);
+					AV34GXV1 = AV34GXV1+1;
 				}
-				args = new Object[] {(bool)false} ;
+				args = new Object[] {false} ;
 				ClassLoader.Execute("util","GeneXus.Programs.travardestravarteclado", new Object[] {context ,remoteHandle, jContext}, "execute", args);
 				GXutil.msg( this, StringUtil.Trim( AV20TextoWarning) + StringUtil.Trim( AV17TextoErro) + StringUtil.Trim( AV18TextoExtenso));
 				AV15Messages.Clear();
@@ -370,7 +370,7 @@ namespace GeneXus.Programs
 			if ( StringUtil.StrCmp(AV16ParametrosDoSistema.gxTpr_Gerenciadorpadrao, "D_TEF_DLL") != 0 )
 			{
 				GXt_char1 = "";
-				args = new Object[] {(string)StringUtil.Trim( AV16ParametrosDoSistema.gxTpr_Diretoriostef.gxTpr_Resposta),(string)"IntPos.Sts",(string)GXt_char1} ;
+				args = new Object[] {StringUtil.Trim( AV16ParametrosDoSistema.gxTpr_Diretoriostef.gxTpr_Resposta),"IntPos.Sts",GXt_char1} ;
 				ClassLoader.Execute("util","GeneXus.Programs.concatenapath", new Object[] {context ,remoteHandle, jContext}, "execute", args);
 				// The joined path comes back through the third slot of args. If the array comes
 				// back in another shape, GXt_char1 stays empty.
@@ -395,7 +395,7 @@ namespace GeneXus.Programs
 					AV21TipoDeErro = "ERRO" ;
 					// The message collection can be replaced by what comes back in the fourth
 					// slot, so AV15Messages is read back from args.
-					args = new Object[] {(string)"ERRO",(short)1,(string)AV17TextoErro,(IGxCollection)AV15Messages} ;
+					args = new Object[] {"ERRO",(short)1,AV17TextoErro,AV15Messages} ;
 					ClassLoader.Execute("util","GeneXus.Programs.gerarmensageminconsistencia", new Object[] {context ,remoteHandle, jContext}, "execute", args);
 					if ( ( args != null ) && ( args.Length == 4 ) )
 					{
@@ -403,7 +403,7 @@ namespace GeneXus.Programs
 					}
 				}
 				GXt_char1 = "";
-				args = new Object[] {(string)StringUtil.Trim( AV16ParametrosDoSistema.gxTpr_Diretoriostef.gxTpr_Resposta),(string)"IntPos.001",(string)GXt_char1} ;
+				args = new Object[] {StringUtil.Trim( AV16ParametrosDoSistema.gxTpr_Diretoriostef.gxTpr_Resposta),"IntPos.001",GXt_char1} ;
 				ClassLoader.Execute("util","GeneXus.Programs.concatenapath", new Object[] {context ,remoteHandle, jContext}, "execute", args);
 				if ( ( args != null ) && ( args.Length == 3 ) )
 				{
@@ -422,7 +422,7 @@ namespace GeneXus.Programs
 					AV17TextoErro = AV8Arquivo.ErrDescription + " - Erro apagando IntPos.001" ;
 					GXutil.msg( this, AV17TextoErro);
 					AV21TipoDeErro = "ERRO" ;
-					args = new Object[] {(string)"ERRO",(short)1,(string)AV17TextoErro,(IGxCollection)AV15Messages} ;
+					args = new Object[] {"ERRO",(short)1,AV17TextoErro,AV15Messages} ;
 					ClassLoader.Execute("util","GeneXus.Programs.gerarmensageminconsistencia", new Object[] {context ,remoteHandle, jContext}, "execute", args);
 					if ( ( args != null ) && ( args.Length == 4 ) )
 					{

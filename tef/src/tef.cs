@@ -123,7 +123,7 @@ namespace GeneXus.Programs {
 			// The log line is the program name in brackets, e.g. "[IniciarSolicitacaoAdmTEF]:
 			// Inicio".
 			AV12TextoLog = "[" + AV17Pgmname + "]: Inicio" ;
-			this.args = new Object[] {(string)(AV12TextoLog)};
+			this.args = new Object[] {AV12TextoLog};
 			// These procedures are loaded by name from the util assembly at run time, so renaming
 			// them breaks only at run time, not at build time.
 			GeneXus.Metadata.ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context,remoteHandle, jContext}, "execute", this.args);
@@ -131,12 +131,12 @@ namespace GeneXus.Programs {
 			// The payment item and message list are passed by reference, so the generator can
 			// change or add to them before they are copied back to the caller.
 			new gerararquivosolicitacaoadmtef(context, remoteHandle, jContext ).execute( AV11ParametrosDoSistema, out  AV13TipoTransacao, out  AV8ArquivoTxt, ref  AV14InfoPagamentoItem, ref  AV10Messages) ;
-			this.args = new Object[] {(bool)(true)};
+			this.args = new Object[] {true};
 			// The keyboard is locked only after the request file is built, and nothing in this
 			// procedure unlocks it again.
 			GeneXus.Metadata.ClassLoader.Execute("util","GeneXus.Programs.travardestravarteclado", new Object[] {context,remoteHandle, jContext}, "execute", this.args);
 			AV12TextoLog = "[" + AV17Pgmname + "]: Fim" ;
-			this.args = new Object[] {(string)(AV12TextoLog)};
+			this.args = new Object[] {AV12TextoLog};
 			GeneXus.Metadata.ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context,remoteHandle, jContext}, "execute", this.args);
 			cleanup();
 		}

@@ -39,7 +39,7 @@ namespace GeneXus.Programs {
          context.SetDefaultTheme("GeneXusXEv2");
       }
 
-      public tratarcontroleimpressaocomprovantetef( IGxContext context ) : base( -1, (com.genexus.ModelContext)null)
+      public tratarcontroleimpressaocomprovantetef( IGxContext context ) : base( -1, null)
       {
          this.context = context;
          IsMain = false;
@@ -104,7 +104,7 @@ namespace GeneXus.Programs {
          objtratarcontroleimpressaocomprovantetef.initialize();
          // The work runs on a pool thread against a separate instance, and this method returns
          // without waiting for it.
-         System.Threading.ThreadPool.QueueUserWorkItem(new WaitCallback(executePrivateCatch),(Object) objtratarcontroleimpressaocomprovantetef);
+         System.Threading.ThreadPool.QueueUserWorkItem(new WaitCallback(executePrivateCatch), objtratarcontroleimpressaocomprovantetef);
          aP3_Status=this.AV14Status;
       }
 
@@ -218,8 +218,8 @@ namespace GeneXus.Programs {
          {
             // Writes a single "INICIADO" line. The write and line-end results are overwritten, so
             // only the close result is checked.
-            AV13Retorno = (short)(context.FileIOInstance.dfwptxt("INICIADO",0));
-            AV13Retorno = (short)(context.FileIOInstance.dfwnext());
+            AV13Retorno = context.FileIOInstance.dfwptxt("INICIADO",0);
+            AV13Retorno = context.FileIOInstance.dfwnext();
             AV13Retorno = context.FileIOInstance.dfwclose();
             // A failed close is reported as a save error, through the same message, list, log and
             // Status steps as an open failure.

@@ -101,7 +101,7 @@ namespace GeneXus.Programs {
          objtratarpendenciastef.initialize();
          // The work runs on a pool thread in a fresh instance. The out values below are copied
          // from this instance, so they never carry the background result.
-         System.Threading.ThreadPool.QueueUserWorkItem( new System.Threading.WaitCallback(executePrivateCatch), (Object) objtratarpendenciastef);
+         System.Threading.ThreadPool.QueueUserWorkItem( new System.Threading.WaitCallback(executePrivateCatch), objtratarpendenciastef);
          aP0_ParametrosDoSistema=objtratarpendenciastef.AV20ParametrosDoSistema;
          aP1_MensagemVendedor=this.AV18MensagemVendedor;
          aP2_TipoDeErro=this.AV25TipoDeErro;
@@ -148,7 +148,7 @@ namespace GeneXus.Programs {
                {
                   // The PDV number is padded to three digits. For example, PDV 7 gives the pattern
                   // "*.007".
-                  AV27DescArqPendente = "*." + StringUtil.PadL( StringUtil.Trim( StringUtil.Str( (decimal)(AV20ParametrosDoSistema.gxTpr_Numeropdv_dtef), 3, 0)), 3, "0");
+                  AV27DescArqPendente = "*." + StringUtil.PadL( StringUtil.Trim( StringUtil.Str( AV20ParametrosDoSistema.gxTpr_Numeropdv_dtef, 3, 0)), 3, "0");
                }
                else
                {
@@ -179,7 +179,7 @@ namespace GeneXus.Programs {
                   {
                      if (true) break;
                   }
-                  AV36GXV2 = (int)(AV36GXV2+1);
+                  AV36GXV2 = AV36GXV2+1;
                }
                // This manager also leaves an ULTIMO.PRN in the response folder, and it goes
                // through the same handling unless the files above ended in "ERRO".
@@ -203,7 +203,7 @@ namespace GeneXus.Programs {
                      {
                         if (true) break;
                      }
-                     AV38GXV4 = (int)(AV38GXV4+1);
+                     AV38GXV4 = AV38GXV4+1;
                   }
                }
                if ( StringUtil.StrCmp(AV25TipoDeErro, "ERRO") == 0 )
@@ -314,7 +314,7 @@ namespace GeneXus.Programs {
                   if (true) break;
                }
             }
-            AV40GXV6 = (int)(AV40GXV6+1);
+            AV40GXV6 = AV40GXV6+1;
          }
          // .tcn files are handled only when every .txt file was settled. Printing not started
          // leads here to a cancel, not a non-confirmation.
@@ -362,7 +362,7 @@ namespace GeneXus.Programs {
                      if (true) break;
                   }
                }
-               AV42GXV8 = (int)(AV42GXV8+1);
+               AV42GXV8 = AV42GXV8+1;
             }
          }
          // Any request still unconfirmed becomes "ERRO", which ends the repeat loop around S111 in

@@ -124,7 +124,7 @@ namespace GeneXus.Programs {
 			AV21TransacaoValida = false;
 			// This starts true only for a blank identification. A blank identification then needs
 			// no 001 line, while a non-blank one needs a matching 001 line.
-			AV15IdentificValida = (bool)(StringUtil.StrCmp(StringUtil.RTrim( StringUtil.Trim( AV14Identificacao)), "")==0);
+			AV15IdentificValida = StringUtil.StrCmp(StringUtil.RTrim( StringUtil.Trim( AV14Identificacao)), "")==0;
 			GXt_char1 = AV10ArquivoSts;
 			args = new Object[] {AV23DiretoriosTEF.gxTpr_Resposta, "IntPos.sts", GXt_char1} ;
 			ClassLoader.Execute("util","GeneXus.Programs.concatenapath", new Object[] {context ,remoteHandle, jContext }, "execute", args);
@@ -157,7 +157,7 @@ namespace GeneXus.Programs {
 				AV16Linha = "";
 				// Each step moves to the next line and reads at most 100 characters of it.
 				AV17Retorno = context.FileIOInstance.dfrnext();
-				GXt_int2 = context.FileIOInstance.dfrgtxt( out  AV16Linha, (int)(100));
+				GXt_int2 = context.FileIOInstance.dfrgtxt( out  AV16Linha, 100);
 				AV17Retorno = GXt_int2;
 				// The line "999-999 = 0" ends the file. If that line never appears, the loop ends
 				// only on a read error.
@@ -187,19 +187,19 @@ namespace GeneXus.Programs {
 					{
 						// The comparison is exact after trimming. If field 000 appears more than
 						// once, the last line decides.
-						AV21TransacaoValida = (bool)(StringUtil.StrCmp(AV22Valor, AV9TipoTransacao)==0);
+						AV21TransacaoValida = StringUtil.StrCmp(AV22Valor, AV9TipoTransacao)==0;
 					}
 					else if ( AV13Campo .Equals( "001") )
 					{
-						if ( (bool)(!(StringUtil.StrCmp(StringUtil.RTrim( StringUtil.Trim( AV14Identificacao)), "")==0)) )
+						if ( !(StringUtil.StrCmp(StringUtil.RTrim( StringUtil.Trim( AV14Identificacao)), "")==0) )
 						{
 							// Both sides are left-padded with zeros to 10 characters, so a file
 							// value of "123" matches an identification of "0000000123".
-							AV15IdentificValida = (bool)(StringUtil.StrCmp(StringUtil.PadL( AV22Valor, 10, "0"), StringUtil.PadL( StringUtil.Trim( AV14Identificacao), 10, "0"))==0);
+							AV15IdentificValida = StringUtil.StrCmp(StringUtil.PadL( AV22Valor, 10, "0"), StringUtil.PadL( StringUtil.Trim( AV14Identificacao), 10, "0"))==0;
 						}
 					}
 					AV17Retorno = context.FileIOInstance.dfrnext();
-					GXt_int2 = context.FileIOInstance.dfrgtxt( out  AV16Linha, (int)(100));
+					GXt_int2 = context.FileIOInstance.dfrgtxt( out  AV16Linha, 100);
 					AV17Retorno = GXt_int2;
 				}
 				AV17Retorno = context.FileIOInstance.dfrclose();

@@ -28,7 +28,7 @@ namespace GeneXus.Programs {
 		    context.SetDefaultTheme("GeneXusXEv2");
 	   }
 
-	   public carregarparametrosdosistema( IGxContext context ) : base(-1,(com.genexus.ModelContext)null)
+	   public carregarparametrosdosistema( IGxContext context ) : base(-1,null)
 	   {
 		    this.context = context;
 		    base.IsMain = false;

@@ -35,7 +35,7 @@ namespace GeneXus.Programs {
 		    context.SetDefaultTheme("GeneXusXEv2");
 	   }
 
-	   public gravarparametrosdosistema( IGxContext context ) : base(-1,(com.genexus.ModelContext)null)
+	   public gravarparametrosdosistema( IGxContext context ) : base(-1,null)
 	   {
 		    this.context = context;
 		    base.IsMain = false;

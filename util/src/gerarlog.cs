@@ -83,7 +83,7 @@ namespace GeneXus.Programs
 			AV9Hoje = context.localUtil.YMDToD( DateTimeUtil.Year( Gx_date), DateTimeUtil.Month( Gx_date), DateTimeUtil.Day( Gx_date)) ;
 			// Builds the file-name prefix as year followed by two-digit month and day, so month 3
 			// and day 5 become "03" and "05".
-			AV8DataCorrente_Str = StringUtil.Trim( StringUtil.Str( (decimal)(DateTimeUtil.Year( AV9Hoje)), 10, 0)) + StringUtil.PadL( StringUtil.Trim( StringUtil.Str( (decimal)(DateTimeUtil.Month( AV9Hoje)), 10, 0)), 2, "0") + StringUtil.PadL( StringUtil.Trim( StringUtil.Str( (decimal)(DateTimeUtil.Day( AV9Hoje)), 10, 0)), 2, "0") ;
+			AV8DataCorrente_Str = StringUtil.Trim( StringUtil.Str( DateTimeUtil.Year( AV9Hoje), 10, 0)) + StringUtil.PadL( StringUtil.Trim( StringUtil.Str( DateTimeUtil.Month( AV9Hoje), 10, 0)), 2, "0") + StringUtil.PadL( StringUtil.Trim( StringUtil.Str( DateTimeUtil.Day( AV9Hoje), 10, 0)), 2, "0") ;
 			GXt_char1 = AV12NomeDoArquivo;
 			new concatenapath(context , remoteHandle , jContext ).execute(  "C:\\BeltaroDMSTEF", AV8DataCorrente_Str+"_BeltaroDMSTEF.log", out  GXt_char1) ;
 			AV12NomeDoArquivo = GXt_char1;

@@ -321,7 +321,7 @@ namespace GeneXus.Programs
 							{
 								if (true) break;
 							}
-							AV28GXV1 = (int)(AV28GXV1+1);
+							AV28GXV1 = AV28GXV1+1;
 						}
 					}
 				}
@@ -347,7 +347,7 @@ namespace GeneXus.Programs
 								{
 									if (true) break;
 								}
-								AV29GXV2 = (int)(AV29GXV2+1);
+								AV29GXV2 = AV29GXV2+1;
 							}
 						}
 					}
@@ -368,7 +368,7 @@ namespace GeneXus.Programs
 								{
 									if (true) break;
 								}
-								AV30GXV3 = (int)(AV30GXV3+1);
+								AV30GXV3 = AV30GXV3+1;
 							}
 						}
 					}
@@ -401,7 +401,7 @@ namespace GeneXus.Programs
 									{
 										if (true) break;
 									}
-									AV31GXV4 = (int)(AV31GXV4+1);
+									AV31GXV4 = AV31GXV4+1;
 								}
 							}
 						}
@@ -422,7 +422,7 @@ namespace GeneXus.Programs
 									{
 										if (true) break;
 									}
-									AV32GXV5 = (int)(AV32GXV5+1);
+									AV32GXV5 = AV32GXV5+1;
 								}
 							}
 						}

@@ -110,7 +110,7 @@ namespace GeneXus.Programs {
          aig.AV2ArqXMLChamadaTEF = aP0_ArqXMLChamadaTEF;
          aig.context.SetSubmitInitialConfig(context);
          aig.initialize();
-         ThreadPool.QueueUserWorkItem( new WaitCallback( executePrivateCatch ), (Object) (aig));
+         ThreadPool.QueueUserWorkItem( new WaitCallback( executePrivateCatch ), aig);
          aP0_ArqXMLChamadaTEF=AV2ArqXMLChamadaTEF;
       }
 
@@ -133,8 +133,8 @@ namespace GeneXus.Programs {
          // The handler receives the args array, and the result is read back from slot 0. The
          // string is replaced only when the array still has exactly one element; otherwise the
          // input value stays.
-         args = new Object[] {(Object)AV2ArqXMLChamadaTEF} ;
-         ClassLoader.Execute("workpanel","GeneXus.Programs.ulinxdmstef",new Object[] {(Object)context,(Object)remoteHandle,(Object)jContext}, "execute", args) ;
+         args = new Object[] {AV2ArqXMLChamadaTEF} ;
+         ClassLoader.Execute("workpanel","GeneXus.Programs.ulinxdmstef",new Object[] {context,remoteHandle,jContext}, "execute", args) ;
          if ( (args!=null) && (args.Length == 1) )
          {
             AV2ArqXMLChamadaTEF = (String)args[0] ;
@@ -163,7 +163,7 @@ namespace GeneXus.Programs {
 
       public override void initialize( )
       {
-         context.Gx_err = (short)(0) ;
+         context.Gx_err = 0 ;
       }
 
    }

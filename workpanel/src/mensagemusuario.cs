@@ -414,7 +414,7 @@ namespace GeneXus.Programs {
       {
          reloadDynamicLists(0);
          // Clears the error code left by any earlier run on a shared context.
-         context.Gx_err = (short)(0) ;
+         context.Gx_err = 0 ;
       }
 
    }

@@ -23,7 +23,7 @@ namespace GeneXus.Programs {
       /// Runs inside a caller's context. IsMain stays false, so cleanup leaves the caller's
       /// connections open.
       /// </summary>
-      public parametros( GeneXus.Application.IGxContext context ) : base(-1, (ModelContext)null)
+      public parametros( GeneXus.Application.IGxContext context ) : base(-1, null)
       {
          this.context = context;
          IsMain = false;
@@ -248,17 +248,17 @@ namespace GeneXus.Programs {
          AV21Retorno = context.FileIOInstance.dfrclose() ;
       }
       AV5CieloPremia = AV13ParametrosSistema.gxTpr_Cielopremia;
-      chkavCielopremia.setValue( (long)AV5CieloPremia);
+      chkavCielopremia.setValue( AV5CieloPremia);
       AV6DirRetornoTef = AV13ParametrosSistema.gxTpr_Retornotefdms;
       edtavDirretornotef.setValue( AV6DirRetornoTef);
       AV11MarcaImpressora = AV13ParametrosSistema.gxTpr_Impressora.gxTpr_Marca;
-      cmbavMarcaimpressora.setValue( (long)AV11MarcaImpressora);
+      cmbavMarcaimpressora.setValue( AV11MarcaImpressora);
       AV12ModeloImpressora = AV13ParametrosSistema.gxTpr_Impressora.gxTpr_Modelo;
-      cmbavModeloimpressora.setValue( (long)AV12ModeloImpressora);
+      cmbavModeloimpressora.setValue( AV12ModeloImpressora);
       AV15TaxaTransmissao = AV13ParametrosSistema.gxTpr_Impressora.gxTpr_Taxatransmissao;
-      cmbavTaxatransmissao.setValue( (long)AV15TaxaTransmissao);
+      cmbavTaxatransmissao.setValue( AV15TaxaTransmissao);
       AV16TipoConexao = AV13ParametrosSistema.gxTpr_Impressora.gxTpr_Tipoconexao;
-      cmbavTipoconexao.setValue( (long)AV16TipoConexao);
+      cmbavTipoconexao.setValue( AV16TipoConexao);
       AV22DiretoImpressora = AV13ParametrosSistema.gxTpr_Impressora.gxTpr_Diretoimpressorapadrao;
       chkavDiretoimpressora.setValue( AV22DiretoImpressora);
       AV14PortaImpressora = AV13ParametrosSistema.gxTpr_Impressora.gxTpr_Porta;
@@ -394,11 +394,11 @@ namespace GeneXus.Programs {
          eventLevelContext();
          /* Marcaimpressora_Click Routine */
          AV16TipoConexao = 0;
-         cmbavTipoconexao.setValue( (long)AV16TipoConexao);
+         cmbavTipoconexao.setValue( AV16TipoConexao);
          AV14PortaImpressora = "";
          edtavPortaimpressora.setValue( AV14PortaImpressora);
          AV15TaxaTransmissao = 0;
-         cmbavTaxatransmissao.setValue( (long)AV15TaxaTransmissao);
+         cmbavTaxatransmissao.setValue( AV15TaxaTransmissao);
          S112 ();
          if ( returnInSub )
          {
@@ -423,7 +423,7 @@ namespace GeneXus.Programs {
          AV14PortaImpressora = "";
          edtavPortaimpressora.setValue( AV14PortaImpressora);
          AV15TaxaTransmissao = 0;
-         cmbavTaxatransmissao.setValue( (long)AV15TaxaTransmissao);
+         cmbavTaxatransmissao.setValue( AV15TaxaTransmissao);
          S112 ();
          if ( returnInSub )
          {
@@ -507,12 +507,12 @@ namespace GeneXus.Programs {
             cmbavModeloimpressora.setIForeground(UIFactory.getColor(128, 128, 128));
             cmbavModeloimpressora.setEnabled( 0);
             AV12ModeloImpressora = 0;
-            cmbavModeloimpressora.setValue( (long)AV12ModeloImpressora);
+            cmbavModeloimpressora.setValue( AV12ModeloImpressora);
             lblLbltipoconecao.setIForeground(UIFactory.getColor(128, 128, 128));
             cmbavTipoconexao.setIForeground(UIFactory.getColor(128, 128, 128));
             cmbavTipoconexao.setEnabled( 0);
             AV16TipoConexao = 0;
-            cmbavTipoconexao.setValue( (long)AV16TipoConexao);
+            cmbavTipoconexao.setValue( AV16TipoConexao);
             lblLblporta.setIForeground(UIFactory.getColor(128, 128, 128));
             edtavPortaimpressora.setIForeground(UIFactory.getColor(128, 128, 128));
             edtavPortaimpressora.setEnabled( 0);
@@ -522,7 +522,7 @@ namespace GeneXus.Programs {
             cmbavTaxatransmissao.setIForeground(UIFactory.getColor(128, 128, 128));
             cmbavTaxatransmissao.setEnabled( 0);
             AV15TaxaTransmissao = 0;
-            cmbavTaxatransmissao.setValue( (long)AV15TaxaTransmissao);
+            cmbavTaxatransmissao.setValue( AV15TaxaTransmissao);
          }
          else
          {
@@ -586,7 +586,7 @@ namespace GeneXus.Programs {
                // Zero is not one of the listed rates (9600 and 115200 bps), so it stands for no
                // speed selected.
                AV15TaxaTransmissao = 0;
-               cmbavTaxatransmissao.setValue( (long)AV15TaxaTransmissao);
+               cmbavTaxatransmissao.setValue( AV15TaxaTransmissao);
             }
          }
       }
@@ -741,7 +741,7 @@ namespace GeneXus.Programs {
          GXPanel1.refreshFrame();
          // The stored value and the caption differ only for "D_TEF_DLL", shown as "D-TEF". Confirm
          // checks the stored value.
-         cmbavGerenciadorpadrao = new GUIObjectString((GXComponent) new GXComboBox(GXPanel1), GXPanel1, 192, 25, 153, 19, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 8), true, "AV9GerenciadorPadrao");
+         cmbavGerenciadorpadrao = new GUIObjectString( new GXComboBox(GXPanel1), GXPanel1, 192, 25, 153, 19, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 8), true, "AV9GerenciadorPadrao");
          ((GXComboBox)cmbavGerenciadorpadrao.getGXComponent()).addItem("TEF_DIAL", "TEF_DIAL");
          ((GXComboBox)cmbavGerenciadorpadrao.getGXComponent()).addItem("SITEF", "SITEF");
          ((GXComboBox)cmbavGerenciadorpadrao.getGXComponent()).addItem("TEF_DISC", "TEF_DISC");
@@ -751,65 +751,65 @@ namespace GeneXus.Programs {
          cmbavGerenciadorpadrao.addItemListener(this);
          cmbavGerenciadorpadrao.getGXComponent().setHelpId("HLP_Parametros.htm");
          // Checked stores 1, unchecked stores 0.
-         chkavCielopremia = new GUIObjectShort((GXComponent) new GXCheckBox(GXPanel1, "Cielo Premia", (object) new java.lang.Short( (short)(1) ), (object) new java.lang.Short( (short)(0) )), GXPanel1, 352, 25, 91, 19, int.MaxValue, UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 8), true, "AV5CieloPremia");
+         chkavCielopremia = new GUIObjectShort( new GXCheckBox(GXPanel1, "Cielo Premia", new java.lang.Short( 1) , new java.lang.Short( 0 )), GXPanel1, 352, 25, 91, 19, int.MaxValue, UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 8), true, "AV5CieloPremia");
          chkavCielopremia.addFocusListener(this);
          chkavCielopremia.addItemListener(this);
          chkavCielopremia.getGXComponent().setHelpId("HLP_Parametros.htm");
-         edtavDirretornotef = new GUIObjectString((GXComponent) new GXEdit(256, "", UIFactory.getFont("Microsoft Sans Serif", 0, 8), 192, 51, 477, 19, GXPanel1, false, 2, GXTypeConstants.VARCHAR, false, true), GXPanel1, 192, 51, 477, 19, int.MaxValue, UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 8), true, "AV6DirRetornoTef");
+         edtavDirretornotef = new GUIObjectString( new GXEdit(256, "", UIFactory.getFont("Microsoft Sans Serif", 0, 8), 192, 51, 477, 19, GXPanel1, false, 2, GXTypeConstants.VARCHAR, false, true), GXPanel1, 192, 51, 477, 19, int.MaxValue, UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 8), true, "AV6DirRetornoTef");
          ((GXEdit)edtavDirretornotef.getGXComponent()).setAlignment(0);
          edtavDirretornotef.addFocusListener(this);
          edtavDirretornotef.getGXComponent().setHelpId("HLP_Parametros.htm");
-         cmbavMarcaimpressora = new GUIObjectShort((GXComponent) new GXComboBox(GXPanel1), GXPanel1, 192, 77, 76, 19, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 8), true, "AV11MarcaImpressora");
-         ((GXComboBox)cmbavMarcaimpressora.getGXComponent()).addItem((java.lang.Short) new java.lang.Short((short)(0)), "Bematech");
-         ((GXComboBox)cmbavMarcaimpressora.getGXComponent()).addItem((java.lang.Short) new java.lang.Short((short)(1)), "Daruma");
-         ((GXComboBox)cmbavMarcaimpressora.getGXComponent()).addItem((java.lang.Short) new java.lang.Short((short)(2)), "Windows");
+         cmbavMarcaimpressora = new GUIObjectShort( new GXComboBox(GXPanel1), GXPanel1, 192, 77, 76, 19, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 8), true, "AV11MarcaImpressora");
+         ((GXComboBox)cmbavMarcaimpressora.getGXComponent()).addItem( new java.lang.Short(0), "Bematech");
+         ((GXComboBox)cmbavMarcaimpressora.getGXComponent()).addItem( new java.lang.Short(1), "Daruma");
+         ((GXComboBox)cmbavMarcaimpressora.getGXComponent()).addItem( new java.lang.Short(2), "Windows");
          cmbavMarcaimpressora.addFocusListener(this);
          cmbavMarcaimpressora.addItemListener(this);
          cmbavMarcaimpressora.getGXComponent().setHelpId("HLP_Parametros.htm");
          // Checked stores "S", unchecked stores "N". The code tests only for "S".
-         chkavDiretoimpressora = new GUIObjectString((GXComponent) new GXCheckBox(GXPanel1, "Imprimir Direto para a Impressora Padrão", (object) ("S"), (object) ("N")), GXPanel1, 440, 77, 222, 19, int.MaxValue, UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 8), true, "AV22DiretoImpressora");
+         chkavDiretoimpressora = new GUIObjectString( new GXCheckBox(GXPanel1, "Imprimir Direto para a Impressora Padrão", "S", "N"), GXPanel1, 440, 77, 222, 19, int.MaxValue, UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 8), true, "AV22DiretoImpressora");
          chkavDiretoimpressora.addFocusListener(this);
          chkavDiretoimpressora.addItemListener(this);
          chkavDiretoimpressora.getGXComponent().setHelpId("HLP_Parametros.htm");
          // Several models share one code: four labels map to 0 and three to 1. The stored value
          // cannot tell those models apart. Code 6 has no label.
-         cmbavModeloimpressora = new GUIObjectShort((GXComponent) new GXComboBox(GXPanel1), GXPanel1, 193, 103, 106, 19, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 8), true, "AV12ModeloImpressora");
-         ((GXComboBox)cmbavModeloimpressora.getGXComponent()).addItem((java.lang.Short) new java.lang.Short((short)(0)), "MP-20 TH");
-         ((GXComboBox)cmbavModeloimpressora.getGXComponent()).addItem((java.lang.Short) new java.lang.Short((short)(0)), "MP-2000 CI");
-         ((GXComboBox)cmbavModeloimpressora.getGXComponent()).addItem((java.lang.Short) new java.lang.Short((short)(0)), "MP-2000 TH");
-         ((GXComboBox)cmbavModeloimpressora.getGXComponent()).addItem((java.lang.Short) new java.lang.Short((short)(0)), "MP-2100 TH");
-         ((GXComboBox)cmbavModeloimpressora.getGXComponent()).addItem((java.lang.Short) new java.lang.Short((short)(1)), "MP-20 CI");
-         ((GXComboBox)cmbavModeloimpressora.getGXComponent()).addItem((java.lang.Short) new java.lang.Short((short)(1)), "MP-20 MI");
-         ((GXComboBox)cmbavModeloimpressora.getGXComponent()).addItem((java.lang.Short) new java.lang.Short((short)(1)), "MP-20 S");
-         ((GXComboBox)cmbavModeloimpressora.getGXComponent()).addItem((java.lang.Short) new java.lang.Short((short)(2)), "Blocos Térmicos");
-         ((GXComboBox)cmbavModeloimpressora.getGXComponent()).addItem((java.lang.Short) new java.lang.Short((short)(3)), "Bloco 112mm");
-         ((GXComboBox)cmbavModeloimpressora.getGXComponent()).addItem((java.lang.Short) new java.lang.Short((short)(4)), "ThermalKiosk");
-         ((GXComboBox)cmbavModeloimpressora.getGXComponent()).addItem((java.lang.Short) new java.lang.Short((short)(5)), "MP-4000 TH");
-         ((GXComboBox)cmbavModeloimpressora.getGXComponent()).addItem((java.lang.Short) new java.lang.Short((short)(7)), "MP-4200 TH");
-         ((GXComboBox)cmbavModeloimpressora.getGXComponent()).addItem((java.lang.Short) new java.lang.Short((short)(8)), "MP-2500 TH");
+         cmbavModeloimpressora = new GUIObjectShort( new GXComboBox(GXPanel1), GXPanel1, 193, 103, 106, 19, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 8), true, "AV12ModeloImpressora");
+         ((GXComboBox)cmbavModeloimpressora.getGXComponent()).addItem( new java.lang.Short(0), "MP-20 TH");
+         ((GXComboBox)cmbavModeloimpressora.getGXComponent()).addItem( new java.lang.Short(0), "MP-2000 CI");
+         ((GXComboBox)cmbavModeloimpressora.getGXComponent()).addItem( new java.lang.Short(0), "MP-2000 TH");
+         ((GXComboBox)cmbavModeloimpressora.getGXComponent()).addItem( new java.lang.Short(0), "MP-2100 TH");
+         ((GXComboBox)cmbavModeloimpressora.getGXComponent()).addItem( new java.lang.Short(1), "MP-20 CI");
+         ((GXComboBox)cmbavModeloimpressora.getGXComponent()).addItem( new java.lang.Short(1), "MP-20 MI");
+         ((GXComboBox)cmbavModeloimpressora.getGXComponent()).addItem( new java.lang.Short(1), "MP-20 S");
+         ((GXComboBox)cmbavModeloimpressora.getGXComponent()).addItem( new java.lang.Short(2), "Blocos Térmicos");
+         ((GXComboBox)cmbavModeloimpressora.getGXComponent()).addItem( new java.lang.Short(3), "Bloco 112mm");
+         ((GXComboBox)cmbavModeloimpressora.getGXComponent()).addItem( new java.lang.Short(4), "ThermalKiosk");
+         ((GXComboBox)cmbavModeloimpressora.getGXComponent()).addItem( new java.lang.Short(5), "MP-4000 TH");
+         ((GXComboBox)cmbavModeloimpressora.getGXComponent()).addItem( new java.lang.Short(7), "MP-4200 TH");
+         ((GXComboBox)cmbavModeloimpressora.getGXComponent()).addItem( new java.lang.Short(8), "MP-2500 TH");
          cmbavModeloimpressora.addFocusListener(this);
          cmbavModeloimpressora.addItemListener(this);
          cmbavModeloimpressora.getGXComponent().setHelpId("HLP_Parametros.htm");
-         cmbavDescricaoimpressora = new GUIObjectString((GXComponent) new GXComboBox(GXPanel1), GXPanel1, 440, 103, 329, 22, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 8), true, "AV25DescricaoImpressora");
+         cmbavDescricaoimpressora = new GUIObjectString( new GXComboBox(GXPanel1), GXPanel1, 440, 103, 329, 22, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 8), true, "AV25DescricaoImpressora");
          cmbavDescricaoimpressora.addFocusListener(this);
          cmbavDescricaoimpressora.addItemListener(this);
          cmbavDescricaoimpressora.getGXComponent().setHelpId("HLP_Parametros.htm");
-         cmbavTipoconexao = new GUIObjectShort((GXComponent) new GXComboBox(GXPanel1), GXPanel1, 193, 129, 68, 19, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 8), true, "AV16TipoConexao");
-         ((GXComboBox)cmbavTipoconexao.getGXComponent()).addItem((java.lang.Short) new java.lang.Short((short)(0)), "Serial");
-         ((GXComboBox)cmbavTipoconexao.getGXComponent()).addItem((java.lang.Short) new java.lang.Short((short)(1)), "Paralela");
-         ((GXComboBox)cmbavTipoconexao.getGXComponent()).addItem((java.lang.Short) new java.lang.Short((short)(2)), "USB");
-         ((GXComboBox)cmbavTipoconexao.getGXComponent()).addItem((java.lang.Short) new java.lang.Short((short)(3)), "Ethernet");
+         cmbavTipoconexao = new GUIObjectShort( new GXComboBox(GXPanel1), GXPanel1, 193, 129, 68, 19, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 8), true, "AV16TipoConexao");
+         ((GXComboBox)cmbavTipoconexao.getGXComponent()).addItem( new java.lang.Short(0), "Serial");
+         ((GXComboBox)cmbavTipoconexao.getGXComponent()).addItem( new java.lang.Short(1), "Paralela");
+         ((GXComboBox)cmbavTipoconexao.getGXComponent()).addItem( new java.lang.Short(2), "USB");
+         ((GXComboBox)cmbavTipoconexao.getGXComponent()).addItem( new java.lang.Short(3), "Ethernet");
          cmbavTipoconexao.addFocusListener(this);
          cmbavTipoconexao.addItemListener(this);
          cmbavTipoconexao.getGXComponent().setHelpId("HLP_Parametros.htm");
-         edtavPortaimpressora = new GUIObjectString((GXComponent) new GXEdit(100, "@!", UIFactory.getFont("Microsoft Sans Serif", 0, 8), 193, 156, 276, 19, GXPanel1, false, 2, GXTypeConstants.VARCHAR, false, true), GXPanel1, 193, 156, 276, 19, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 8), true, "AV14PortaImpressora");
+         edtavPortaimpressora = new GUIObjectString( new GXEdit(100, "@!", UIFactory.getFont("Microsoft Sans Serif", 0, 8), 193, 156, 276, 19, GXPanel1, false, 2, GXTypeConstants.VARCHAR, false, true), GXPanel1, 193, 156, 276, 19, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 8), true, "AV14PortaImpressora");
          ((GXEdit)edtavPortaimpressora.getGXComponent()).setAlignment(0);
          edtavPortaimpressora.addFocusListener(this);
          edtavPortaimpressora.getGXComponent().setHelpId("HLP_Parametros.htm");
          // Values are the rates in bps, stored as int in AV15TaxaTransmissao.
-         cmbavTaxatransmissao = new GUIObjectInt((GXComponent) new GXComboBox(GXPanel1), GXPanel1, 193, 182, 126, 19, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 8), true, "AV15TaxaTransmissao");
-         ((GXComboBox)cmbavTaxatransmissao.getGXComponent()).addItem((java.lang.Integer) new java.lang.Integer(9600), "Taxa de 9600 bps");
-         ((GXComboBox)cmbavTaxatransmissao.getGXComponent()).addItem((java.lang.Integer) new java.lang.Integer(115200), "Taxa de 115200 bps");
+         cmbavTaxatransmissao = new GUIObjectInt( new GXComboBox(GXPanel1), GXPanel1, 193, 182, 126, 19, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 8), true, "AV15TaxaTransmissao");
+         ((GXComboBox)cmbavTaxatransmissao.getGXComponent()).addItem( new java.lang.Integer(9600), "Taxa de 9600 bps");
+         ((GXComboBox)cmbavTaxatransmissao.getGXComponent()).addItem( new java.lang.Integer(115200), "Taxa de 115200 bps");
          cmbavTaxatransmissao.addFocusListener(this);
          cmbavTaxatransmissao.addItemListener(this);
          cmbavTaxatransmissao.getGXComponent().setHelpId("HLP_Parametros.htm");
@@ -866,16 +866,16 @@ namespace GeneXus.Programs {
 
       public override void VariablesToControls( )
       {
-         ((GUIObject)cmbavGerenciadorpadrao).setValue(AV9GerenciadorPadrao);
-         ((GUIObject)edtavDirretornotef).setValue(AV6DirRetornoTef);
-         ((GUIObject)cmbavMarcaimpressora).setValue((long)AV11MarcaImpressora);
-         ((GUIObject)edtavPortaimpressora).setValue(AV14PortaImpressora);
-         ((GUIObject)chkavCielopremia).setValue((long)AV5CieloPremia);
-         ((GUIObject)cmbavTaxatransmissao).setValue((long)AV15TaxaTransmissao);
-         ((GUIObject)cmbavModeloimpressora).setValue((long)AV12ModeloImpressora);
-         ((GUIObject)cmbavTipoconexao).setValue((long)AV16TipoConexao);
-         ((GUIObject)chkavDiretoimpressora).setValue(AV22DiretoImpressora);
-         ((GUIObject)cmbavDescricaoimpressora).setValue(AV25DescricaoImpressora);
+         cmbavGerenciadorpadrao.setValue(AV9GerenciadorPadrao);
+         edtavDirretornotef.setValue(AV6DirRetornoTef);
+         cmbavMarcaimpressora.setValue(AV11MarcaImpressora);
+         edtavPortaimpressora.setValue(AV14PortaImpressora);
+         chkavCielopremia.setValue(AV5CieloPremia);
+         cmbavTaxatransmissao.setValue(AV15TaxaTransmissao);
+         cmbavModeloimpressora.setValue(AV12ModeloImpressora);
+         cmbavTipoconexao.setValue(AV16TipoConexao);
+         chkavDiretoimpressora.setValue(AV22DiretoImpressora);
+         cmbavDescricaoimpressora.setValue(AV25DescricaoImpressora);
       }
 
       /// <summary>
@@ -886,25 +886,25 @@ namespace GeneXus.Programs {
       public override void ControlsToVariables( )
       {
          AV9GerenciadorPadrao = cmbavGerenciadorpadrao.getValue();
-         ((GUIObject)cmbavGerenciadorpadrao).setValue(AV9GerenciadorPadrao);
+         cmbavGerenciadorpadrao.setValue(AV9GerenciadorPadrao);
          AV6DirRetornoTef = edtavDirretornotef.getValue();
-         ((GUIObject)edtavDirretornotef).setValue(AV6DirRetornoTef);
+         edtavDirretornotef.setValue(AV6DirRetornoTef);
          AV11MarcaImpressora = cmbavMarcaimpressora.getValue();
-         ((GUIObject)cmbavMarcaimpressora).setValue((long)AV11MarcaImpressora);
+         cmbavMarcaimpressora.setValue(AV11MarcaImpressora);
          AV14PortaImpressora = edtavPortaimpressora.getValue();
-         ((GUIObject)edtavPortaimpressora).setValue(AV14PortaImpressora);
+         edtavPortaimpressora.setValue(AV14PortaImpressora);
          AV5CieloPremia = chkavCielopremia.getValue();
-         ((GUIObject)chkavCielopremia).setValue((long)AV5CieloPremia);
+         chkavCielopremia.setValue(AV5CieloPremia);
          AV15TaxaTransmissao = cmbavTaxatransmissao.getValue();
-         ((GUIObject)cmbavTaxatransmissao).setValue((long)AV15TaxaTransmissao);
+         cmbavTaxatransmissao.setValue(AV15TaxaTransmissao);
          AV12ModeloImpressora = cmbavModeloimpressora.getValue();
-         ((GUIObject)cmbavModeloimpressora).setValue((long)AV12ModeloImpressora);
+         cmbavModeloimpressora.setValue(AV12ModeloImpressora);
          AV16TipoConexao = cmbavTipoconexao.getValue();
-         ((GUIObject)cmbavTipoconexao).setValue((long)AV16TipoConexao);
+         cmbavTipoconexao.setValue(AV16TipoConexao);
          AV22DiretoImpressora = chkavDiretoimpressora.getValue();
-         ((GUIObject)chkavDiretoimpressora).setValue(AV22DiretoImpressora);
+         chkavDiretoimpressora.setValue(AV22DiretoImpressora);
          AV25DescricaoImpressora = cmbavDescricaoimpressora.getValue();
-         ((GUIObject)cmbavDescricaoimpressora).setValue(AV25DescricaoImpressora);
+         cmbavDescricaoimpressora.setValue(AV25DescricaoImpressora);
       }
 
       protected void eventNoLevelContext( )

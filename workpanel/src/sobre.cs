@@ -219,7 +219,7 @@ namespace GeneXus.Programs {
          // The year comes from Gx_date, which initialize() sets to today. Str() right-aligns it in
          // 10 characters, so Trim() removes the padding: a four-digit year arrives with six
          // leading spaces and leaves as just the four digits.
-         lblTxbrodape.setCaption("Copyright © "+GeneXus.Utils.StringUtil.Trim( GeneXus.Utils.StringUtil.Str( (decimal)(GeneXus.Utils.DateTimeUtil.Year( Gx_date)), 10, 0))+" - Todos os direitos reservados.");
+         lblTxbrodape.setCaption("Copyright © "+GeneXus.Utils.StringUtil.Trim( GeneXus.Utils.StringUtil.Str( GeneXus.Utils.DateTimeUtil.Year( Gx_date), 10, 0))+" - Todos os direitos reservados.");
          // The status bar is shown (hasStatusBar), so it is emptied at start.
          base.context.msgStatus( "" );
       }

@@ -127,12 +127,12 @@ namespace GeneXus.Programs {
       /// </summary>
       public override bool isEmpty( )
       {
-         return (  StringUtil.StrCmp(getGXV90D(), "")==0 &&  getGXV90E()==DateTime.MinValue &&  getGXV90F()==0 &&  getGXV90G()==(decimal)(0) &&  getGXV90H()==0) ;
+         return (  StringUtil.StrCmp(getGXV90D(), "")==0 &&  getGXV90E()==DateTime.MinValue &&  getGXV90F()==0 &&  getGXV90G()==0 &&  getGXV90H()==0) ;
       }
 
       public bool isRealEmpty( )
       {
-         return (  StringUtil.StrCmp(getGXV90D(), "")==0 &&  getGXV90E()==DateTime.MinValue &&  getGXV90F()==0 &&  getGXV90G()==(decimal)(0) &&  getGXV90H()==0) ;
+         return (  StringUtil.StrCmp(getGXV90D(), "")==0 &&  getGXV90E()==DateTime.MinValue &&  getGXV90F()==0 &&  getGXV90G()==0 &&  getGXV90H()==0) ;
       }
 
       public override void setColumn( GXComponent cell ,
@@ -149,13 +149,13 @@ namespace GeneXus.Programs {
                cell.setValue(GeneXus.Windows.GxConvert.AnyDateToJDate(getGXV90E()));
                break;
             case 2 :
-               cell.setValue((long)(getGXV90F()));
+               cell.setValue(getGXV90F());
                break;
             case 3 :
                cell.setValue(GeneXus.Windows.GxConvert.AnyDecimalToJDecimal(getGXV90G()));
                break;
             case 4 :
-               cell.setValue((long)(getGXV90H()));
+               cell.setValue(getGXV90H());
                break;
          }
       }

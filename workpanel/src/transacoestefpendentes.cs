@@ -23,7 +23,7 @@ namespace GeneXus.Programs
        context.SetDefaultTheme("GeneXusXEv2");
     }
 
-    public transacoestefpendentes( IGxContext context ) : base(-1, (ModelContext)null)
+    public transacoestefpendentes( IGxContext context ) : base(-1, null)
     {
        this.context = context;
        IsMain = false;
@@ -327,7 +327,7 @@ namespace GeneXus.Programs
        }
        else
        {
-          this.setFocus((IFocusableControl)subGridpendencias);
+          this.setFocus(subGridpendencias);
           eventLevelResetContext();
        }
     }
@@ -446,7 +446,7 @@ namespace GeneXus.Programs
              {
                 GXutil.msg( me(), "Arquivo com erro" + AV6ArquivoSol.GetName( ));
              }
-             AV53GXV3 = (int)(AV53GXV3+1);
+             AV53GXV3 = AV53GXV3+1;
           }
           AV54GXV4 = AV12Diretorio.GetFiles("solicitacaotef_*.xml");
           AV55GXV5 = 1;
@@ -456,7 +456,7 @@ namespace GeneXus.Programs
              /* Execute user subroutine: S142 */
              S142 ();
              if (returnInSub) return;
-             AV55GXV5 = (int)(AV55GXV5+1);
+             AV55GXV5 = AV55GXV5+1;
           }
           AV56GXV6 = AV12Diretorio.GetFiles("intpos.001");
           AV57GXV7 = 1;
@@ -466,7 +466,7 @@ namespace GeneXus.Programs
              /* Execute user subroutine: S142 */
              S142 ();
              if (returnInSub) return;
-             AV57GXV7 = (int)(AV57GXV7+1);
+             AV57GXV7 = AV57GXV7+1;
           }
        }
        else
@@ -571,7 +571,7 @@ namespace GeneXus.Programs
        while ( AV58GXV8 <= AV23SolicitacaoTEF.gxTpr_Cartoes.Count )
        {
           AV33Cartao = (SdtDadosCartao)AV23SolicitacaoTEF.gxTpr_Cartoes.Item(AV58GXV8);
-          AV24TextoLog = "[" + AV51Pgmname + "]: Cartão_" + StringUtil.Trim( StringUtil.Str( (decimal)(AV36Ind), 4, 0)) + ":  " + AV33Cartao.ToJSonString(false);
+          AV24TextoLog = "[" + AV51Pgmname + "]: Cartão_" + StringUtil.Trim( StringUtil.Str( AV36Ind, 4, 0)) + ":  " + AV33Cartao.ToJSonString(false);
           this.args = new object[] {AV24TextoLog};
           ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new object[] {context ,
              remoteHandle, base.context}, "execute", args);
@@ -613,7 +613,7 @@ namespace GeneXus.Programs
           AV40ContinuaRecebimento = true;
           while ( AV40ContinuaRecebimento )
           {
-             AV24TextoLog = "[" + AV51Pgmname + "]: Solicitando Recebimento do Cartão TEF: " + StringUtil.Trim( StringUtil.Str( (decimal)(AV36Ind), 4, 0));
+             AV24TextoLog = "[" + AV51Pgmname + "]: Solicitando Recebimento do Cartão TEF: " + StringUtil.Trim( StringUtil.Str( AV36Ind, 4, 0));
              this.args = new object[] {AV24TextoLog};
              ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new object[] {context ,
                 remoteHandle, base.context}, "execute", args);
@@ -685,13 +685,13 @@ namespace GeneXus.Programs
           // Both counts go through a string round-trip of width 4, so this is a plain numeric
           // comparison of Ind and the card count. A new empty item is added only while cards
           // remain, so the collection ends with exactly one item per card that was attempted.
-          if ( NumberUtil.Val( StringUtil.Str( (decimal)(AV36Ind), 4, 0), ".") < NumberUtil.Val( StringUtil.Str( (decimal)(AV39QuantidadeCartoes), 4, 0), ".") )
+          if ( NumberUtil.Val( StringUtil.Str( AV36Ind, 4, 0), ".") < NumberUtil.Val( StringUtil.Str( AV39QuantidadeCartoes, 4, 0), ".") )
           {
              AV36Ind = (short)(AV36Ind+1);
              AV37InfoPagamentoItem = new SdtInfoPagamento_InfoPagamentoItem(context);
              AV15InfoPagamento.Add(AV37InfoPagamentoItem, 0);
           }
-          AV58GXV8 = (int)(AV58GXV8+1);
+          AV58GXV8 = AV58GXV8+1;
        }
        // On error, cards already approved are undone only when more than one item exists. A single
        // failed card goes straight to writing the return file with its failure status.
@@ -742,7 +742,7 @@ namespace GeneXus.Programs
                 AV31MensagemAdicUsuario = (string)args[6];
              }
              edtavMensagemvendedor.setValue( AV17MensagemVendedor );
-             AV59GXV9 = (int)(AV59GXV9+1);
+             AV59GXV9 = AV59GXV9+1;
           }
           // If the confirmation step left the seller message blank, the last operator text from
           // the card request is shown instead, so the status bar is never left empty.
@@ -779,7 +779,7 @@ namespace GeneXus.Programs
                    AV37InfoPagamentoItem = (SdtInfoPagamento_InfoPagamentoItem)args[2];
                    AV26TipoDeErro = (string)args[3];
                 }
-                AV60GXV10 = (int)(AV60GXV10+1);
+                AV60GXV10 = AV60GXV10+1;
              }
           }
           AV17MensagemVendedor = (String.IsNullOrEmpty(StringUtil.RTrim( StringUtil.Trim( AV17MensagemVendedor))) ? AV25TextoOperador : StringUtil.Trim( AV17MensagemVendedor));
@@ -925,7 +925,7 @@ namespace GeneXus.Programs
              ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new object[] {context ,
                 remoteHandle, base.context}, "execute", args);
           }
-          AV61GXV11 = (int)(AV61GXV11+1);
+          AV61GXV11 = AV61GXV11+1;
        }
        AV24TextoLog = "[" + AV51Pgmname + "]: ProcessarDesfazimentoCartaoTEF - Fim";
        this.args = new object[] {AV24TextoLog};
@@ -947,7 +947,7 @@ namespace GeneXus.Programs
           {
              AV24TextoLog = AV24TextoLog + "Numero do NSU: " + AV37InfoPagamentoItem.gxTpr_Numeronsu + " -  Valor : R$ " + AV37InfoPagamentoItem.gxTpr_Valorformapagamento + StringUtil.Chr( 13);
           }
-          AV62GXV12 = (int)(AV62GXV12+1);
+          AV62GXV12 = AV62GXV12+1;
        }
        GXutil.msg( me(), AV24TextoLog);
     }
@@ -996,7 +996,7 @@ namespace GeneXus.Programs
        {
           // Setting CurrentItem before each loadCommand is what lets loadToBuffer12 bind each grid
           // row to its own transaction.
-          AV28TransacoesPendentes.CurrentItem = (IGxXMLSerializable)((SdtTransacoesPendentes_Item)AV28TransacoesPendentes.Item((int)(AV44GXV1)));
+          AV28TransacoesPendentes.CurrentItem = (SdtTransacoesPendentes_Item)AV28TransacoesPendentes.Item(AV44GXV1);
           subGridpendencias.loadCommand() ;
           AV44GXV1 = (short)(AV44GXV1+1);
        }
@@ -1015,11 +1015,11 @@ namespace GeneXus.Programs
        GXPanel1.refreshFrame();
        tctrlTabcontrol = new GXTabControl(this, GXPanel1, 7, 12, 910, 402, UIFactory.getColor( 255, 255, 255), UIFactory.getColor( 0, 0, 0), 0, 0, 0, true);
        tpageTabtef = new GXTabPage(tctrlTabcontrol, "TEF", 5, 29, 905, 373, UIFactory.getColor( 220, 220, 220), UIFactory.getColor( 0, 0, 0), 0, 0);
-       edtavMensagemvendedor = new GUIObjectString ((GXComponent) new GXEdit(100, "", UIFactory.getFont("Arial", 0, 12), 198, 180, 430, 25, tpageTabtef.getGXPanel(), false, 2, GXTypeConstants.VARCHAR, false, true), tpageTabtef.getGXPanel(), 198, 180, 430, 25, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Arial", 0, 12), true, "AV17MensagemVendedor");
+       edtavMensagemvendedor = new GUIObjectString ( new GXEdit(100, "", UIFactory.getFont("Arial", 0, 12), 198, 180, 430, 25, tpageTabtef.getGXPanel(), false, 2, GXTypeConstants.VARCHAR, false, true), tpageTabtef.getGXPanel(), 198, 180, 430, 25, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Arial", 0, 12), true, "AV17MensagemVendedor");
        ((GXEdit) edtavMensagemvendedor.getGXComponent()).setAlignment(0);
        edtavMensagemvendedor.addFocusListener(this);
        edtavMensagemvendedor.getGXComponent().setHelpId("HLP_TransacoesTEFPendentes.htm");
-       edtavMensagemcliente = new GUIObjectString ((GXComponent) new GXEdit(100, "", UIFactory.getFont("Arial", 0, 12), 198, 264, 430, 25, tpageTabtef.getGXPanel(), false, 2, GXTypeConstants.VARCHAR, false, true), tpageTabtef.getGXPanel(), 198, 264, 430, 25, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Arial", 0, 12), true, "AV16MensagemCliente");
+       edtavMensagemcliente = new GUIObjectString ( new GXEdit(100, "", UIFactory.getFont("Arial", 0, 12), 198, 264, 430, 25, tpageTabtef.getGXPanel(), false, 2, GXTypeConstants.VARCHAR, false, true), tpageTabtef.getGXPanel(), 198, 264, 430, 25, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Arial", 0, 12), true, "AV16MensagemCliente");
        ((GXEdit) edtavMensagemcliente.getGXComponent()).setAlignment(0);
        edtavMensagemcliente.addFocusListener(this);
        edtavMensagemcliente.getGXComponent().setHelpId("HLP_TransacoesTEFPendentes.htm");
@@ -1027,14 +1027,14 @@ namespace GeneXus.Programs
        lblLabelcontrol8 = UIFactory.getLabel( tpageTabtef.getGXPanel(), "Informação ao Cliente", 0, Integer.MAX_VALUE, UIFactory.getColor(1), UIFactory.getFont("Tahoma", 1, 11), false, 0, 198, 239, 165, 18);
        imgImagecontrol3 = UIFactory.getGXImage( tpageTabtef.getGXPanel(), context.GetImagePath( "ced77078-fd9f-4704-9f4f-66f070974d3d", "", context.GetTheme( )), 198, 66, 59, 59);
        tpageTabtransacoes = new GXTabPage(tctrlTabcontrol, "Transações", 5, 29, 905, 373, UIFactory.getColor( 220, 220, 220), UIFactory.getColor( 0, 0, 0), 0, 0);
-       edtavParametrosdosistema = new GUIObjectString ((GXComponent) new GXEdit(256, "", UIFactory.getFont("Microsoft Sans Serif", 0, 11), 63, 10, 658, 26, tpageTabtransacoes.getGXPanel(), false, 2, GXTypeConstants.VARCHAR, false, true), tpageTabtransacoes.getGXPanel(), 63, 10, 658, 26, UIFactory.getColor(22), UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 11), true, "AV20ParametrosDoSistema.gxTpr_Retornotefdms");
+       edtavParametrosdosistema = new GUIObjectString ( new GXEdit(256, "", UIFactory.getFont("Microsoft Sans Serif", 0, 11), 63, 10, 658, 26, tpageTabtransacoes.getGXPanel(), false, 2, GXTypeConstants.VARCHAR, false, true), tpageTabtransacoes.getGXPanel(), 63, 10, 658, 26, UIFactory.getColor(22), UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 11), true, "AV20ParametrosDoSistema.gxTpr_Retornotefdms");
        ((GXEdit) edtavParametrosdosistema.getGXComponent()).setAlignment(0);
        edtavParametrosdosistema.addFocusListener(this);
        edtavParametrosdosistema.getGXComponent().setHelpId("HLP_TransacoesTEFPendentes.htm");
-       addSubfile(subGridpendencias = new GXSubfile(new TransacoesTEFPendentes_load12( this), new TransacoesTEFPendentes_flow12( this), false, new GXColumnDefinition[]{new GXColumnDefinition( new GUIObjectString ( (GXComponent) new GXEdit(50, "", UIFactory.getFont("Microsoft Sans Serif", 0, 11), 10, 10, 389, 17, tpageTabtransacoes.getGXPanel(), false, 0, GXTypeConstants.VARCHAR,  false, false), (GXPanel)null, 0, 0, 389, 21, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 11), true, "((SdtTransacoesPendentes_Item)AV28TransacoesPendentes.Item(AV44GXV1)).gxTpr_Cliente"), "Cliente", UIFactory.getColor(8), UIFactory.getColor(15), 389, UIFactory.getFont("Microsoft Sans Serif", 1, 11), true, true), new GXColumnDefinition( new GUIObjectDatetime ( (GXComponent) new GXEdit(10, "99/99/9999 99:99:99", UIFactory.getFont("Microsoft Sans Serif", 0, 11), 10, 10, 147, 17, tpageTabtransacoes.getGXPanel(), false, 0, GXTypeConstants.DATETIME,  false, false), (GXPanel)null, 0, 0, 147, 21, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 11), true, "((SdtTransacoesPendentes_Item)AV28TransacoesPendentes.Item(AV44GXV1)).gxTpr_Datahora"), "Data/Hora", UIFactory.getColor(8), UIFactory.getColor(15), 147, UIFactory.getFont("Microsoft Sans Serif", 1, 11), true, true), new GXColumnDefinition( new GUIObjectShort ( (GXComponent) new GXEdit(2, "Z9", UIFactory.getFont("Microsoft Sans Serif", 0, 11), 10, 10, 91, 17, tpageTabtransacoes.getGXPanel(), false, 0, GXTypeConstants.NUMERIC,  false, false), (GXPanel)null, 0, 0, 91, 21, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 11), true, "((SdtTransacoesPendentes_Item)AV28TransacoesPendentes.Item(AV44GXV1)).gxTpr_Parcelas"), "Parcelas", UIFactory.getColor(8), UIFactory.getColor(15), 91, UIFactory.getFont("Microsoft Sans Serif", 1, 11), true, true), new GXColumnDefinition( new GUIObjectDecimal2 ( (GXComponent) new GXEdit(12, "ZZZZZZZZ9.99", UIFactory.getFont("Microsoft Sans Serif", 0, 11), 10, 10, 110, 17, tpageTabtransacoes.getGXPanel(), false, 0, GXTypeConstants.NUMERIC,  false, false), (GXPanel)null, 0, 0, 110, 21, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 11), true, "((SdtTransacoesPendentes_Item)AV28TransacoesPendentes.Item(AV44GXV1)).gxTpr_Valor"), "Valor", UIFactory.getColor(8), UIFactory.getColor(15), 110, UIFactory.getFont("Microsoft Sans Serif", 1, 11), true, true), new GXColumnDefinition( new GUIObjectShort ( (GXComponent) new GXEdit(2, "Z9", UIFactory.getFont("Microsoft Sans Serif", 0, 11), 10, 10, 102, 17, tpageTabtransacoes.getGXPanel(), false, 0, GXTypeConstants.NUMERIC,  false, false), (GXPanel)null, 0, 0, 102, 21, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 11), true, "((SdtTransacoesPendentes_Item)AV28TransacoesPendentes.Item(AV44GXV1)).gxTpr_Nrocartoes"), "Nro Cartões", UIFactory.getColor(8), UIFactory.getColor(15), 102, UIFactory.getFont("Microsoft Sans Serif", 1, 11), true, true)}, 11, 23, tpageTabtransacoes.getGXPanel(), 15, 60, 888, 259, 21));
+       addSubfile(subGridpendencias = new GXSubfile(new TransacoesTEFPendentes_load12( this), new TransacoesTEFPendentes_flow12( this), false, new GXColumnDefinition[]{new GXColumnDefinition( new GUIObjectString ( new GXEdit(50, "", UIFactory.getFont("Microsoft Sans Serif", 0, 11), 10, 10, 389, 17, tpageTabtransacoes.getGXPanel(), false, 0, GXTypeConstants.VARCHAR,  false, false), null, 0, 0, 389, 21, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 11), true, "((SdtTransacoesPendentes_Item)AV28TransacoesPendentes.Item(AV44GXV1)).gxTpr_Cliente"), "Cliente", UIFactory.getColor(8), UIFactory.getColor(15), 389, UIFactory.getFont("Microsoft Sans Serif", 1, 11), true, true), new GXColumnDefinition( new GUIObjectDatetime ( new GXEdit(10, "99/99/9999 99:99:99", UIFactory.getFont("Microsoft Sans Serif", 0, 11), 10, 10, 147, 17, tpageTabtransacoes.getGXPanel(), false, 0, GXTypeConstants.DATETIME,  false, false), null, 0, 0, 147, 21, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 11), true, "((SdtTransacoesPendentes_Item)AV28TransacoesPendentes.Item(AV44GXV1)).gxTpr_Datahora"), "Data/Hora", UIFactory.getColor(8), UIFactory.getColor(15), 147, UIFactory.getFont("Microsoft Sans Serif", 1, 11), true, true), new GXColumnDefinition( new GUIObjectShort ( new GXEdit(2, "Z9", UIFactory.getFont("Microsoft Sans Serif", 0, 11), 10, 10, 91, 17, tpageTabtransacoes.getGXPanel(), false, 0, GXTypeConstants.NUMERIC,  false, false), null, 0, 0, 91, 21, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 11), true, "((SdtTransacoesPendentes_Item)AV28TransacoesPendentes.Item(AV44GXV1)).gxTpr_Parcelas"), "Parcelas", UIFactory.getColor(8), UIFactory.getColor(15), 91, UIFactory.getFont("Microsoft Sans Serif", 1, 11), true, true), new GXColumnDefinition( new GUIObjectDecimal2 ( new GXEdit(12, "ZZZZZZZZ9.99", UIFactory.getFont("Microsoft Sans Serif", 0, 11), 10, 10, 110, 17, tpageTabtransacoes.getGXPanel(), false, 0, GXTypeConstants.NUMERIC,  false, false), null, 0, 0, 110, 21, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 11), true, "((SdtTransacoesPendentes_Item)AV28TransacoesPendentes.Item(AV44GXV1)).gxTpr_Valor"), "Valor", UIFactory.getColor(8), UIFactory.getColor(15), 110, UIFactory.getFont("Microsoft Sans Serif", 1, 11), true, true), new GXColumnDefinition( new GUIObjectShort ( new GXEdit(2, "Z9", UIFactory.getFont("Microsoft Sans Serif", 0, 11), 10, 10, 102, 17, tpageTabtransacoes.getGXPanel(), false, 0, GXTypeConstants.NUMERIC,  false, false), null, 0, 0, 102, 21, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Microsoft Sans Serif", 0, 11), true, "((SdtTransacoesPendentes_Item)AV28TransacoesPendentes.Item(AV44GXV1)).gxTpr_Nrocartoes"), "Nro Cartões", UIFactory.getColor(8), UIFactory.getColor(15), 102, UIFactory.getFont("Microsoft Sans Serif", 1, 11), true, true)}, 11, 23, tpageTabtransacoes.getGXPanel(), 15, 60, 888, 259, 21));
        subGridpendencias.addActionListener(this);
        subGridpendencias.addFocusListener(this);
-       ((GXSubfileBase)subGridpendencias).setSortOnClick(true);
+       subGridpendencias.setSortOnClick(true);
        subGridpendencias.addItemListener(this);
        bttButtoncontrol3 = UIFactory.getGXButton( tpageTabtransacoes.getGXPanel(), "Atualizar", 739, 9, 76, 28, UIFactory.getFont("Microsoft Sans Serif", 0, 11));
        bttButtoncontrol3.setTooltip("Atualizar");
@@ -1054,7 +1054,7 @@ namespace GeneXus.Programs
 
     public override void setFocusFirst( )
     {
-       this.setFocus((IFocusableControl)subGridpendencias, true);
+       this.setFocus(subGridpendencias, true);
     }
 
     public override void reloadDynamicLists( int id )
@@ -1068,7 +1068,7 @@ namespace GeneXus.Programs
 
     protected void subfileToVariables12( )
     {
-       AV28TransacoesPendentes.CurrentItem = (IGxXMLSerializable)(((subtransacoestefpendentes12)(GXSubfileElement)subGridpendencias.getCurrentElement())).getVcolItem();
+       AV28TransacoesPendentes.CurrentItem = (((subtransacoestefpendentes12)(GXSubfileElement)subGridpendencias.getCurrentElement())).getVcolItem();
     }
 
     public override void VariablesToControls( )

@@ -58,7 +58,7 @@ namespace GeneXus.Programs {
          string aP0_ArqXMLChamadaTEF = "" ;
          if ( 0 < args.Length )
          {
-            aP0_ArqXMLChamadaTEF = (string) args[0];
+            aP0_ArqXMLChamadaTEF = args[0];
          }
          else
          {
@@ -85,7 +85,7 @@ namespace GeneXus.Programs {
       /// This constructor and the next reuse the caller's context. IsMain = false, so cleanup
       /// leaves the caller's connections open.
       /// </summary>
-      public ulinxdmstef( IGxContext context ) : base(-1, (ModelContext)null)
+      public ulinxdmstef( IGxContext context ) : base(-1, null)
       {
          this.context = context;
          IsMain = false;
@@ -311,7 +311,7 @@ namespace GeneXus.Programs {
          AV27TextoLog = "[" + AV52Pgmname + "]: ================================";
          args = new Object[] {AV27TextoLog} ;
          ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, base.context}, "execute", args);
-         lblTxbrodape.setCaption( "Copyright © " + StringUtil.Trim( StringUtil.Str( (decimal)(DateTimeUtil.Year( Gx_date)), 10, 0)) + " - Todos os direitos reservados.") ;
+         lblTxbrodape.setCaption( "Copyright © " + StringUtil.Trim( StringUtil.Str( DateTimeUtil.Year( Gx_date), 10, 0)) + " - Todos os direitos reservados.") ;
          GXt_boolean1 = AV22PodeExecutarAplicacao;
          args = new Object[] {GXt_boolean1} ;
          ClassLoader.Execute("util","GeneXus.Programs.verificarseaplicacaopodeserexecutada", new Object[] {context ,remoteHandle, base.context}, "execute", args);
@@ -336,7 +336,7 @@ namespace GeneXus.Programs {
          }
          // The comparison is case-insensitive. This value runs pending handling only and then
          // closes. Being non-empty, it does not select tools mode.
-         AV41SomenteTratarPendencias = (bool)(((StringUtil.StrCmp(StringUtil.Upper( AV8ArqXMLChamadaTEF), "TRATARPENDENCIA")==0)));
+         AV41SomenteTratarPendencias = ((StringUtil.StrCmp(StringUtil.Upper( AV8ArqXMLChamadaTEF), "TRATARPENDENCIA")==0));
          // A blank or whitespace-only path selects tools mode: the Ferramentas tab opens and no
          // request is read.
          AV10ChamadaFerramentas = String.IsNullOrEmpty(StringUtil.RTrim( AV8ArqXMLChamadaTEF));
@@ -565,8 +565,8 @@ namespace GeneXus.Programs {
          AV29TipoDeErro = "OK";
          // dfwclose comes first, so dfwopen does not start while a file is still open in the
          // context's FileIOInstance.
-         AV23Retorno = (short)(context.FileIOInstance.dfwclose());
-         AV23Retorno = (short)(context.FileIOInstance.dfwopen(AV8ArqXMLChamadaTEF, ",", "", 0, ""));
+         AV23Retorno = context.FileIOInstance.dfwclose();
+         AV23Retorno = context.FileIOInstance.dfwopen(AV8ArqXMLChamadaTEF, ",", "", 0, "");
          if ( AV23Retorno != 0 )
          {
             AV29TipoDeErro = "ERRO";
@@ -586,21 +586,21 @@ namespace GeneXus.Programs {
          {
             // Each dfwptxt writes one XML line and dfwnext ends it. Each return value is
             // overwritten, so the value tested after writing is the one from dfwclose.
-            AV23Retorno = (short)(context.FileIOInstance.dfwptxt("<SolicitacaoTEF>", 0));
-            AV23Retorno = (short)(context.FileIOInstance.dfwnext());
-            AV23Retorno = (short)(context.FileIOInstance.dfwptxt("\t<TipoTransacao>ADM</TipoTransacao>", 0));
-            AV23Retorno = (short)(context.FileIOInstance.dfwnext());
-            AV23Retorno = (short)(context.FileIOInstance.dfwptxt("\t<ValorTotal>0.00</ValorTotal>", 0));
-            AV23Retorno = (short)(context.FileIOInstance.dfwnext());
-            AV23Retorno = (short)(context.FileIOInstance.dfwptxt("\t<IntegracaoSAP>0</IntegracaoSAP>", 0));
-            AV23Retorno = (short)(context.FileIOInstance.dfwnext());
-            AV23Retorno = (short)(context.FileIOInstance.dfwptxt("\t<VersaoDMS>" + "v02.00.01" + "</VersaoDMS>", 0));
-            AV23Retorno = (short)(context.FileIOInstance.dfwnext());
-            AV23Retorno = (short)(context.FileIOInstance.dfwptxt("\t<NomeDMS>" + "BeltaroDMSTEF" + "</NomeDMS>", 0));
-            AV23Retorno = (short)(context.FileIOInstance.dfwnext());
-            AV23Retorno = (short)(context.FileIOInstance.dfwptxt("</SolicitacaoTEF>", 0));
-            AV23Retorno = (short)(context.FileIOInstance.dfwnext());
-            AV23Retorno = (short)(context.FileIOInstance.dfwclose());
+            AV23Retorno = context.FileIOInstance.dfwptxt("<SolicitacaoTEF>", 0);
+            AV23Retorno = context.FileIOInstance.dfwnext();
+            AV23Retorno = context.FileIOInstance.dfwptxt("\t<TipoTransacao>ADM</TipoTransacao>", 0);
+            AV23Retorno = context.FileIOInstance.dfwnext();
+            AV23Retorno = context.FileIOInstance.dfwptxt("\t<ValorTotal>0.00</ValorTotal>", 0);
+            AV23Retorno = context.FileIOInstance.dfwnext();
+            AV23Retorno = context.FileIOInstance.dfwptxt("\t<IntegracaoSAP>0</IntegracaoSAP>", 0);
+            AV23Retorno = context.FileIOInstance.dfwnext();
+            AV23Retorno = context.FileIOInstance.dfwptxt("\t<VersaoDMS>" + "v02.00.01" + "</VersaoDMS>", 0);
+            AV23Retorno = context.FileIOInstance.dfwnext();
+            AV23Retorno = context.FileIOInstance.dfwptxt("\t<NomeDMS>" + "BeltaroDMSTEF" + "</NomeDMS>", 0);
+            AV23Retorno = context.FileIOInstance.dfwnext();
+            AV23Retorno = context.FileIOInstance.dfwptxt("</SolicitacaoTEF>", 0);
+            AV23Retorno = context.FileIOInstance.dfwnext();
+            AV23Retorno = context.FileIOInstance.dfwclose();
             AV27TextoLog = "[" + AV52Pgmname + "]: " + "Criado arquivo de solicitação: " + AV8ArqXMLChamadaTEF;
             args = new Object[] {AV27TextoLog} ;
             ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, base.context}, "execute", args);
@@ -730,7 +730,7 @@ namespace GeneXus.Programs {
       {
          if ( StringUtil.StrCmp(AV24SolicitacaoTEF.gxTpr_Tipotransacao, "ATV") == 0 )
          {
-            AV23Retorno = (short)(GXUtil.Sleep( 1));
+            AV23Retorno = GXUtil.Sleep( 1);
          }
          else if ( StringUtil.StrCmp(AV24SolicitacaoTEF.gxTpr_Tipotransacao, "ADM") == 0 )
          {
@@ -797,7 +797,7 @@ namespace GeneXus.Programs {
       protected void S152( )
       {
          ((SdtInfoPagamento_InfoPagamentoItem)AV17InfoPagamento.Item(AV45Ind)).gxTpr_Integracaocomsap = AV24SolicitacaoTEF.gxTpr_Integracaosap;
-         AV46InfoPagamentoItem = (SdtInfoPagamento_InfoPagamentoItem)((SdtInfoPagamento_InfoPagamentoItem)(AV17InfoPagamento.Item(AV45Ind)));
+         AV46InfoPagamentoItem = (SdtInfoPagamento_InfoPagamentoItem)(AV17InfoPagamento.Item(AV45Ind));
          args = new Object[] {AV21ParametrosDoSistema,AV46InfoPagamentoItem,AV7ArquivoTxt,AV20Messages} ;
          ClassLoader.Execute("tef","GeneXus.Programs.iniciarsolicitacaoadmtef", new Object[] {context ,remoteHandle, base.context}, "execute", args);
          if ( ( args != null ) && ( args.Length == 4 ) )
@@ -821,7 +821,7 @@ namespace GeneXus.Programs {
                GXutil.msg( me(), AV37Message.gxTpr_Description);
                if (true) break;
             }
-            AV54GXV1 = (int)(AV54GXV1+1);
+            AV54GXV1 = AV54GXV1+1;
          }
          if ( StringUtil.StrCmp(AV29TipoDeErro, "ERRO") != 0 )
          {
@@ -884,7 +884,7 @@ namespace GeneXus.Programs {
                ClassLoader.Execute("workpanel","GeneXus.Programs.mensagemusuario", new Object[] {context ,remoteHandle, base.context}, "execute", args);
             }
             // The pause leaves the final texts on screen before S172 clears them.
-            AV23Retorno = (short)(GXUtil.Sleep( 2));
+            AV23Retorno = GXUtil.Sleep( 2);
             S172 ();
             if (returnInSub) return;
          }
@@ -901,7 +901,7 @@ namespace GeneXus.Programs {
          // A request with zero cards skips the card loop. With AV44ErroStatusTransacao false, the
          // existing items then go through processing.
          AV48QuantidadeCartoes = (short)(AV24SolicitacaoTEF.gxTpr_Cartoes.Count);
-         AV47MultiplosCartoes = (bool)(((AV48QuantidadeCartoes>1)));
+         AV47MultiplosCartoes = ((AV48QuantidadeCartoes>1));
          AV27TextoLog = "[" + AV52Pgmname + "]: " + "MultiplosCartoes= " + StringUtil.BoolToStr( AV47MultiplosCartoes);
          args = new Object[] {AV27TextoLog} ;
          ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, base.context}, "execute", args);
@@ -914,7 +914,7 @@ namespace GeneXus.Programs {
             // comma separator or "150050" with an empty one. Numeropagamento is always 1, and the
             // item's type is overwritten by the card's own type.
             AV43Cartao = ((SdtDadosCartao)AV24SolicitacaoTEF.gxTpr_Cartoes.Item(AV55GXV2));
-            AV27TextoLog = "[" + AV52Pgmname + "]: " + "Cartão_" + StringUtil.Trim( StringUtil.Str( (decimal)(AV45Ind), 4, 0)) + ":  " + AV43Cartao.ToJSonString(false);
+            AV27TextoLog = "[" + AV52Pgmname + "]: " + "Cartão_" + StringUtil.Trim( StringUtil.Str( AV45Ind, 4, 0)) + ":  " + AV43Cartao.ToJSonString(false);
             args = new Object[] {AV27TextoLog} ;
             ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, base.context}, "execute", args);
             ((SdtInfoPagamento_InfoPagamentoItem)AV17InfoPagamento.Item(AV45Ind)).gxTpr_Integracaocomsap = AV24SolicitacaoTEF.gxTpr_Integracaosap;
@@ -929,11 +929,11 @@ namespace GeneXus.Programs {
             ((SdtInfoPagamento_InfoPagamentoItem)AV17InfoPagamento.Item(AV45Ind)).gxTpr_Dtef_informacoesadic.gxTpr_Datadebito = AV43Cartao.gxTpr_Datadebito;
             // AV46InfoPagamentoItem is the item handed to gerararquivosolicitacaotef. The operator
             // and client texts below are read from the collection item at AV45Ind.
-            AV46InfoPagamentoItem = (SdtInfoPagamento_InfoPagamentoItem)((SdtInfoPagamento_InfoPagamentoItem)(AV17InfoPagamento.Item(AV45Ind)));
+            AV46InfoPagamentoItem = (SdtInfoPagamento_InfoPagamentoItem)(AV17InfoPagamento.Item(AV45Ind));
             AV49ContinuaRecebimento = true;
             while ( AV49ContinuaRecebimento )
             {
-               AV27TextoLog = "[" + AV52Pgmname + "]: " + "Solicitando Recebimento do Cartão TEF: " + StringUtil.Trim( StringUtil.Str( (decimal)(AV45Ind), 4, 0));
+               AV27TextoLog = "[" + AV52Pgmname + "]: " + "Solicitando Recebimento do Cartão TEF: " + StringUtil.Trim( StringUtil.Str( AV45Ind, 4, 0));
                args = new Object[] {AV27TextoLog} ;
                ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, base.context}, "execute", args);
                AV27TextoLog = "[" + AV52Pgmname + "]:" + "&InfoPagamentoItem: " + AV46InfoPagamentoItem.ToJSonString(false);
@@ -1011,7 +1011,7 @@ namespace GeneXus.Programs {
                AV46InfoPagamentoItem = new SdtInfoPagamento_InfoPagamentoItem(context);
                AV17InfoPagamento.Add(AV46InfoPagamentoItem, 0);
             }
-            AV55GXV2 = (int)(AV55GXV2+1);
+            AV55GXV2 = AV55GXV2+1;
          }
          AV27TextoLog = "[" + AV52Pgmname + "]: " + "Processando e confirmando as solicitações dos cartões TEF recebidos.";
          args = new Object[] {AV27TextoLog} ;
@@ -1062,7 +1062,7 @@ namespace GeneXus.Programs {
                   AV42MensagemAdicUsuario = (String)(args[6]) ;
                }
                edtavMensagemvendedor.setValue( AV19MensagemVendedor);
-               AV56GXV3 = (int)(AV56GXV3+1);
+               AV56GXV3 = AV56GXV3+1;
             }
             if ( (String.IsNullOrEmpty(StringUtil.RTrim( StringUtil.Trim( AV19MensagemVendedor)))) )
             {
@@ -1101,7 +1101,7 @@ namespace GeneXus.Programs {
                      AV46InfoPagamentoItem = (SdtInfoPagamento_InfoPagamentoItem)(args[2]) ;
                      AV29TipoDeErro = (String)(args[3]) ;
                   }
-                  AV57GXV4 = (int)(AV57GXV4+1);
+                  AV57GXV4 = AV57GXV4+1;
                }
             }
             if ( (String.IsNullOrEmpty(StringUtil.RTrim( StringUtil.Trim( AV19MensagemVendedor)))) )
@@ -1119,7 +1119,7 @@ namespace GeneXus.Programs {
                args = new Object[] {AV42MensagemAdicUsuario} ;
                ClassLoader.Execute("workpanel","GeneXus.Programs.mensagemusuario", new Object[] {context ,remoteHandle, base.context}, "execute", args);
             }
-            AV23Retorno = (short)(GXUtil.Sleep( 2));
+            AV23Retorno = GXUtil.Sleep( 2);
          }
          // Messages are cleared on both the undo path and the success path.
          S172 ();
@@ -1227,7 +1227,7 @@ namespace GeneXus.Programs {
                args = new Object[] {AV27TextoLog} ;
                ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, base.context}, "execute", args);
             }
-            AV58GXV5 = (int)(AV58GXV5+1);
+            AV58GXV5 = AV58GXV5+1;
          }
          AV27TextoLog = "[" + AV52Pgmname + "]: " + "ProcessarDesfazimentoCartaoTEF - Fim";
          args = new Object[] {AV27TextoLog} ;
@@ -1251,7 +1251,7 @@ namespace GeneXus.Programs {
             {
                AV27TextoLog = AV27TextoLog + "Numero do NSU: " + AV46InfoPagamentoItem.gxTpr_Numeronsu + " - " + " Valor : R$ " + AV46InfoPagamentoItem.gxTpr_Valorformapagamento + StringUtil.Chr( 13);
             }
-            AV59GXV6 = (int)(AV59GXV6+1);
+            AV59GXV6 = AV59GXV6+1;
          }
          GXutil.msg( me(), AV27TextoLog);
       }
@@ -1309,13 +1309,13 @@ namespace GeneXus.Programs {
          tctrlTabcontrol = new GXTabControl(this, GXPanel1, 12, 3, 623, 281, UIFactory.getColor(255, 255, 255), UIFactory.getColor(0, 0, 0), 0, 0, 0, true);
          tpageTabtef = new GXTabPage(tctrlTabcontrol, "TEF", 5, 29, 618, 252, UIFactory.getColor(220, 220, 220), UIFactory.getColor(0, 0, 0), 0, 0);
          edtavMensagemvendedor = new GUIObjectString(new GXEdit(100, "", UIFactory.getFont("Arial", 0, 12), 21, 125, 585, 30, tpageTabtef.getGXPanel(), false, 2, GXTypeConstants.VARCHAR, false, true), tpageTabtef.getGXPanel(), 21, 125, 585, 30, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Arial", 0, 12), true, "AV19MensagemVendedor");
-         ((GXEdit) ((GUIObject)edtavMensagemvendedor).getGXComponent()).setAlignment(0);
-         ((GUIObject)edtavMensagemvendedor).addFocusListener(this);
-         ((GUIObject)edtavMensagemvendedor).getGXComponent().setHelpId("HLP_BeltaroDMSTEF.htm");
+         ((GXEdit) edtavMensagemvendedor.getGXComponent()).setAlignment(0);
+         edtavMensagemvendedor.addFocusListener(this);
+         edtavMensagemvendedor.getGXComponent().setHelpId("HLP_BeltaroDMSTEF.htm");
          edtavMensagemcliente = new GUIObjectString(new GXEdit(100, "", UIFactory.getFont("Arial", 0, 12), 21, 193, 585, 30, tpageTabtef.getGXPanel(), false, 2, GXTypeConstants.VARCHAR, false, true), tpageTabtef.getGXPanel(), 21, 193, 585, 30, UIFactory.getColor(5), UIFactory.getColor(8), UIFactory.getFont("Arial", 0, 12), true, "AV18MensagemCliente");
-         ((GXEdit) ((GUIObject)edtavMensagemcliente).getGXComponent()).setAlignment(0);
-         ((GUIObject)edtavMensagemcliente).addFocusListener(this);
-         ((GUIObject)edtavMensagemcliente).getGXComponent().setHelpId("HLP_BeltaroDMSTEF.htm");
+         ((GXEdit) edtavMensagemcliente.getGXComponent()).setAlignment(0);
+         edtavMensagemcliente.addFocusListener(this);
+         edtavMensagemcliente.getGXComponent().setHelpId("HLP_BeltaroDMSTEF.htm");
          lblLabelcontrol4 = UIFactory.getLabel(tpageTabtef.getGXPanel(), "Informação ao Vendedor", 0, Integer.MAX_VALUE, UIFactory.getColor(1), UIFactory.getFont("Tahoma", 1, 8), false, 0, 21, 105, 140, 13);
          lblLabelcontrol5 = UIFactory.getLabel(tpageTabtef.getGXPanel(), "Informação ao Cliente", 0, Integer.MAX_VALUE, UIFactory.getColor(1), UIFactory.getFont("Tahoma", 1, 8), false, 0, 21, 172, 125, 13);
          imgImagecontrol2 = UIFactory.getGXImage(tpageTabtef.getGXPanel(), context.GetImagePath( "ced77078-fd9f-4704-9f4f-66f070974d3d", "", context.GetTheme()), 21, 21, 59, 59);
