@@ -179,7 +179,7 @@ namespace DTEF_DLL
                                                                            ref string pNumeroControle);
 
         /// <summary>
-        /// Ten positional arguments with the control number third. Every value is text, so numeric
+        /// Nine positional arguments with the control number third. Every value is text, so numeric
         /// fields such as installment count and amounts must already be formatted as the driver
         /// expects; nothing here converts them. Argument order is binding, and swapping two string
         /// arguments compiles without error.

@@ -262,7 +262,7 @@ namespace GeneXus.Programs {
 
       protected void S131( )
       {
-         /* 'INICIALIZAPORTABEMATECH' Routine */
+         /* 'INICIALIZAPORTAIMPRESSORABEMATECH' Routine */
          AV10TextoLog = "[" + AV20Pgmname + "]: Inicializando porta = " + StringUtil.Trim( AV9Impressora.gxTpr_Porta) ;
          args = new Object[] {AV10TextoLog} ;
          ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle ,jContext}, "execute", args);

@@ -148,7 +148,7 @@ namespace GeneXus.Programs
 			{
 				S111 ();
 				// returnInSub is set only inside S111, when the client is not installed. That
-				// skips S301 and the closing log lines at 232-240.
+				// skips S301 and the closing log lines.
 				if (returnInSub) { cleanup(); return; }
 				S301 ();
 				if (returnInSub) { cleanup(); return; }
@@ -550,7 +550,7 @@ namespace GeneXus.Programs
 			else
 			{
 				AV8TextoLog = "Arquivo C:\\Windows\\DPOS.INI não encontrado ou com restrição de acesso!" + "";
-				// Called with false before the message box here, as at 113 and 1370.
+				// Called with false before the message box here, as in executePrivate and S121.
 				new GeneXus.Programs.travardestravarteclado(context ).execute(  false) ;
 				com.genexus.GXutil.msg( this, StringUtil.Trim( AV8TextoLog));
 			}
@@ -1043,7 +1043,7 @@ namespace GeneXus.Programs
 				if ( ( AV11Metodo != 35 ) || ( NumberUtil.Val( AV46InfoPagamentoItem.gxTpr_Numeronsu, ".") == Convert.ToDecimal( 0 )) )
 				{
 					// The buffer is primed with LOGESTENDIDO padded to 260. The same client call
-					// at 483, with a blank buffer, returns the standard record instead.
+					// above, with a blank buffer, returns the standard record instead.
 					AV22LogTransacao = StringUtil.PadR( "LOGESTENDIDO", 260, " ");
 					AV12DTEF.obtemlogultimatransacao(ref  AV22LogTransacao);
 					AV22LogTransacao = StringUtil.StringReplace( AV22LogTransacao, StringUtil.Chr( 13), "");
@@ -1122,7 +1122,7 @@ namespace GeneXus.Programs
 					{
 						AV46InfoPagamentoItem.gxTpr_Identificacao = AV46InfoPagamentoItem.gxTpr_Dtef_informacoesadic.gxTpr_Numerodocumento;
 					}
-					// Defaults to 1 so that the division at 1020 never runs with a zero count.
+					// Defaults to 1 so that the division below never runs with a zero count.
 					if ( AV46InfoPagamentoItem.gxTpr_Quantidadeparcelas == 0 )
 					{
 						AV46InfoPagamentoItem.gxTpr_Quantidadeparcelas = 1;

@@ -1,4 +1,4 @@
-// Stand-in for the SiTef-style TEF manager (request/response file exchange), written from the 009 procedures that talk to it.
+// Stand-in for the SiTef-style TEF manager (request/response file exchange), written from the tef procedures that talk to it.
 // "TefManager [request folder [response folder]]" (defaults C:\CLIENT\REQ\ and C:\CLIENT\RESP, Windows paths resolved
 // as the program resolves them) takes each IntPos.001 from the request folder, deletes it, answers IntPos.Sts
 // ("000-000" type and "001-000" identification, as validararquivostatustef checks them) and, for a transaction

@@ -365,7 +365,7 @@ namespace GeneXus.Programs
 		}
 
 		/// <summary>
-		/// Inspects a leftover IntPos.001 in the response directory. It reads the second record, up
+		/// Inspects a leftover IntPos.001 in the response directory. It reads the first record, up
 		/// to 100 characters. Positions are 1-based. If that record starts with "001", nothing
 		/// changes. If it has "CNC" at positions 11–13 instead, the state becomes "OK" and the next
 		/// record supplies the identification. Otherwise the state is "RETENTAR".

@@ -228,8 +228,9 @@ namespace GeneXus.Programs {
 				// entry.
 				if ( AV15GerenciadorAtivo )
 				{
-					// If validation of a leftover IntPos.001 reports non-confirmation, the
-					// response and backup files are removed and the procedure stops here.
+					// If a leftover IntPos.001 passes validation (the flag lands in
+					// NaoConfirmacaoTEF), the response and backup files are removed and the
+					// procedure stops here.
 					AV33GXV1 = AV14DiretorioResposta.GetFiles("IntPos.001");
 					AV34GXV2 = 1;
 					while ( AV34GXV2 <= AV33GXV1.ItemCount )

@@ -97,9 +97,9 @@ namespace GeneXus.Programs {
       }
 
       /// <summary>
-      /// The work runs on a thread-pool thread using a separate instance. The outputs are copied
-      /// from this instance rather than the queued one, so they do not carry the queued run's
-      /// result.
+      /// The work runs on a thread-pool thread using a separate instance. The settings handed back
+      /// are the queued one's; TEFConfirmado is copied from this instance, so it does not carry
+      /// the queued run's result.
       /// </summary>
       public void executeSubmit( ref SdtParametrosDoSistema aP0_ParametrosDoSistema ,
                                  SdtInfoPagamento_InfoPagamentoItem aP1_InfoPagamentoItem ,

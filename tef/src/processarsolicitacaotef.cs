@@ -254,7 +254,7 @@ namespace GeneXus.Programs
 					args = new Object[] {AV19TextoLog} ;
 					ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context ,remoteHandle, jContext}, "execute", args);
 					// When this marker file exists, the confirmation waits behind a test message
-					// and a 60 sleep. It still goes ahead afterwards.
+					// and a 60-second sleep. It still goes ahead afterwards.
 					AV22ArqTesteHomologacao.Source = "C:\\BeltaroDMSTEF\\abortarconfirmacao.txt";
 					if ( AV22ArqTesteHomologacao.Exists() )
 					{

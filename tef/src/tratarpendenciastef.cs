@@ -99,8 +99,9 @@ namespace GeneXus.Programs {
          objtratarpendenciastef.AV25TipoDeErro = "" ;
          objtratarpendenciastef.context.SetSubmitInitialConfig(context);
          objtratarpendenciastef.initialize();
-         // The work runs on a pool thread in a fresh instance. The out values below are copied
-         // from this instance, so they never carry the background result.
+         // The work runs on a pool thread in a fresh instance. The settings handed back are the
+         // queued one's; the out values are copied from this instance, so they never carry the
+         // background result.
          System.Threading.ThreadPool.QueueUserWorkItem( new System.Threading.WaitCallback(executePrivateCatch), objtratarpendenciastef);
          aP0_ParametrosDoSistema=objtratarpendenciastef.AV20ParametrosDoSistema;
          aP1_MensagemVendedor=this.AV18MensagemVendedor;

@@ -19,7 +19,7 @@ namespace GeneXus.Programs
 	}
 
 	/// <summary>
-	/// Joins Path1 and Path2 with exactly one backslash between them. "C:\dados" + "\arq.txt" gives
+	/// Joins Path1 and Path2 with a backslash between them. "C:\dados" + "\arq.txt" gives
 	/// "C:\dados\arq.txt".
 	/// </summary>
 	public class concatenapath : GXWinProcedure

@@ -23,8 +23,8 @@ namespace GeneXus.Programs {
    }
 
    /// <summary>
-   /// Procedure that passes a card-payment request XML string to ulinxdmstef, loaded by name at run
-   /// time. It returns whatever that handler leaves in the argument.
+   /// Procedure that passes the path of a card-payment request XML file to ulinxdmstef, loaded by
+   /// name at run time. It returns whatever that handler leaves in the argument.
    /// </summary>
    public class linxdmstef : GXWinProcedure
    {

@@ -352,7 +352,7 @@ namespace GeneXus.Programs {
       }
 
       /// <summary>
-      /// Cancel closes without saving. A test print made earlier has already written settings.
+      /// Cancel closes without saving.
       /// </summary>
       protected void E14V0A2( )
       {
@@ -616,7 +616,7 @@ namespace GeneXus.Programs {
          // Test print saves the on-screen values and initialises the printer without the manager
          // and directory checks that Confirm makes, so a blank or space-containing directory is
          // written here too. The Windows printer name is not assigned in this block. For brand 2
-         // it is set only at 589, after the save and the initialisation.
+         // it is set only in the brand 2 branch below, after the save and the initialisation.
          AV13ParametrosSistema.gxTpr_Gerenciadorpadrao = StringUtil.Trim( AV9GerenciadorPadrao);
          AV13ParametrosSistema.gxTpr_Cielopremia = AV5CieloPremia;
          AV13ParametrosSistema.gxTpr_Retornotefdms = StringUtil.RTrim( context.localUtil.Format( AV6DirRetornoTef, ""));

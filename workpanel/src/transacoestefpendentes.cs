@@ -655,7 +655,7 @@ namespace GeneXus.Programs
                 S152 ();
                 if (returnInSub) return;
                 // S152 sets the flag to false unless the operator confirms. When it stays false,
-                // the retry loop ends and the outer loop stops at line 645, leaving the error flag
+                // the retry loop ends and the outer loop stops just below, leaving the error flag
                 // set so the undo in S162 runs.
                 if ( ! AV40ContinuaRecebimento )
                 {
