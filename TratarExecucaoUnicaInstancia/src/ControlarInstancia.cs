@@ -20,7 +20,7 @@ namespace TratarExecucaoUnicaInstancia
                 // A process that exited after the list was taken is no other instance.
                 try { nomeProcesso = s.ProcessName; }
                 catch (System.InvalidOperationException) { continue; }
-                if (nomeProcesso == processoAtual.ProcessName)
+                if (nomeProcesso == nomeprocessoAtual)
                 {
                     instanciaAberta += 1;
                     // One match is this process itself; a second means another copy is running.

@@ -63,7 +63,7 @@ namespace GeneXus.Programs {
          this.AV9Impressora = aP0_Impressora;
          this.AV16ValidarVersaoDLLImpressora = aP1_ValidarVersaoDLLImpressora;
          initialize();
-         privateExecute();
+         executePrivate();
       }
 
       /// <summary>
@@ -87,7 +87,7 @@ namespace GeneXus.Programs {
       {
          try
          {
-            ((inicializarimpressora)stateInfo).privateExecute();
+            ((inicializarimpressora)stateInfo).executePrivate();
          }
          catch ( Exception e )
          {
@@ -97,7 +97,7 @@ namespace GeneXus.Programs {
          }
       }
 
-      void privateExecute( )
+      void executePrivate( )
       {
          AV10TextoLog = "[" + AV20Pgmname + "]: Inicio" ;
          args = new Object[] {AV10TextoLog} ;

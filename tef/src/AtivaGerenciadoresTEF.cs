@@ -56,38 +56,38 @@ namespace GeneXus.Programs {
 		/// manager.
 		/// </summary>
 		public void execute( SdtParametrosDoSistema aP0_ParametrosSistema ,
-			out string aP1_MessageVendedor )
+			out string aP1_MensagemVendedor )
 		{
 			this.AV10ParametrosSistema = aP0_ParametrosSistema;
-			this.AV9MessageVendedor = "" ;
+			this.AV9MensagemVendedor = "" ;
 			initialize();
 			executePrivate();
-			aP1_MessageVendedor=this.AV9MessageVendedor;
+			aP1_MensagemVendedor=this.AV9MensagemVendedor;
 		}
 
 		public string executeUdp( SdtParametrosDoSistema aP0_ParametrosSistema )
 		{
 			this.AV10ParametrosSistema = aP0_ParametrosSistema;
-			this.AV9MessageVendedor = "" ;
+			this.AV9MensagemVendedor = "" ;
 			initialize();
 			executePrivate();
-			aP1_MessageVendedor=this.AV9MessageVendedor;
-			return AV9MessageVendedor ;
+			aP1_MensagemVendedor=this.AV9MensagemVendedor;
+			return AV9MensagemVendedor ;
 		}
 
 		public void executeSubmit( SdtParametrosDoSistema aP0_ParametrosSistema ,
-			out string aP1_MessageVendedor )
+			out string aP1_MensagemVendedor )
 		{
 			ativagerenciadorestef objativagerenciadorestef;
 			objativagerenciadorestef = new ativagerenciadorestef();
 			objativagerenciadorestef.AV10ParametrosSistema = aP0_ParametrosSistema;
-			objativagerenciadorestef.AV9MessageVendedor = "" ;
+			objativagerenciadorestef.AV9MensagemVendedor = "" ;
 			objativagerenciadorestef.context.SetSubmitInitialConfig(context);
 			objativagerenciadorestef.initialize();
 			// Returns at once. The new instance does its work on a pool thread, and its exceptions
 			// go to the event log.
 			System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback( executePrivateCatch ),objativagerenciadorestef);
-			aP1_MessageVendedor=this.AV9MessageVendedor;
+			aP1_MensagemVendedor=this.AV9MensagemVendedor;
 		}
 
 		private void executePrivateCatch( object stateInfo )
@@ -135,7 +135,7 @@ namespace GeneXus.Programs {
 				}
 				if ( AV8GerenciadorAtivo )
 				{
-					AV9MessageVendedor = "Gerenciador Padrão " + StringUtil.Trim( AV10ParametrosSistema.gxTpr_Gerenciadorpadrao) + " ativo.";
+					AV9MensagemVendedor = "Gerenciador Padrão " + StringUtil.Trim( AV10ParametrosSistema.gxTpr_Gerenciadorpadrao) + " ativo.";
 					AV11TextoLog = "[" + AV19Pgmname + "]: Gerenciador selecionado = " + StringUtil.Trim( AV10ParametrosSistema.gxTpr_Gerenciadorpadrao);
 					args = new Object[] {AV11TextoLog} ;
 					ClassLoader.Execute("util", "GeneXus.Programs.gerarlog", new Object[] {context, remoteHandle, jContext}, "execute", args);
@@ -183,12 +183,12 @@ namespace GeneXus.Programs {
 			context.Gx_err = 0;
 		}
 
-		private string AV9MessageVendedor ;
+		private string AV9MensagemVendedor ;
 		private string AV19Pgmname ;
 		private bool AV8GerenciadorAtivo ;
 		private string AV11TextoLog ;
 		private Object[] args ;
-		private string aP1_MessageVendedor ;
+		private string aP1_MensagemVendedor ;
 		private SdtInfoPagamento_InfoPagamentoItem AV16InfoPagamentoItem ;
 		private SdtParametrosDoSistema AV10ParametrosSistema ;
 	}

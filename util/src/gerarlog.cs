@@ -110,17 +110,17 @@ namespace GeneXus.Programs
 				File.Create(AV12NomeDoArquivo).Close();
 				newfile = true;
 			}
-			TextWriter fileexists = File.AppendText(AV12NomeDoArquivo);
+			TextWriter tw = File.AppendText(AV12NomeDoArquivo);
 			if ( newfile )
 			{
-				fileexists.WriteLine("*******************************************");
-				fileexists.WriteLine(AV10InfSistema);
-				fileexists.WriteLine("*******************************************");
+				tw.WriteLine("*******************************************");
+				tw.WriteLine(AV10InfSistema);
+				tw.WriteLine("*******************************************");
 			}
 			// A line is always appended, so blank or whitespace-only text still adds an empty
 			// line.
-			fileexists.WriteLine(AV11Linha);
-			fileexists.Close();
+			tw.WriteLine(AV11Linha);
+			tw.Close();
 			cleanup();
 		}
 

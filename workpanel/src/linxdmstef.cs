@@ -106,11 +106,11 @@ namespace GeneXus.Programs {
       /// </summary>
       public void executeSubmit( ref String aP0_ArqXMLChamadaTEF )
       {
-         linxdmstef aig = new linxdmstef();
-         aig.AV2ArqXMLChamadaTEF = aP0_ArqXMLChamadaTEF;
-         aig.context.SetSubmitInitialConfig(context);
-         aig.initialize();
-         ThreadPool.QueueUserWorkItem( new WaitCallback( executePrivateCatch ), aig);
+         linxdmstef objlinxdmstef = new linxdmstef();
+         objlinxdmstef.AV2ArqXMLChamadaTEF = aP0_ArqXMLChamadaTEF;
+         objlinxdmstef.context.SetSubmitInitialConfig(context);
+         objlinxdmstef.initialize();
+         ThreadPool.QueueUserWorkItem( new WaitCallback( executePrivateCatch ), objlinxdmstef);
          aP0_ArqXMLChamadaTEF=AV2ArqXMLChamadaTEF;
       }
 
