@@ -600,4 +600,11 @@ namespace GeneXus.Programs {
       private SdtParametrosDoSistema AV11ParametrosDoSistema ;
    }
 
+   public class criararquivoretornotrntef_wrapper : GeneXus.Windows.GXJWin
+   {
+      public criararquivoretornotrntef_wrapper(int hnd, com.genexus.ModelContext jContext) : base ( hnd, jContext)
+      {
+      }	
+   }
+
 }

@@ -397,11 +397,4 @@ namespace GeneXus.Programs
 		private SdtParametrosDoSistema AV13ParametrosDoSistema ;
 		private SdtSolicitacaoTEF AV15SolicitacaoTEF ;
 	}
-
-	public class criararquivoretornotrntef_wrapper : GeneXus.Windows.GXJWin
-	{
-		public criararquivoretornotrntef_wrapper(int hnd, com.genexus.ModelContext jContext) : base ( hnd, jContext)
-		{
-		}	
-	}
 }

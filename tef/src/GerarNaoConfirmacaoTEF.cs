@@ -568,4 +568,12 @@ namespace GeneXus.Programs {
 		private Object[] args ;
 	}
 
+	public class gerarnaoconfirmacaotef_wrapper : GXJWin
+	{
+		public gerarnaoconfirmacaotef_wrapper (int hnd,
+		                                       com.genexus.ModelContext jContext ) : base( hnd , jContext )
+		{
+		}
+	}
+
 }

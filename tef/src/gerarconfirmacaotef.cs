@@ -472,12 +472,4 @@ namespace GeneXus.Programs {
       private SdtParametrosDoSistema AV21ParametrosDoSistema ;
    }
 
-   public class gerarnaoconfirmacaotef_wrapper : GXJWin
-   {
-      public gerarnaoconfirmacaotef_wrapper (int remoting,
-                                             com.genexus.ModelContext context ) : base( remoting , context )
-      {
-      }
-   }
-
 }

@@ -189,12 +189,4 @@ namespace GeneXus.Programs {
 		private Object[] args ;
 	}
 
-	public class processarsolicitacaotef_wrapper : GeneXus.Windows.GXJWin
-	{
-		public processarsolicitacaotef_wrapper( int hnd , com.genexus.ModelContext jContext ) :base(hnd , jContext )
-		{
-		}
-
-	}
-
 }

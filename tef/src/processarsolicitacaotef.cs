@@ -507,12 +507,12 @@ namespace GeneXus.Programs
 		private SdtParametrosDoSistema AV16ParametrosDoSistema ;
 	}
 
-	public class tratarpendenciastef_wrapper : GXJWin
+	public class processarsolicitacaotef_wrapper : GeneXus.Windows.GXJWin
 	{
-		public tratarpendenciastef_wrapper( int remoteHandle ,
-		                                    ModelContext context ) : base( remoteHandle , context)
+		public processarsolicitacaotef_wrapper( int hnd , com.genexus.ModelContext jContext ) :base(hnd , jContext )
 		{
 		}
+
 	}
 
 }

@@ -577,4 +577,12 @@ namespace GeneXus.Programs {
       private SdtParametrosDoSistema AV20ParametrosDoSistema ;
    }
 
+   public class tratarpendenciastef_wrapper : GXJWin
+   {
+      public tratarpendenciastef_wrapper( int remoteHandle ,
+                                          ModelContext context ) : base( remoteHandle , context)
+      {
+      }
+   }
+
 }
