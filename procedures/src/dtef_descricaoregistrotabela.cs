@@ -135,7 +135,7 @@ namespace GeneXus.Programs {
          AV12Retorno = context.FileIOInstance.dfrclose();
          // The file is read as ISO-8859-1. A nonzero result skips the whole scan and leaves the
          // description empty.
-         AV12Retorno = context.FileIOInstance.dfropen( AV11NomeArquivo, 1024, ""+"", "", "ISO-8859-1");
+         AV12Retorno = context.FileIOInstance.dfropen( AV11NomeArquivo, 1024, "", "", "ISO-8859-1");
          if ( ( AV12Retorno == 0 ) )
          {
             AV19Achou = false;

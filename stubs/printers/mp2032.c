@@ -2,7 +2,6 @@
    appends what is printed (text, cuts, port open/close) to printer-output/bematech.txt under the
    working directory. */
 #include <stdio.h>
-#include <string.h>
 #include <sys/stat.h>
 
 static int porta_aberta = 0;

@@ -382,7 +382,7 @@ namespace GeneXus.Programs
 			AV25Pgmname = "";
 			AV14LinhasArq = new GxSimpleCollection();
 			AV10ArquivoTmp = "";
-			AV9ArquivoTef = new global::GxFile("");
+			AV9ArquivoTef = new GxFile("");
 			AV18TextoErro = "";
 			AV20TipoErro = "";
 			AV13Linha = "";
@@ -414,7 +414,7 @@ namespace GeneXus.Programs
 		private IGxCollection AV14LinhasArq ;
 		[ObjectCollection(ItemType=typeof( SdtMessages_Message ))]
 		private IGxCollection AV15Messages ;
-		private global::GxFile AV9ArquivoTef ;
+		private GxFile AV9ArquivoTef ;
 		private SdtInfoPagamento_InfoPagamentoItem AV22InfoPagamentoItem ;
 		private SdtParametrosDoSistema AV16ParametrosDoSistema ;
 	}

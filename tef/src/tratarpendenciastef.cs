@@ -136,7 +136,7 @@ namespace GeneXus.Programs {
          while ( AV12ExistemPendencias )
          {
             // RTrim makes a blank-only manager name count as empty, so nothing is scanned.
-            if ( StringUtil.StrCmp(StringUtil.RTrim( AV20ParametrosDoSistema.gxTpr_Gerenciadorpadrao), ""+"") == 0 )
+            if ( StringUtil.StrCmp(StringUtil.RTrim( AV20ParametrosDoSistema.gxTpr_Gerenciadorpadrao), "") == 0 )
             {
                AV12ExistemPendencias = false;
                if (true) break;
@@ -235,7 +235,7 @@ namespace GeneXus.Programs {
             AV12ExistemPendencias = true;
             while ( AV12ExistemPendencias )
             {
-               if ( StringUtil.StrCmp(StringUtil.RTrim( AV20ParametrosDoSistema.gxTpr_Gerenciadorpadrao), ""+"") == 0 )
+               if ( StringUtil.StrCmp(StringUtil.RTrim( AV20ParametrosDoSistema.gxTpr_Gerenciadorpadrao), "") == 0 )
                {
                   AV12ExistemPendencias = false;
                   if (true) break;

@@ -278,7 +278,7 @@ namespace GeneXus.Programs
        E12V0C2 ();
        if ( returnInSub )
        {
-          if ( (true==canCleanup()) )
+          if ( canCleanup() )
           {
              returnInSub = true;
              cleanup();
@@ -303,7 +303,7 @@ namespace GeneXus.Programs
        S112 ();
        if ( returnInSub )
        {
-          if ( (true==canCleanup()) )
+          if ( canCleanup() )
           {
              returnInSub = true;
              cleanup();
@@ -319,7 +319,7 @@ namespace GeneXus.Programs
        S112 ();
        if ( returnInSub )
        {
-          if ( (true==canCleanup()) )
+          if ( canCleanup() )
           {
              returnInSub = true;
              cleanup();
@@ -368,7 +368,7 @@ namespace GeneXus.Programs
              S122 ();
              if ( returnInSub )
              {
-                if ( (true==canCleanup()) )
+                if ( canCleanup() )
                 {
                    returnInSub = true;
                    cleanup();
@@ -384,7 +384,7 @@ namespace GeneXus.Programs
           S112 ();
           if ( returnInSub )
           {
-             if ( (true==canCleanup()) )
+             if ( canCleanup() )
              {
                 returnInSub = true;
                 cleanup();
@@ -403,7 +403,7 @@ namespace GeneXus.Programs
        this.args = new object[] {AV24TextoLog};
        ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new object[] {context ,
           remoteHandle, base.context}, "execute", args);
-       if ( (true==canCleanup()) )
+       if ( canCleanup() )
        {
           returnInSub = true;
           cleanup();
