@@ -71,7 +71,7 @@ namespace GeneXus.Programs
 
 		/// <summary>
 		/// Runs on a thread-pool thread with a new instance. The value returned here is this
-		/// instance's field, not the generated one.
+		/// instance's field, not the one the queued instance generates.
 		/// </summary>
 		public void executeSubmit( out String aP0_NroIdentTEF )
 		{

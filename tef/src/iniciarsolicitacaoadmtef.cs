@@ -128,8 +128,8 @@ namespace GeneXus.Programs {
 			// them breaks only at run time, not at build time.
 			GeneXus.Metadata.ClassLoader.Execute("util","GeneXus.Programs.gerarlog", new Object[] {context,remoteHandle, jContext}, "execute", this.args);
 			AV8ArquivoTxt = "" ;
-			// The payment item and message list are passed by reference, so the generator can
-			// change or add to them before they are copied back to the caller.
+			// The payment item and message list are passed by reference, so
+			// gerararquivosolicitacaoadmtef can change or add to them before they are copied back to the caller.
 			new gerararquivosolicitacaoadmtef(context, remoteHandle, jContext ).execute( AV11ParametrosDoSistema, out  AV13TipoTransacao, out  AV8ArquivoTxt, ref  AV14InfoPagamentoItem, ref  AV10Messages) ;
 			this.args = new Object[] {true};
 			// The keyboard is locked only after the request file is built, and nothing in this
