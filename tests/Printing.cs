@@ -109,7 +109,6 @@ namespace Tests
 		public void ImprimirWindowsPadraoPrintsTheTextOnTheNamedPrinter( )
 		{
 			string bin = Folder( "C:\\Beltaro Sistemas\\BeltaroDMSTEF\\bin" );
-			string output = Path.GetDirectoryName( typeof( PrintingTests ).Assembly.Location );
 			File.Copy( Path.Combine( output, "TextFilePrn.exe" ), Path.Combine( bin, "TextFilePrn.exe" ) );
 			File.Copy( Path.Combine( output, "GxRuntime.dll" ), Path.Combine( bin, "GxRuntime.dll" ) );
 			Folder( "C:\\BeltaroDMSTEF" );
