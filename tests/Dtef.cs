@@ -162,7 +162,7 @@ namespace Tests
 			Assert.Empty( Directory.GetFiles( GxPath.Resolve( "C:\\DPOS8\\CUPONS" ) ) );
 		}
 
-		string Log( ) => File.ReadAllText( "C:\\BeltaroDMSTEF\\" + System.DateTime.Today.ToString( "yyyyMMdd" ) + "_BeltaroDMSTEF.log" );
+		string Log( ) => File.ReadAllText( LogFile );
 
 		// The queued form hands the caller's item back; the short form runs on an item of its own.
 		[Fact]

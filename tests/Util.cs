@@ -19,8 +19,6 @@ namespace Tests
 			return args;
 		}
 
-		string LogFile => "C:\\BeltaroDMSTEF\\" + DateTime.Today.ToString( "yyyyMMdd" ) + "_BeltaroDMSTEF.log";
-
 		[Fact]
 		public void LogAppendsLinesWithTheHeaderOnlyInANewFile( )
 		{

@@ -189,7 +189,7 @@ namespace Tests
 			OnWindow( form => form.Close() );
 			call_linxdmstef.Main( new string[0] );
 			Assert.Equal( new[] { "Beltaro DMS TEF" }, windows );
-			Assert.Contains( "Acionado evento EXIT", File.ReadAllText( "C:\\BeltaroDMSTEF\\" + DateTime.Today.ToString( "yyyyMMdd" ) + "_BeltaroDMSTEF.log" ) );
+			Assert.Contains( "Acionado evento EXIT", File.ReadAllText( LogFile ) );
 		}
 
 		[Fact]

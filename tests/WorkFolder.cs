@@ -24,6 +24,9 @@ namespace Tests
 		// A window's controls, nested ones included.
 		protected static IEnumerable<Control> All( Control parent ) => parent.Controls.Cast<Control>().SelectMany( c => new[] { c }.Concat( All( c ) ) );
 
+		// The day's log, a file named literally with its Windows path (the log writer calls System.IO).
+		protected static string LogFile => "C:\\BeltaroDMSTEF\\" + DateTime.Today.ToString( "yyyyMMdd" ) + "_BeltaroDMSTEF.log";
+
 		protected static readonly string output = Path.GetDirectoryName( typeof( WorkFolder ).Assembly.Location );
 		Process manager;
 

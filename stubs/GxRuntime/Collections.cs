@@ -213,7 +213,7 @@ namespace GeneXus.Utils
 			try
 			{
 				var doc = new XmlDocument();
-				doc.Load( GxPath.Resolve( file.GetAbsoluteName() ) );
+				doc.Load( GxPath.Resolve( file.Source ) );
 				ReadXml( doc.DocumentElement );
 				return true;
 			}

@@ -37,7 +37,7 @@ static class TefManager
 			GxFileCollection pedidos = new GxDirectory( requisicao ).GetFiles( "IntPos.001" );
 			for ( int i = 1; i <= pedidos.ItemCount; i++ )
 			{
-				Atender( GxPath.Resolve( pedidos.Item( i ).GetAbsoluteName() ) );
+				Atender( pedidos.Item( i ).Source );
 			}
 			Thread.Sleep( 200 );
 		}
@@ -115,7 +115,7 @@ static class TefManager
 		GxFileCollection anteriores = new GxDirectory( resposta ).GetFiles( nome );
 		for ( int i = 1; i <= anteriores.ItemCount; i++ )
 		{
-			File.Delete( GxPath.Resolve( anteriores.Item( i ).GetAbsoluteName() ) );
+			File.Delete( anteriores.Item( i ).Source );
 		}
 		File.Move( temporario, Path.Combine( resposta, nome ) );
 		Console.WriteLine( "  -> " + nome );
